@@ -1,0 +1,300 @@
+using System;
+using System.Data.OleDb;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Net.Sockets;
+using System.Security;
+using System.Timers;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Windows.Forms.VisualStyles;
+using System.Xml.Linq;
+using System.Runtime.CompilerServices;
+using System.Reflection.Emit;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System.Xml.Serialization;
+using u_Grabber.Epg_Scan;
+using u_Grabber.VideoWindow;
+using u_Grabber.uStreamer;
+
+namespace u_Grabber
+{
+	public partial class MainForm : Form
+	{
+		/// <summary>
+		/// Copies saved settings from the INI file into the controls. A missing key leaves the
+		/// control's current value, because each read gets that value as its default. Only the
+		/// WatchdogSave entries come from acfg, everything else from config.
+		/// </summary>
+		public void LoadOptionen()
+		{
+			MainForm mainForm = this;
+			mainForm.tb_udrec_Optionen_Folder.Text = mainForm.config.ReadString("Optionen", "StreamingServerVerzeichnis", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+			mainForm.tb_udrec_Optionen_FolderFB.Text = mainForm.config.ReadString("Optionen", "StreamingServerVerzeichnis2", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+			mainForm.tb_Option_ParameterRegStart.Text = mainForm.config.ReadString("Optionen", "AutoStartParameter", mainForm.tb_Option_ParameterRegStart.Text);
+			mainForm.nud_GantChart.Value = mainForm.config.ReadInteger("Optionen", "ÜbersichtTage", Convert.ToInt32(mainForm.nud_GantChart.Value));
+			mainForm.tsmi_Time.Checked = mainForm.config.ReadBoolean("UI", "TimeState", mainForm.tsmi_Time.Checked);
+			// The two menu items act as a pair: exactly one of Time and Timer ends up checked.
+			mainForm.tsmi_Timer.Checked = !mainForm.tsmi_Time.Checked;
+			mainForm.DateFromTo.DaysSelected = mainForm.config.ReadInteger("Optionen", "VorschauTage", DateFromTo.DaysSelected);
+			// Generic pass: each child control is looked up under its own Name in the "Optionen"
+			// section. The prefix picks the property, so renaming a control orphans its saved
+			// value and a new prefix needs a new branch here.
+			foreach (dynamic item in mainForm.gb_ugrabber_gui.Controls)
+			{
+				if (item.Name.StartsWith("cb"))
+				{
+					item.Checked = mainForm.config.ReadBoolean("Optionen", item.Name, item.Checked);;
+				}
+				if (item.Name.StartsWith("nud"))
+				{
+					item.Value = mainForm.config.ReadInteger("Optionen", item.Name, Conversions.ToInteger(item.Value));
+				}
+				if (item.Name.StartsWith("tb"))
+				{
+					item.Text = mainForm.config.ReadString("Optionen", item.Name, item.Text);
+				}
+			}
+			foreach (dynamic item in mainForm.gb_ComPort.Controls)
+			{
+				if (item.Name.StartsWith("cb"))
+				{
+					item.Checked = mainForm.config.ReadBoolean("Optionen", item.Name, item.Checked);
+				}
+				// Text also restores combo boxes, so a saved value that is not in the list is
+				// still shown as typed text.
+				if (item.Name.StartsWith("tb") || item.Name.StartsWith("cmb"))
+				{
+					item.Text = mainForm.config.ReadString("Optionen", item.Name, item.Text);
+				}
+			}
+			// The stored index is only applied when it does not exceed the last item. With an
+			// empty list the limit is -1, so only a missing key (-1) gets through and clears the
+			// selection. A larger saved index leaves the current selection alone.
+			if (mainForm.dud_ss_selectedbox.Items.Count - 1 >= mainForm.config.ReadInteger("Optionen", "StreamingServerDBox", -1))
+			{
+				mainForm.dud_ss_selectedbox.SelectedIndex = mainForm.config.ReadInteger("Optionen", "StreamingServerDBox", -1);
+			}
+			
+			if (mainForm.tscb_AktuellDBox.Items.Count - 1 >= mainForm.config.ReadInteger("Optionen", "LetzteBox", -1))
+			{
+				mainForm.tscb_AktuellDBox.SelectedIndex = mainForm.config.ReadInteger("Optionen", "LetzteBox", -1);
+			}
+			mainForm.TimerDebugLog = mainForm.config.ReadBoolean("Optionen", "TimerDebugLog", false);
+			mainForm.nud_TCP_Port.Value = mainForm.config.ReadInteger("Optionen", "StreamingServerPort", Convert.ToInt32(nud_TCP_Port.Value));
+			mainForm.cb_ss_udrec_log.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveLog", cb_ss_udrec_log.Checked);
+			mainForm.cb_ss_start.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerStart", cb_ss_start.Checked);
+			mainForm.tb_RecordFileName.Text = mainForm.config.ReadString("Optionen", "StreamingServerDateiname", tb_RecordFileName.Text);
+			mainForm.cb_ss_WriteXml.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveXML", cb_ss_WriteXml.Checked);
+			mainForm.cb_ss_WriteTxt.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveTXT", cb_ss_WriteTxt.Checked);
+			mainForm.cb_ss_WriteJpg.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveJPG", cb_ss_WriteJpg.Checked);
+			mainForm.cb_ss_AddToDB.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerAddToDB", cb_ss_AddToDB.Checked);
+			mainForm.cb_ss_WriteInfoIdd.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveInfoIdd", cb_ss_WriteInfoIdd.Checked);
+			mainForm.rb_ss_FormatES.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerRecordES", rb_ss_FormatES.Checked);
+			mainForm.rb_ss_FormatPES.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerRecordPES", rb_ss_FormatPES.Checked);
+			mainForm.cb_DateinameBoxKonform.Checked = mainForm.config.ReadBoolean("Optionen", "DateinameDBoxkonform", cb_DateinameBoxKonform.Checked);
+			mainForm.tb_Optionen_PfadVLC.Text = mainForm.config.ReadString("Optionen", "VLC-Pfad", tb_Optionen_PfadVLC.Text);
+			mainForm.nud_Sofortaufnahme_Timer.Value = mainForm.config.ReadInteger("Optionen", "SofortaufnahmeTimerLaenge", Convert.ToInt32(nud_Sofortaufnahme_Timer.Value));
+			mainForm.tb_ftp_user.Text = mainForm.config.ReadString("Optionen", "FTPUser", tb_ftp_user.Text);
+			mainForm.tb_ftp_pw.Text = mainForm.config.ReadString("Optionen", "FTPPasswort", tb_ftp_pw.Text);
+			// The saved int is cast straight to FormWindowState, so the stored numbers must follow
+			// that enum's values.
+			mainForm.WindowState = (FormWindowState)mainForm.config.ReadInteger("UI", "WindowState", (int)WindowState);
+			Size size = new Size(mainForm.config.ReadInteger("UI", "WindowWidth", Size.Width), mainForm.config.ReadInteger("UI", "WindowHeight", Size.Height));
+			mainForm.Size = size;
+			// The location is read into a Size and converted to Point: Width becomes X and Height
+			// becomes Y.
+			size = new Size(mainForm.config.ReadInteger("UI", "WindowLocationX", Location.X), mainForm.config.ReadInteger("UI", "WindowLocationY", Location.Y));
+			mainForm.Location = (Point)size;
+			// The splitter position is only restored when the window is not minimized.
+			if (mainForm.WindowState != FormWindowState.Minimized)
+			{
+				mainForm.sc_ProgrammTab.SplitterDistance = mainForm.config.ReadInteger("UI", "SplitterPosition", sc_ProgrammTab.SplitterDistance);
+			}
+			// With no "Extras" entry the maximum file name length is 240.
+			mainForm.Settings.MaxFileNameLength = config.ReadInteger("Extras", "MaxFileNameLength", 240);
+			mainForm = null;
+			// Colours are stored as ARGB integers. For example, the default MistyRose is saved as
+			// its ToArgb() value and turned back into a colour with Color.FromArgb.
+			btn_ColorTimerFull.BackColor = Color.FromArgb(config.ReadInteger("Optionen", "TimerFullColor", Color.MistyRose.ToArgb()));
+			btn_ColorTimerPart.BackColor = Color.FromArgb(config.ReadInteger("Optionen", "TimerPartColor", Color.LightGoldenrodYellow.ToArgb()));
+			foreach (Control control in tp_Optionen_6.Controls)
+			{
+				dynamic control2 = control;
+				// Only group boxes on this tab whose names start with "gb_TimerVor" are read, into
+				// the "OptionenTimerVor" section. The other controls on the tab are left alone.
+				if (control2.Name.StartsWith("gb_TimerVor"))
+				{
+					foreach (dynamic control3 in control2.Controls)
+					{
+						if (control3.Name.StartsWith("rb"))
+						{
+							control3.Checked = this.config.ReadBoolean("OptionenTimerVor", control3.Name, control3.Checked);
+						}
+						else if (control3.Name.StartsWith("cb"))
+						{
+							control3.Checked = this.config.ReadBoolean("OptionenTimerVor", control3.Name, control3.Checked);
+						}
+						else if (control3.Name.StartsWith("chk"))
+						{
+							control3.Checked = this.config.ReadBoolean("OptionenTimerVor", control3.Name, control3.Checked);
+						}
+						else if (control3.Name.StartsWith("nud"))
+						{
+							control3.Value = this.config.ReadInteger("OptionenTimerVor", control3.Name, Conversions.ToInteger(control3.Value));
+						}
+					}
+				}
+			}
+			// Every group box on the power tab is read, and all of them share the
+			// "Energieoptionen" section. Control names must therefore be unique across those
+			// boxes, or they overwrite each other's keys.
+			foreach (Control control4 in tp_Optionen_10.Controls)
+			{
+				if (control4.Name.StartsWith("gb"))
+				{
+					foreach (dynamic control5 in control4.Controls)
+					{
+						if (control5.Name.StartsWith("rb"))
+						{
+							control5.Checked = this.config.ReadBoolean("Energieoptionen", control5.Name, control5.Checked);
+							continue;
+						}
+						if (control5.Name.StartsWith("cb"))
+						{
+							control5.Checked = this.config.ReadBoolean("Energieoptionen", control5.Name, control5.Checked);
+							continue;
+						}
+						if (control5.Name.StartsWith("chk"))
+						{
+							control5.Checked = this.config.ReadBoolean("Energieoptionen", control5.Name, control5.Checked);
+							continue;
+						}
+						if (control5.Name.StartsWith("nud"))
+						{
+							control5.Value = this.config.ReadInteger("Energieoptionen", control5.Name, Conversions.ToInteger(control5.Value));
+							continue;
+						}
+						if (control5.Name.StartsWith("tb"))
+						{
+							control5.Text = this.config.ReadString("Energieoptionen", control5.Name, control5.Text);
+						}
+					}
+				}
+			}
+			foreach (dynamic control6 in tp_Optionen_4.Controls)
+			{
+				if (control6.Name.StartsWith("rb"))
+				{
+					control6.Checked = this.config.ReadBoolean("Datenbank", control6.Name, control6.Checked);
+				}
+				else if (control6.Name.StartsWith("cb"))
+				{
+					control6.Checked = this.config.ReadBoolean("Datenbank", control6.Name, control6.Checked);
+				}
+				else if (control6.Name.StartsWith("chk"))
+				{
+					control6.Checked = this.config.ReadBoolean("Datenbank", control6.Name, control6.Checked);
+				}
+				else if (control6.Name.StartsWith("nud"))
+				{
+					// Here Value goes through ToString before the integer conversion, unlike the
+					// other numeric fields.
+					control6.Value = config.ReadInteger("Datenbank", control6.Name, Conversions.ToInteger(control6.Value.ToString()));
+				}
+			}
+			foreach (Control control7 in tp_Optionen_8.Controls)
+			{
+				if (control7.Name.StartsWith("tb"))
+				{
+					// These text boxes share the "Optionen" section with the general fields above,
+					// so their names must not clash with those keys.
+					control7.Text = this.config.ReadString("Optionen", control7.Name, control7.Text);
+				}
+			}
+			foreach (dynamic control8 in tp_Optionen_3.Controls)
+			{
+				if (control8.Name.StartsWith("tb"))
+				{
+					control8.Text = this.config.ReadString("Nachbearbeitung", control8.Name, control8.Text);
+				}
+			}
+			foreach (dynamic control9 in tp_Optionen_9.Controls)
+			{
+				if (control9.Name.StartsWith("tb"))
+				{
+					control9.Text = this.config.ReadString("MovieGuide", control9.Name, control9.Text);
+				}
+				else if (control9.Name.StartsWith("chk"))
+				{
+					control9.Checked = this.config.ReadBoolean("MovieGuide", control9.Name, control9.Checked);
+				}
+			}
+			// The list is rebuilt from scratch each time, so loading twice does not duplicate
+			// entries.
+			lb_RC_Sequence.Items.Clear();
+			// The sequence is stored as one string separated by '|'. Empty pieces from doubled or
+			// trailing separators are skipped; for example "A||B|" gives two entries, A and B.
+			string[] array = config.ReadString("Optionen", "StreamingServerRCSequence", "").Split("|".ToCharArray());
+			foreach (string text in array)
+			{
+				if (text.Length != 0)
+				{
+					this.lb_RC_Sequence.Items.Add(text);
+				}
+			}
+			try
+			{
+				// The stored password is decoded only when the entry is not empty. If decoding
+				// throws, the text box keeps its current value, and the failure is logged with the
+				// INI file name instead of stopping the load.
+				if (Operators.CompareString(this.config.ReadString("Energieoptionen", this.tebx_Energie_Password.Name, string.Empty), string.Empty, false) != 0)
+				{
+					this.tebx_Energie_Password.Text = FileOperation.DecodeString(this.config.ReadString("Energieoptionen", this.tebx_Energie_Password.Name, string.Empty), FileOperation.GetText());
+				}
+			}
+			catch (Exception ex)
+			{
+				ProjectData.SetProjectError(ex);
+				this.ThreadLog("Load: Passwort in {0}\tentspricht nicht der Verschlüsselung", new object[] { this.config.Filename });
+				ProjectData.ClearProjectError();
+			}
+			
+			this.cmb_DBSortBy.SelectedIndex = this.config.ReadInteger("Datenbank", "Sortierung", 0);
+			// The saved count is clamped into the control's Minimum..Maximum range before it is
+			// assigned. A missing key (-1) therefore usually ends up as the Minimum rather than
+			// throwing.
+			int value = this.acfg.ReadInteger("WatchdogSave", "max", -1);
+			if (this.nud_OnlineScan_Save.Minimum > (decimal)value)
+			{
+				this.nud_OnlineScan_Save.Value = this.nud_OnlineScan_Save.Minimum;
+			}
+			else if (this.nud_OnlineScan_Save.Maximum < (decimal)value)
+			{
+				this.nud_OnlineScan_Save.Value = this.nud_OnlineScan_Save.Maximum;
+			}
+			else
+			{
+				this.nud_OnlineScan_Save.Value = value;
+			}
+			this.cb_OnlineScanShowFavs.Checked = this.acfg.ReadBoolean("WatchdogSave", "show_favs", false);
+			this.rb_EpgScan_eventdb.Checked = this.config.ReadBoolean("Optionen", "EpgScan_eventdb", false);
+			// The two scan-source radio buttons are kept mutually exclusive; with no entry,
+			// movieguide is selected.
+			this.rb_EpgScan_movieguide.Checked = !this.rb_EpgScan_eventdb.Checked;
+			this.mailNotification.LoadSettings();
+			
+			this.cb_SrsMultiTh.Checked = config.ReadBoolean("Optionen", "SrsMultiTh", false);
+			this.cb_SrsCurrentTp.Checked = config.ReadBoolean("Optionen", "SrsCurrent", false);
+			this.cb_SrsSinceLastScan.Checked = config.ReadBoolean("Optionen", "SrsLastScan", false);
+			this.cb_SrsScanLockedTp.Checked = config.ReadBoolean("Optionen", "SrsLocked", false);
+			this.cb_SrsUpdateMode.Checked = config.ReadBoolean("Optionen", "SrsUpdMode", false);
+			this.cb_SrsShowOpUpd.Checked = config.ReadBoolean("Optionen", "SrsShowUpd", false);
+			// These values go to the NumericUpDown unclamped. A stored or default value outside
+			// the control's range, such as -1, makes the Value setter throw.
+			this.nud_SrsThreads.Value = config.ReadInteger("Optionen", "SrsThCount", -1);
+			this.nud_SrsInitTimeout.Value = config.ReadInteger("Optionen", "SrsStTimeout", 16);
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Net.Sockets;
+using System.Text;
+
+/// <summary>
+/// Asks the receiver for its PAT stream and adds the PAT and matching PMT PIDs to the audio PID
+/// list, so later recording also gets those tables.
+/// </summary>
+internal class ParsePat
+{
+    public static void GetPmtPid(Record record, int serviceId)
+    {
+        if (!record.IsStreamPAT)
+            return;
+            
+        record.Log.Write("streaming PAT\n");
+        TcpClient tcpClient = new TcpClient();
+        tcpClient.Connect(record.DBoxIPAddress, 31338);
+        NetworkStream ns = tcpClient.GetStream();
+        byte[] byteTime = Encoding.ASCII.GetBytes("GET /0 HTTP/1.0\r\n\r\n");
+        ns.Write(byteTime, 0, byteTime.Length);
+        Byte[] data = new Byte[1000];
+        // The first read takes the 42-byte HTTP reply header; the second reads the section into
+        // the start of the same buffer, overwriting it.
+        ns.Read(data, 0, 42);
+        ns.Read(data, 0, 256);
+        tcpClient.Close();
+        ProgramAssociationSection pat = new ProgramAssociationSection();
+        // Offset 1 skips the pointer byte ahead of the section.
+        int patOffset = pat.Read(data, 1);
+        if (patOffset == 0)
+        {
+            record.Log.Write("PAT parsing error\n");
+            return;
+        }
+        int pmtPid;
+        try
+        {
+            pmtPid = pat.FindPid(serviceId);
+        }
+        catch (ArgumentException)
+        {
+            record.Log.Write("can't find service id in PAT\n");
+            return;
+        }
+        // PID 0 is the PAT itself, added so it is recorded along with the PMT.
+        record.Args.AddAudioPid(0);
+        record.Args.AddAudioPid(pmtPid);
+    }
+}
