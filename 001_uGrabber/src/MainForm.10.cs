@@ -13,58 +13,6 @@ namespace u_Grabber
 {
     public partial class MainForm : Form
     {
-        #region vars
-        private CheckBox cb_ShowTimerEPG;
-        private System.Windows.Forms.Timer timer3Sek;
-        public RadioButton rb_Energie_Suspend;
-        private DataGridView dgv_StartUp;
-        private LinkLabel ll_LiveView;
-        public TreeView tv_Sender;
-        private ToolStripButton FTPActionCancel;
-        private DataGridViewCheckBoxColumn Record;
-        private DataGridViewTextBoxColumn BoxName;
-        private System.ComponentModel.BackgroundWorker bgw_MovieGuide;
-        private ToolStripMenuItem boxsteuerungToolStripMenuItem;
-        public CheckBox cb_ShowDebugLog;
-        public CheckBox cb_ShowLogWindow;
-        public CheckBox cb_TrayMessage;
-        public NumericUpDown nud_ActionBevoreTime;
-        private ToolStripButton tsb_Add10min;
-        private DataGridViewTextBoxColumn Data;
-        private DataGridViewTextBoxColumn Sendung;
-        private DataGridViewTextBoxColumn Ende;
-        private DataGridViewTextBoxColumn Start;
-        private ToolStripButton tsb_RecordStop;
-        private ToolStripButton tsb_RecordStart;
-        public ImageList ImageListIcon;
-        public NotifyIcon notifyIcon1;
-        private System.Windows.Forms.Timer Timer10;
-        private Button btn_FTP_Connect;
-        internal ToolStripComboBox tscb_AktuellDBox;
-        private TabPage tp_OpenUI_10;
-        private TabControl tc_Control;
-        private bool SetSuspend;
-        DateTime LastStartUpTime;
-        private bool suspendRequest;
-        private bool hibernateRequest;
-        private bool logoffRequest;
-        private bool shutdownRequest;
-        private bool rebootRequest;
-        private bool TimerHandling;
-        public int IconNumber;
-        public clsSettings Settings;
-        public clsFileOperation FileOperation;
-        public clsHTTPD HttpD;
-        public clsTimer Timer;
-        private DataTable m_dt_Dbox;
-        private DataTable m_dt_StartUp;
-        private DataTable m_dt_Timer;
-        public clsStreamingServer StreamingServer;
-        public cls_udrec udrec;
-        public string CRLF;
-        public string LastRecordFileName;
-        #endregion
-
         #region Timerhandling
         /// <summary>
         /// Timerhandling wird alle 10 sekunden aufgerufen

@@ -7,14 +7,10 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BytesRoad.Net.Ftp;
-using BytesRoad.Net.Proxy;
-using InfoBoxIcons;
+using static u_Grabber.InfoBoxIcons;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
-using My;
-using UGrabber;
-using UGrabber.Nullable;
 
 namespace u_Grabber
 {

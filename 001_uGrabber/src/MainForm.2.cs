@@ -96,8 +96,8 @@ namespace u_Grabber
 
 		// Infos für WakeUp
 		public System.DateTime LastStartUpTime = DateTime.Now;
-		private WebServerAction.HttpListenerX _listener;
-		private WebServerAction.cCycleResult _cycleResult;
+		private System.Net.HttpListener _listener;
+		private IAsyncResult _cycleResult;
 
 		public WebServerAction.sAuthentification Authentification;
 
@@ -182,7 +182,7 @@ namespace u_Grabber
 		public string m_WebServerBL = "<a href=/>Übersicht</a>";
 		public bool WebServerLog = false;
 
-		public string LastSelectedTVChannel = null;
+		public TreeNode LastSelectedTVChannel = null;
 
 		string Hostname;
 

@@ -14,9 +14,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using BytesRoad.Net.Ftp;
 using u_Grabber.My;
-using u_Grabber.My.Resources;
 using u_Grabber.Org.Mentalis.Files;
-using static u_Grabber.ext_defs;
 
 namespace u_Grabber
 {

@@ -103,6 +103,18 @@ namespace u_Grabber
 			public string WeekDays;
 		}
 		
+		public struct sWebCommand
+		{
+			public string Command;
+			public string CommandValue;
+		}
+		
+		public struct sPowerstate
+		{
+			public WebServerAction.PowerOff pwrmode;
+			public bool UseSettings;
+		}
+		
 		public void Dgv_ProgramsDataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
 		{
 		}
@@ -112,6 +124,10 @@ namespace u_Grabber
 		}
 		
 		public delegate void delAddTimer(MinimalTimerData arg);
+		public delegate void delThreadLog(string Message);
+		public delegate void delSetPowerFromWeb(sPowerstate arg);
+		public delegate void delSetButton(object sender, EventArgs e);
+		public delegate void delFromWebServer(string arg);
 		
 		#region MySlider Steuerung
 		

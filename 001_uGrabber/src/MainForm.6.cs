@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
-using UGrabber;
 using u_Grabber.Org.Mentalis.Files;
 
 namespace u_Grabber

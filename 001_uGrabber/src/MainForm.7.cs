@@ -14,9 +14,6 @@ using System.Reflection.Emit;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Xml.Serialization;
-using u_Grabber.Epg_Scan;
-using u_Grabber.VideoWindow;
-using u_Grabber.uStreamer;
 
 namespace u_Grabber
 {
@@ -261,40 +258,6 @@ namespace u_Grabber
 				ProjectData.ClearProjectError();
 			}
 			
-			this.cmb_DBSortBy.SelectedIndex = this.config.ReadInteger("Datenbank", "Sortierung", 0);
-			// The saved count is clamped into the control's Minimum..Maximum range before it is
-			// assigned. A missing key (-1) therefore usually ends up as the Minimum rather than
-			// throwing.
-			int value = this.acfg.ReadInteger("WatchdogSave", "max", -1);
-			if (this.nud_OnlineScan_Save.Minimum > (decimal)value)
-			{
-				this.nud_OnlineScan_Save.Value = this.nud_OnlineScan_Save.Minimum;
-			}
-			else if (this.nud_OnlineScan_Save.Maximum < (decimal)value)
-			{
-				this.nud_OnlineScan_Save.Value = this.nud_OnlineScan_Save.Maximum;
-			}
-			else
-			{
-				this.nud_OnlineScan_Save.Value = value;
-			}
-			this.cb_OnlineScanShowFavs.Checked = this.acfg.ReadBoolean("WatchdogSave", "show_favs", false);
-			this.rb_EpgScan_eventdb.Checked = this.config.ReadBoolean("Optionen", "EpgScan_eventdb", false);
-			// The two scan-source radio buttons are kept mutually exclusive; with no entry,
-			// movieguide is selected.
-			this.rb_EpgScan_movieguide.Checked = !this.rb_EpgScan_eventdb.Checked;
-			this.mailNotification.LoadSettings();
-			
-			this.cb_SrsMultiTh.Checked = config.ReadBoolean("Optionen", "SrsMultiTh", false);
-			this.cb_SrsCurrentTp.Checked = config.ReadBoolean("Optionen", "SrsCurrent", false);
-			this.cb_SrsSinceLastScan.Checked = config.ReadBoolean("Optionen", "SrsLastScan", false);
-			this.cb_SrsScanLockedTp.Checked = config.ReadBoolean("Optionen", "SrsLocked", false);
-			this.cb_SrsUpdateMode.Checked = config.ReadBoolean("Optionen", "SrsUpdMode", false);
-			this.cb_SrsShowOpUpd.Checked = config.ReadBoolean("Optionen", "SrsShowUpd", false);
-			// These values go to the NumericUpDown unclamped. A stored or default value outside
-			// the control's range, such as -1, makes the Value setter throw.
-			this.nud_SrsThreads.Value = config.ReadInteger("Optionen", "SrsThCount", -1);
-			this.nud_SrsInitTimeout.Value = config.ReadInteger("Optionen", "SrsStTimeout", 16);
 		}
 	}
 }

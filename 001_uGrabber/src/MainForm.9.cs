@@ -13,7 +13,6 @@ namespace u_Grabber {
     using System.Threading;
     using System.Windows.Forms;
     using u_Grabber.Org.Mentalis.Files;
-    using u_Grabber.Properties;
 
     public partial class MainForm : System.Windows.Forms.Form {
 

@@ -681,34 +681,13 @@ namespace u_Grabber
         private System.Windows.Forms.Panel pControl;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.StatusStrip statusStrip1;
-        public System.Data.DataSet ds_pmg;
         public System.Data.Common.DataAdapter da_pmg;
-        public System.Windows.Forms.BindingSource bs_pmg;
 
         #region Eigenschaften
         /// <summary>
         /// Has no start value, so it is TimeSpan.Zero until assigned.
         /// </summary>
         private TimeSpan TimerSpan;
-        /// <summary>
-        /// Starts false, so no suspend is pending at start-up.
-        /// </summary>
-        private bool SetSuspend = false;
-
-        private string TaskName = "";
-
-        /// <summary>
-        /// Starts at the moment the form is created. Until something updates it, it holds that time
-        /// rather than a real start-up or resume time.
-        /// </summary>
-        private DateTime LastStartUpTime = DateTime.Now;
-
-        // -- WebServer --
-        private System.Net.HttpListener _listener;
-
-        private IAsyncResult _cycleResult;
-
-        private WebServerAction.sAuthentification Authentification;
 
         /// <summary>
         /// The log flags below all start false, so extra logging stays off until turned on.
@@ -721,75 +700,11 @@ namespace u_Grabber
         // -- WebServer --
         private string WebServerShutdownAction = "";
 
-        /// <summary>
-        /// These five flags each mark a pending power or session request. All start false, so
-        /// nothing is requested until one is set.
-        /// </summary>
-        private bool suspendRequest = false;
-        private bool hibernateRequest = false;
-        private bool logoffRequest = false;
-        private bool shutdownRequest = false;
-        private bool rebootRequest = false;
-
         // FTP-Client
         public BytesRoad.Net.Ftp.FtpClient uFTPClient;
         private string FTPClientTempFile;
-        /// <summary>
-        /// Starts false; marks that the file list is being handled because of a double-click.
-        /// </summary>
-        private bool FTPClientDoubleClick = false;
-        private bool FTPClientDirectoryOp = false;
-        /// <summary>
-        /// Public so the FTP code outside this form can read the same limit. Keep the unit the FTP
-        /// client expects if this value is changed.
-        /// </summary>
-        public int FTPTimeOut = 60000;
-
-        /// <summary>
-        /// new DateTime() equals DateTime.MinValue. Read that value as "no timer start set yet",
-        /// not as a real time.
-        /// </summary>
-        private DateTime dTimerStart = new DateTime();
-
-        /// <summary>
-        /// Same rule as dTimerStart: DateTime.MinValue means no end has been set.
-        /// </summary>
-        private DateTime dTimerEnde = new DateTime();
-
-        /// <summary>
-        /// Starts false, so timer handling is off until it is switched on.
-        /// </summary>
-        private bool TimerHandling = false;
-
-        private DataTable m_dt_MG; // Datatabelle Movie Guide
-
-        private DataView dv_MG;
-
-        private DataTable m_dt_Dbox; // Datatabelle Box-Timer
-
-        public DataView dv_DBox;
-
-        private DataTable m_dt_StartUp;
-
-        private DataTable m_dt_DB; // Datatabelle Datenbank
-
-        private DataView dv_DB;
-
-        private DataTable m_dt_MG_Name2ID; // Datatabelle Movie Guide - ChannelID2SenderName
-
-        private DataView dv_MG_Name2ID;
-
-        private DataTable m_dt_EPG;
 
         public bool m_UseWgetOnHD = false;
-
-        private DataView dv_EPG;
-
-        private BindingSource bs_epg;
-
-        private DataTable dt_BoxTimer;
-
-        private DataTable m_dt_Timer;
 
         public DataView dv_Timer;
 
@@ -797,93 +712,12 @@ namespace u_Grabber
 
         public DataView dv_AllTimerList;
 
-        private DataTable m_dt_Programs;
-
-        public cls_udrec udrec;
-
-        public Process p_Timer;
-
-        private Thread tCloseCom;
-
-
-        /// <summary>
-        /// Collects the log output line by line. A StringBuilder avoids making a new string for
-        /// every appended line.
-        /// </summary>
-        StringBuilder udrec_log = new StringBuilder();
-
-        private string timerp_log;
-
-
-        // Für den FTP-Client
-        private string DBDirectory;
-
         // Für den FTP-Client
         private ListViewColumnSorter lvwColumnSorter;
-
-        /// <summary>
-        /// A bool field defaults to false without a start value.
-        /// </summary>
-        private bool notify;
-
-        /// <summary>
-        /// -1 is the "nothing selected" marker, because 0 is a valid first index.
-        /// </summary>
-        private int LastSelectedIndex = -1;
-
-
-        /// <summary>
-        /// Number of the Icon (for notifyicon)
-        /// </summary>
-        public int IconNumber = 0;
-
-        private string EPGid;
-
-        private bool SenderDoubleClick = false;
-
-
-        public clsDbox DBox;
-
-
-        public clsSettings Settings;
-
-        public clsFileOperation FileOperation;
-
-        public clsHTTPD HttpD;
-
-        public clsTimer Timer;
-
-        /// <summary>
-        /// Starts false, so standard days are not applied until it is set.
-        /// </summary>
-        private bool SetStandardDays = false;
-
-        public clsMovieGuideMovie MovieGuideMovie;
-
-        public IniReader config;
-
-        /// <summary>
-        /// Line counter that starts at 0.
-        /// </summary>
-        private int CountLines = 0;
 
         public bool WriteLogFile;
 
         public int LogMaxSize;
-
-
-
-        /// <summary>
-        /// default(TreeNode) is null, so check for null before using it. It stays null until a
-        /// channel is selected.
-        /// </summary>
-        private TreeNode LastSelectedTVChannel = default(TreeNode);
-
-
-        /// <summary>
-        /// Starts false.
-        /// </summary>
-        public bool ShowExceptionBox = false;
 
         #endregion
         /// <summary>
@@ -891,10 +725,6 @@ namespace u_Grabber
         /// step.
         /// </summary>
         private TelnetConnection telnet = new TelnetConnection();
-
-        private string strVLC;
-        private string strVLCDB;
-
 
         #region "Form: Events"
         /// <summary>
@@ -940,13 +770,7 @@ namespace u_Grabber
         #endregion
 
         #region "Form: Definitionen"
-        public frmInfoBox InfoBox;
 
-        /// <summary>
-        /// Holds only a line feed, with no carriage return. Text joined with it has bare "\n" line
-        /// ends, which some Windows controls show as a single line.
-        /// </summary>
-        public string CRLF = "\n";
         #endregion
 
         #region "Form: Icons"
@@ -957,45 +781,17 @@ namespace u_Grabber
         public Image NoLogoImage = null;
         #endregion
 
-
-
-
         #region "Klassenvariabeln"
 
-        public clsStreamingServer StreamingServer;
-
-        public bool SetConsoleOpen;
-
         public object udrecPriority;
-
-        public string LastRecordFileName;
-
-        public string LastRecordFromBox;
 
         /// <summary>
         /// Empty strings rather than null, so they can be concatenated or compared without a null
         /// check.
         /// </summary>
         private string m_WebServerPage = "";
-        private string m_WebServerBL = "";
 
-        /// <summary>
-        /// Starts false, so web server requests are not logged by default.
-        /// </summary>
-        private bool WebServerLog = false;
-
-        /// <summary>
-        /// Empty until set; an empty host name is not a usable listener address.
-        /// </summary>
-        private string Hostname = "";
-        private string _Prefix;
         private string _content;
-
-        /// <summary>
-        /// Starts false. It should only be true while the HTTP listener is actually serving.
-        /// </summary>
-        private bool _WebServerRunning = false;
-
 
         #endregion
     }

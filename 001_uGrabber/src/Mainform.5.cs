@@ -172,7 +172,7 @@ namespace u_Grabber
 
 		public void StatusToolStripMenuItem1Click(object sender, EventArgs e)
 		{
-			clsBox.MODE aktuellerHTTP = HttpD.GetMode(Settings.AktuellerHTTP);
+			BoxOption.Mode aktuellerHTTP = HttpD.GetMode(Settings.AktuellerHTTP);
 			MessageBox.Show(string.Concat("Die Box befindet sich im '", aktuellerHTTP.ToString(), "'-Mode"), "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 

@@ -72,7 +72,7 @@ namespace u_Grabber
             {
                 if (Convert.ToBoolean(Options.GetValue(18)) == true)
                 {
-                    MainForm.HttpD.RemoteControl(Convert.ToString(Options.GetValue(4)), BoxOption.RemoteControl.unlock);
+                    My.MyProject.Forms.MainForm.HttpD.RemoteControl(Convert.ToString(Options.GetValue(4)), BoxOption.RemoteControl.unlock);
                 }
 
                 return null;
@@ -80,18 +80,18 @@ namespace u_Grabber
             else
             {
                 // The radio/TV mode check and switch are done only on Neutrino boxes.
-                if (MainForm.HttpD.BoxGui(Convert.ToString(Options.GetValue(4))) == BoxOption.BoxGui.Neutrino)
+                if (My.MyProject.Forms.MainForm.HttpD.BoxGui(Convert.ToString(Options.GetValue(4))) == BoxOption.BoxGui.Neutrino)
                 {
-                    MainForm.FileOperation.WaitM(50);
+                    My.MyProject.Forms.MainForm.FileOperation.WaitM(50);
 
-                    if (Operators.ConditionalCompareObjectNotEqual(MainForm.HttpD.GetMode(Convert.ToString(Options.GetValue(4))), Options.GetValue(27), false))
+                    if (Operators.ConditionalCompareObjectNotEqual(My.MyProject.Forms.MainForm.HttpD.GetMode(Convert.ToString(Options.GetValue(4))), Options.GetValue(27), false))
                     {
                         LocalWriteLog = WriteLogEvent;
                         if ((LocalWriteLog != null))
                         {
                             LocalWriteLog("Radio-TV Modus stimmt nicht, versuche zu ändern");
                         }
-                        MainForm.HttpD.SetMode(Convert.ToString(Options.GetValue(4)), (BoxOption.Mode)Convert.ToInt32(Options.GetValue(27)));
+                        My.MyProject.Forms.MainForm.HttpD.SetMode(Convert.ToString(Options.GetValue(4)), (BoxOption.Mode)Convert.ToInt32(Options.GetValue(27)));
                     }
                 }
 
@@ -101,9 +101,9 @@ namespace u_Grabber
                 // the start of one of the three passes.
                 for (int i = 0; i <= 2; i++)
                 {
-                    if (!(MainForm.HttpD.ZapTo(Convert.ToString(Options.GetValue(4)), true) == Convert.ToString(Options.GetValue(5))))
+                    if (!(My.MyProject.Forms.MainForm.HttpD.ZapTo(Convert.ToString(Options.GetValue(4)), true) == Convert.ToString(Options.GetValue(5))))
                     {
-                        MainForm.FileOperation.WaitM(50);
+                        My.MyProject.Forms.MainForm.FileOperation.WaitM(50);
 
                         LocalWriteLog = WriteLogEvent;
                         if ((LocalWriteLog != null))
@@ -111,7 +111,7 @@ namespace u_Grabber
                             LocalWriteLog("Kanal wird angezappt, Versuch " + (i + 1).ToString() + " von 3");
                         }
 
-                        MainForm.HttpD.ZapTo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(5)));
+                        My.MyProject.Forms.MainForm.HttpD.ZapTo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(5)));
 
                         // Pause after zapping so the box can settle before the next check reads
                         // the channel back.
@@ -142,7 +142,7 @@ namespace u_Grabber
                     // box is not left locked.
                     if (Convert.ToBoolean(Options.GetValue(18)) == true)
                     {
-                        MainForm.HttpD.RemoteControl(Convert.ToString(Options.GetValue(4)), BoxOption.RemoteControl.unlock);
+                        My.MyProject.Forms.MainForm.HttpD.RemoteControl(Convert.ToString(Options.GetValue(4)), BoxOption.RemoteControl.unlock);
                     }
 
                     return null;
@@ -161,7 +161,7 @@ namespace u_Grabber
                     // EPG list, with a fallback to the currently running programme.
                     if (Convert.ToString(Options.GetValue(6)) != string.Empty)
                     {
-                        e = MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
+                        e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
                     }
                     else
                     {
@@ -171,8 +171,8 @@ namespace u_Grabber
                             LocalWriteLog("Ermittle EventID für " + Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Minute, Convert.ToInt32(Math.Round(Dauer / 2.0)), Convert.ToDateTime(Options.GetValue(0))).ToString());
                         }
 
-                        clsSettings MySettings = MainForm.Settings;
-                        clsHTTPD MyHttpD = MainForm.HttpD;
+                        clsSettings MySettings = My.MyProject.Forms.MainForm.Settings;
+                        clsHTTPD MyHttpD = My.MyProject.Forms.MainForm.HttpD;
 
                         System.Data.DataTable epgTable = MySettings.CreateEPGDataTable(MyHttpD.GetEPGListFromChannelID(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(5))));
 
@@ -192,7 +192,7 @@ namespace u_Grabber
                                 LocalWriteLog("EventID ermittelt: " + Convert.ToString(Options.GetValue(6)));
                             }
 
-                            e = MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
+                            e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
                             eventidfound = true;
                             break;
                         }
@@ -205,8 +205,8 @@ namespace u_Grabber
                                 LocalWriteLog("EventID konnte nicht ermittelt werden, nutze laufende Sendung");
                             }
 
-                            MainForm.FileOperation.WaitM(50);
-                            e = MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), null);
+                            My.MyProject.Forms.MainForm.FileOperation.WaitM(50);
+                            e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), null);
                         }
                     }
 
@@ -218,14 +218,14 @@ namespace u_Grabber
                         ActionFile = Convert.ToString(Options.GetValue(2)).Split('|')[1];
                         if (ActionFile.Trim(' ').Length == 0)
                         {
-                            ActionFile = MainForm.tb_RecordFileName.Text;
+                            ActionFile = My.MyProject.Forms.MainForm.tb_RecordFileName.Text;
                         }
 
                         RecordInfo.Titel = Convert.ToString(Options.GetValue(2)).Split('|')[0];
                     }
                     else
                     {
-                        ActionFile = MainForm.tb_RecordFileName.Text;
+                        ActionFile = My.MyProject.Forms.MainForm.tb_RecordFileName.Text;
                         RecordInfo.Titel = Convert.ToString(Options.GetValue(2));
                     }
 
@@ -249,12 +249,12 @@ namespace u_Grabber
                     DateTime rStart = DateTime.Now;
 
                     // Aborts with null when neither recording folder is available.
-                    RecordFolder Folder = GetRecordFolder(MainForm.tb_udrec_Optionen_Folder.Text, MainForm.tb_udrec_Optionen_FolderFB.Text);
+                    RecordFolder Folder = GetRecordFolder(My.MyProject.Forms.MainForm.tb_udrec_Optionen_Folder.Text, My.MyProject.Forms.MainForm.tb_udrec_Optionen_FolderFB.Text);
                     if ((Folder.IsAvaiable == false))
                     {
                         if (Convert.ToBoolean(Options.GetValue(18)) == true)
                         {
-                            MainForm.HttpD.RemoteControl(Convert.ToString(Options.GetValue(4)), BoxOption.RemoteControl.unlock);
+                            My.MyProject.Forms.MainForm.HttpD.RemoteControl(Convert.ToString(Options.GetValue(4)), BoxOption.RemoteControl.unlock);
                         }
 
                         return null;
@@ -268,7 +268,7 @@ namespace u_Grabber
                             LocalWriteLog(string.Format("Verfügbarer Speicher auf {0}: {1}", Folder.Drive, Folder.FreeSizeFriendly));
                         }
                     }
-                    RecordInfo.FileName = System.IO.Path.Combine(Folder.Name, MainForm.Settings.GetValidFileName(ActionFile, rStart, RecordInfo.Titel, RecordInfo.Kanal, Convert.ToString(Options.GetValue(4)), RecordInfo.Info1));
+                    RecordInfo.FileName = System.IO.Path.Combine(Folder.Name, My.MyProject.Forms.MainForm.Settings.GetValidFileName(ActionFile, rStart, RecordInfo.Titel, RecordInfo.Kanal, Convert.ToString(Options.GetValue(4)), RecordInfo.Info1));
 
                     if ((!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(RecordInfo.FileName))))
                     {
@@ -287,7 +287,7 @@ namespace u_Grabber
                         {
                             // The base name is rebuilt with the same rStart, so it matches the
                             // name tested above and only the suffix is added.
-                            RecordInfo.FileName = System.IO.Path.Combine(Folder.Name, MainForm.Settings.GetValidFileName(ActionFile, rStart, RecordInfo.Titel, RecordInfo.Kanal, Convert.ToString(Options.GetValue(4)), RecordInfo.Info1)) + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00");
+                            RecordInfo.FileName = System.IO.Path.Combine(Folder.Name, My.MyProject.Forms.MainForm.Settings.GetValidFileName(ActionFile, rStart, RecordInfo.Titel, RecordInfo.Kanal, Convert.ToString(Options.GetValue(4)), RecordInfo.Info1)) + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00");
                             break;
                         }
 
@@ -334,7 +334,7 @@ namespace u_Grabber
                     LocalWriteLog = WriteLogEvent;
                     if ((LocalWriteLog != null))
                     {
-                        LocalWriteLog("udrec: |" + Options.GetValue(4) + "|BoxGUI:         " + MainForm.Dt_Dbox.Select("IP = '" + Options.GetValue(4) + "'")[0]["GUI"]);
+                        LocalWriteLog("udrec: |" + Options.GetValue(4) + "|BoxGUI:         " + My.MyProject.Forms.MainForm.Dt_Dbox.Select("IP = '" + Options.GetValue(4) + "'")[0]["GUI"]);
                     }
 
                     LocalWriteLog = WriteLogEvent;
@@ -403,18 +403,18 @@ namespace u_Grabber
                     // The external udrec command line is used unless the box is a Neutrino HD and
                     // wget is enabled. In that case the same PIDs are put into an HTTP stream URL
                     // instead.
-                    bool UseUdrec = MainForm.HttpD.IsNeutrinoHD == false || MainForm.UseWgetOnHD == false;
+                    bool UseUdrec = My.MyProject.Forms.MainForm.HttpD.IsNeutrinoHD == false || My.MyProject.Forms.MainForm.UseWgetOnHD == false;
                     if (UseUdrec)
                     {
                         MyParams.AppendFormat(" -host {0}", Options.GetValue(4));
-                        MyParams.AppendFormat(" -udp {0}", MainForm.Dt_Dbox.Select("IP = '" + Options.GetValue(4) + "'")[0]["UDP"]);
+                        MyParams.AppendFormat(" -udp {0}", My.MyProject.Forms.MainForm.Dt_Dbox.Select("IP = '" + Options.GetValue(4) + "'")[0]["UDP"]);
 
                         // Format precedence: ES (13) before PES (14), with TS as the default. -idd
                         // is only added with ES.
                         if (Convert.ToBoolean(Options.GetValue(13)) == true)
                         {
                             MyParams.Append(" -es");
-                            if (MainForm.cb_TimerVor_WriteIdd.Checked)
+                            if (My.MyProject.Forms.MainForm.cb_TimerVor_WriteIdd.Checked)
                             {
                                 MyParams.Append(" -idd");
                             }
@@ -514,7 +514,7 @@ namespace u_Grabber
                     // name including the suffix.
                     if (Conversions.ToBoolean(Operators.CompareObjectEqual(Options.GetValue(19), "True", false)))
                     {
-                        MainForm.AddInfoToDatabase(e, rStart, Dauer, RecordInfo.FileName);
+                        My.MyProject.Forms.MainForm.AddInfoToDatabase(e, rStart, Dauer, RecordInfo.FileName);
                     }
 
                     // EPG side files are written only if text/image (21) or XML (22) is requested
@@ -555,7 +555,7 @@ namespace u_Grabber
 
                             // The image is only produced inside the text branch, so it also
                             // requires Options[21].
-                            if (MainForm.cb_TimerVor_WriteEPGjpg.Checked)
+                            if (My.MyProject.Forms.MainForm.cb_TimerVor_WriteEPGjpg.Checked)
                             {
                                 System.Drawing.Bitmap img = null;
                                 StringBuilder sb = new StringBuilder();
@@ -595,7 +595,7 @@ namespace u_Grabber
                         {
                             // The last argument tells CreateEPGXML whether the wget path is in
                             // use.
-                            MainForm.FileOperation.CreateEPGXML(e, RecordInfo.FileName + ".xml", Dauer.ToString(), !UseUdrec);
+                            My.MyProject.Forms.MainForm.FileOperation.CreateEPGXML(e, RecordInfo.FileName + ".xml", Dauer.ToString(), !UseUdrec);
                             LocalWriteLog = WriteLogEvent;
                             if ((LocalWriteLog != null))
                             {
@@ -679,7 +679,7 @@ namespace u_Grabber
                                 XmlReader.Read();
                                 // The EventID from the XML is used only when the selected box runs
                                 // Neutrino. Otherwise "0" is passed to GetStreamInfo.
-                                if (MainForm.HttpD.BoxGui(MainForm.dud_ss_selectedbox.Text) == BoxOption.BoxGui.Neutrino)
+                                if (My.MyProject.Forms.MainForm.HttpD.BoxGui(My.MyProject.Forms.MainForm.dud_ss_selectedbox.Text) == BoxOption.BoxGui.Neutrino)
                                 {
                                     EventID = XmlReader.Value.ToString().Replace("'", "");
                                 }
@@ -723,8 +723,8 @@ namespace u_Grabber
                 // The reader is closed before any file work, and stream info is requested for the
                 // box that sent the request.
                 XmlReader.Close();
-                e = MainForm.HttpD.GetStreamInfo(RemoteIP, EventID);
-                RecordFolder Folder = GetRecordFolder(MainForm.tb_udrec_Optionen_Folder.Text, MainForm.tb_udrec_Optionen_FolderFB.Text);
+                e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(RemoteIP, EventID);
+                RecordFolder Folder = GetRecordFolder(My.MyProject.Forms.MainForm.tb_udrec_Optionen_Folder.Text, My.MyProject.Forms.MainForm.tb_udrec_Optionen_FolderFB.Text);
 
                 if ((Folder.IsAvaiable == false))
                 {
@@ -741,7 +741,7 @@ namespace u_Grabber
                         LocalWriteLog(string.Format("Verfügbarer Speicher auf {0}: {1}", Folder.Drive, Folder.FreeSizeFriendly));
                     }
                 }
-                StreamingServerInfo.FileName = System.IO.Path.Combine(Folder.Name, MainForm.Settings.GetValidFileName(MainForm.tb_RecordFileName.Text, System.DateTime.Now, StreamingServerInfo.Titel, StreamingServerInfo.Kanal, RemoteIP, StreamingServerInfo.Info1));
+                StreamingServerInfo.FileName = System.IO.Path.Combine(Folder.Name, My.MyProject.Forms.MainForm.Settings.GetValidFileName(My.MyProject.Forms.MainForm.tb_RecordFileName.Text, System.DateTime.Now, StreamingServerInfo.Titel, StreamingServerInfo.Kanal, RemoteIP, StreamingServerInfo.Info1));
 
                 if ((!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(StreamingServerInfo.FileName))))
                 {
@@ -755,7 +755,7 @@ namespace u_Grabber
                 {
                     if (dirinfo.GetFiles(System.IO.Path.GetFileNameWithoutExtension(StreamingServerInfo.FileName) + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00") + "*").Length == 0)
                     {
-                        StreamingServerInfo.FileName = System.IO.Path.Combine(Folder.Name, MainForm.Settings.GetValidFileName(MainForm.tb_RecordFileName.Text, System.DateTime.Now, StreamingServerInfo.Titel, StreamingServerInfo.Kanal, RemoteIP, StreamingServerInfo.Info1)) + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00");
+                        StreamingServerInfo.FileName = System.IO.Path.Combine(Folder.Name, My.MyProject.Forms.MainForm.Settings.GetValidFileName(My.MyProject.Forms.MainForm.tb_RecordFileName.Text, System.DateTime.Now, StreamingServerInfo.Titel, StreamingServerInfo.Kanal, RemoteIP, StreamingServerInfo.Info1)) + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00");
                         break;
                     }
 
@@ -769,7 +769,7 @@ namespace u_Grabber
                     }
                 }
 
-                BoxOption.PlayBackMode playBackMode = MainForm.HttpD.GetPlayBackMode(RemoteIP);
+                BoxOption.PlayBackMode playBackMode = My.MyProject.Forms.MainForm.HttpD.GetPlayBackMode(RemoteIP);
 
                 WriteLogEventHandler WriteLog = WriteLogEvent;
                 if ((WriteLog != null))
@@ -780,7 +780,7 @@ namespace u_Grabber
                 WriteLog = WriteLogEvent;
                 if ((WriteLog != null))
                 {
-                    WriteLog("udrec: |" + RemoteIP + "|SaveLog:        " + Conversions.ToString(MainForm.cb_ss_udrec_log.Checked));
+                    WriteLog("udrec: |" + RemoteIP + "|SaveLog:        " + Conversions.ToString(My.MyProject.Forms.MainForm.cb_ss_udrec_log.Checked));
                 }
 
                 WriteLog = WriteLogEvent;
@@ -804,7 +804,7 @@ namespace u_Grabber
                 WriteLog = WriteLogEvent;
                 if ((WriteLog != null))
                 {
-                    WriteLog("udrec: |" + RemoteIP + "|BoxGUI:         " + MainForm.HttpD.BoxGui(RemoteIP).ToString());
+                    WriteLog("udrec: |" + RemoteIP + "|BoxGUI:         " + My.MyProject.Forms.MainForm.HttpD.BoxGui(RemoteIP).ToString());
                 }
 
                 WriteLog = WriteLogEvent;
@@ -874,10 +874,10 @@ namespace u_Grabber
 
                 // The streaming server is given the final file name, including the suffix, before
                 // the arguments are built.
-                MainForm.StreamingServer.RecordFilename = StreamingServerInfo.FileName;
+                My.MyProject.Forms.MainForm.StreamingServer.RecordFilename = StreamingServerInfo.FileName;
 
                 MyParams.AppendFormat(" -host {0}", RemoteIP);
-                MyParams.AppendFormat(" -udp {0}", MainForm.Dt_Dbox.Select("IP = '" + RemoteIP + "'")[0]["UDP"]);
+                MyParams.AppendFormat(" -udp {0}", My.MyProject.Forms.MainForm.Dt_Dbox.Select("IP = '" + RemoteIP + "'")[0]["UDP"]);
                 // SPTS playback records a transport stream with teletext. For PES playback the
                 // format comes from the radio buttons, and if neither is checked no format switch
                 // is added. Any other mode falls back to -ts.
@@ -888,15 +888,15 @@ namespace u_Grabber
                 }
                 else if (playBackMode == BoxOption.PlayBackMode.pes)
                 {
-                    if (MainForm.rb_ss_FormatPES.Checked)
+                    if (My.MyProject.Forms.MainForm.rb_ss_FormatPES.Checked)
                     {
                         MyParams.Append(" -pes");
                     }
 
-                    if (MainForm.rb_ss_FormatES.Checked)
+                    if (My.MyProject.Forms.MainForm.rb_ss_FormatES.Checked)
                     {
                         MyParams.Append(" -es");
-                        if (MainForm.cb_ss_WriteInfoIdd.Checked)
+                        if (My.MyProject.Forms.MainForm.cb_ss_WriteInfoIdd.Checked)
                         {
                             MyParams.Append(" -idd");
                         }
@@ -928,7 +928,7 @@ namespace u_Grabber
                 MyParams.AppendFormat(" -o {0}", "\"" + StreamingServerInfo.FileName + "\"");
                 StreamingServerInfo.Argument = MyParams.ToString();
 
-                if (Operators.CompareString(StreamingServerInfo.FileName, null, false) != 0 & Operators.CompareString(RecordXML, null, false) != 0 & MainForm.cb_ss_WriteXml.Checked == true)
+                if (Operators.CompareString(StreamingServerInfo.FileName, null, false) != 0 & Operators.CompareString(RecordXML, null, false) != 0 & My.MyProject.Forms.MainForm.cb_ss_WriteXml.Checked == true)
                 {
                     // An existing XML file is never overwritten; only a log line is written.
                     if ((!System.IO.File.Exists(StreamingServerInfo.FileName + ".xml")))
@@ -956,7 +956,7 @@ namespace u_Grabber
                 }
 
                 // The text file holds title, info1 and info2 from the XML, one per line.
-                if (MainForm.cb_ss_WriteTxt.Checked == true)
+                if (My.MyProject.Forms.MainForm.cb_ss_WriteTxt.Checked == true)
                 {
                     System.IO.StreamWriter sw = new System.IO.StreamWriter(StreamingServerInfo.FileName + ".txt", false, System.Text.Encoding.Default);
                     try
@@ -987,7 +987,7 @@ namespace u_Grabber
                     }
                 }
 
-                if (MainForm.cb_ss_WriteJpg.Checked == true)
+                if (My.MyProject.Forms.MainForm.cb_ss_WriteJpg.Checked == true)
                 {
                     System.Drawing.Bitmap img = null;
                     StringBuilder sb = new StringBuilder();
@@ -1024,7 +1024,7 @@ namespace u_Grabber
                 // A database failure is only logged; the recording arguments are still returned.
                 try
                 {
-                    if (MainForm.cb_ss_AddToDB.Checked)
+                    if (My.MyProject.Forms.MainForm.cb_ss_AddToDB.Checked)
                     {
                         // Entries 4 to 6 of the stream info are replaced with the values from the
                         // XML before the database write, so the stored EPG text matches the
@@ -1032,7 +1032,7 @@ namespace u_Grabber
                         e[4] = "EPG-Titel:" + StreamingServerInfo.Titel;
                         e[5] = "EPG-Info1:" + StreamingServerInfo.Info1;
                         e[6] = "EPG-Info2:" + StreamingServerInfo.Info2;
-                        MainForm.AddInfoToDatabase(e, System.DateTime.Now, 0, StreamingServerInfo.FileName);
+                        My.MyProject.Forms.MainForm.AddInfoToDatabase(e, System.DateTime.Now, 0, StreamingServerInfo.FileName);
                     }
                 }
                 catch (Exception excep)
@@ -1096,8 +1096,8 @@ namespace u_Grabber
 
             try
             {
-                clsFileOperation.RecordDir Dir1 = MainForm.FileOperation.DriveExists(System.IO.Path.GetPathRoot(Folder1));
-                clsFileOperation.RecordDir Dir2 = MainForm.FileOperation.DriveExists(System.IO.Path.GetPathRoot(Folder2));
+                clsFileOperation.RecordDir Dir1 = My.MyProject.Forms.MainForm.FileOperation.DriveExists(System.IO.Path.GetPathRoot(Folder1));
+                clsFileOperation.RecordDir Dir2 = My.MyProject.Forms.MainForm.FileOperation.DriveExists(System.IO.Path.GetPathRoot(Folder2));
 
                 if (Dir1.IsAvaiable)
                 {

@@ -11,7 +11,6 @@ namespace u_Grabber
     using System.Resources;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using u_Grabber.My.Resources;
 
     public class frmInfoBox : Form
     {
@@ -108,7 +107,8 @@ namespace u_Grabber
             this.allesKopierenToolStripMenuItem.Size = new Size(0x97, 0x16);
             this.allesKopierenToolStripMenuItem.Text = "&Alles kopieren";
             this.allesKopierenToolStripMenuItem.Click += new EventHandler(this.AllesKopierenToolStripMenuItemClick);
-            this.MessageImage.ImageStream = (ImageListStreamer) manager.GetObject("MessageImage.ImageStream");
+            this.MessageImage.ImageSize = new Size(64, 64);
+            for (int i = 0; i < 9; i++) { this.MessageImage.Images.Add(new Bitmap(64, 64)); }
             this.MessageImage.TransparentColor = Color.Transparent;
             this.MessageImage.Images.SetKeyName(0, "Help2.png");
             this.MessageImage.Images.SetKeyName(1, "Presentation-Edit.png");

@@ -335,14 +335,6 @@ namespace u_Grabber
         /// </summary>
         private string[] _AktuelleSender, _AktuelleChID;
 
-        public frmTimer() {
-            // Must stay the first statement. No control field here has an initializer, so each one
-            // is null until this call assigns it, and any setup that touches a control belongs
-            // after it.
-            InitializeComponent();
-           
-        }
-
         /// <summary>
         /// Releases the form and everything it owns. The override must keep calling base.Dispose,
         /// or the window handle and child controls of the Form are never released.

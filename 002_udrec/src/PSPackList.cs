@@ -1,8 +1,13 @@
 using System;
 
+#if PSMUXER
 internal class PSPackList : ISplitWriter
+#else
+internal class PSPackList
+#endif
 {
     public enum Data : int { Video, MP2, AC3, Other, None };
+#if PSMUXER
 
     /// <summary>
     /// Pack slots are pre-allocated; packNum counts those filled since the last Read(PSMuxer).
@@ -86,4 +91,5 @@ internal class PSPackList : ISplitWriter
         // Steps back one slot so the last, partly filled pack is filled further by the next call.
         packNum--;
     }
+#endif
 }

@@ -127,7 +127,7 @@ class Record
                 Log.Write("from DBox: " + line + "\n");
                 if (line == "EXIT")
                     isExitReceived = true;
-                if (Streams.ParseDBoxReply(line, SPktBufNum) > 0)
+                if (!isPidHmsAck && Streams.ParseDBoxReply(line, SPktBufNum) > 0)
                     isPidHmsAck = true;
             }
             
@@ -141,6 +141,8 @@ class Record
                 break;
         }
         
+        resend = new Resend(this);
+
         udpReceiveThread = new Thread(UdpReceiver);
         udpReceiveThread.Priority = ThreadPriority.Highest;
         udpReceiveThread.Start();
@@ -151,8 +153,6 @@ class Record
         Log.Write("to DBox: START\n");
         buffer = System.Text.Encoding.ASCII.GetBytes("START\n");
         TcpSocket.Send(buffer, 0, buffer.Length, SocketFlags.None);
-
-        resend = new Resend(this);
 
         return true;
     }

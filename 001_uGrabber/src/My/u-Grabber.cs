@@ -292,6 +292,39 @@ namespace u_Grabber.My
 			}
 
 			[DebuggerHidden]
+			private static T Create__Instance__<T>(T Instance) where T : Form, new()
+			{
+				if (Instance == null || Instance.IsDisposed)
+				{
+					if (m_FormBeingCreated != null)
+					{
+						if (m_FormBeingCreated.ContainsKey(typeof(T)))
+						{
+							throw new InvalidOperationException(Utils.GetResourceString("WinForms_RecursiveFormCreate"));
+						}
+					}
+					else
+					{
+						m_FormBeingCreated = new Hashtable();
+					}
+					m_FormBeingCreated.Add(typeof(T), null);
+					try
+					{
+						return new T();
+					}
+					catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException != null)
+					{
+						throw new InvalidOperationException(Utils.GetResourceString("WinForms_SeeInnerException", ex.InnerException.Message), ex.InnerException);
+					}
+					finally
+					{
+						m_FormBeingCreated.Remove(typeof(T));
+					}
+				}
+				return Instance;
+			}
+
+			[DebuggerHidden]
 			private void Dispose__Instance__<T>(ref T instance) where T : Form
 			{
 			    instance.Dispose();
@@ -430,6 +463,10 @@ namespace u_Grabber.My
 			EnableVisualStyles = true;
 			SaveMySettingsOnExit = false;
 			ShutdownStyle = Microsoft.VisualBasic.ApplicationServices.ShutdownMode.AfterMainFormCloses;
+		}
+
+		protected override void OnCreateSplashScreen()
+		{
 			SplashScreen = MyProject.Forms.frmSplash;
 		}
 

@@ -97,7 +97,7 @@ namespace udrec {
 				
 				Thread.Sleep(1000 * Record.StreamOutOfDataTimeout);
 				
-				if (writePacket.StreamPacket - readPacket.StreamPacket < readWriteDistance) {
+				if (writePacket.StreamPacket - readPacket.StreamPacket < readWriteDistance && isStopped != true) {
 					if (isStopped != true)
 						Record.Log.Write("stream data timeout\n");
 					return null;
