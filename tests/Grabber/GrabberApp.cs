@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using u_Grabber;
+
+namespace GrabberTests
+{
+    /// <summary>
+    /// The program for the tests: one main form, made through the program's own form provider (as
+    /// MyApplication.OnCreateMainForm makes it) on a UI thread with a message loop, its settings folder
+    /// in a temporary APPDATA. Run code on the UI thread with Ui(...).
+    /// </summary>
+    public static class GrabberApp
+    {
+        private static readonly object Gate = new object();
+        private static MainForm form;
+        public static string AppData { get; private set; }
+
+        public static MainForm Form
+        {
+            get
+            {
+                lock (Gate)
+                {
+                    if (form == null) Start();
+                    return form;
+                }
+            }
+        }
+
+        private static void Start()
+        {
+            AppData = Path.Combine(Path.GetTempPath(), "ugrabber-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(AppData);
+            Environment.SetEnvironmentVariable("APPDATA", AppData);
+            Exception failed = null;
+            var ready = new ManualResetEvent(false);
+            var ui = new Thread(() =>
+            {
+                try
+                {
+                    form = u_Grabber.My.MyProject.Forms.MainForm;
+                    form.Show();
+                }
+                catch (Exception ex) { failed = ex; }
+                ready.Set();
+                if (failed == null) Application.Run(form);
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ready.WaitOne();
+            if (failed != null) throw failed;
+        }
+
+        public static void Ui(Action action) { Form.Invoke(action); }
+
+        public static T Ui<T>(Func<T> func) { return (T)Form.Invoke(func); }
+
+        /// <summary>Waits up to the timeout for the condition, checked on the UI thread.</summary>
+        public static bool WaitFor(Func<bool> condition, int timeoutMs = 15000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                if (Ui(condition)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+    }
+
+    [Xunit.CollectionDefinition("program")]
+    public class ProgramCollection { }
+}
