@@ -47,7 +47,7 @@ namespace u_Grabber.My
 			[System.Diagnostics.DebuggerHidden]
 			get
 			{
-				return MyProject.m_MyFormsObjectProvider.GetInstance;
+				return MyProject.m_MyForms;
 			}
 		}
 		[System.ComponentModel.Design.HelpKeyword("My.User")]
@@ -439,7 +439,8 @@ namespace u_Grabber.My
 		
 		
 
-		private static MyProject.ThreadSafeObjectProvider<MyProject.MyForms> m_MyFormsObjectProvider = new MyProject.ThreadSafeObjectProvider<MyProject.MyForms>();
+		// One set of forms for every thread: worker threads reach the main form that the start made.
+		private static readonly MyProject.MyForms m_MyForms = new MyProject.MyForms();
 
 		private static readonly MyProject.ThreadSafeObjectProvider<MyProject.MyWebServices> m_MyWebServicesObjectProvider = new MyProject.ThreadSafeObjectProvider<MyProject.MyWebServices>();
 
