@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds everything and runs all tests under Mono (and Xvfb for the forms).
-set -eu
+set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/Tests.csproj -nologo -v q
 export APPDATA="${APPDATA:-$HOME/.config}" MONO_IOMAP=all

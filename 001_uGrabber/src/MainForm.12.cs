@@ -254,19 +254,19 @@ namespace u_Grabber
 				//Timer ändern
 				for (int Counter = 0; Counter <= (m_dt_Timer.Columns.Count - 2); Counter++)
 				{
-					dv_Timer[dgv_Timer.SelectedRows[0].Index].Row[Counter] = TimerDataRow[Counter];
+					oldTimerRow[Counter] = TimerDataRow[Counter];
 				}
 				//Die abhängigen Eigenschaften im Datatable ändern, weil Sie nicht in dem angezeigten DataGridView
 				//auftauchen, ein update ist daher nicht nötig da der Variablenzeieger auf die gleich Variable wie das DataTable zeigt.
-				dv_Timer[dgv_Timer.SelectedRows[0].Index].Row["WeekDays"] = TimerForm.WeekDays;
-				dv_Timer[dgv_Timer.SelectedRows[0].Index].Row["RecordAktiv"] = recordAktiv;
-				dv_Timer[dgv_Timer.SelectedRows[0].Index].Row["FormerPlayBackMode"] = formerPlayBackMode;
-				dv_Timer[dgv_Timer.SelectedRows[0].Index].Row["TimerEnde"] = timerEnde;
+				oldTimerRow["WeekDays"] = TimerForm.WeekDays;
+				oldTimerRow["RecordAktiv"] = recordAktiv;
+				oldTimerRow["FormerPlayBackMode"] = formerPlayBackMode;
+				oldTimerRow["TimerEnde"] = timerEnde == string.Empty ? (object)System.DBNull.Value : timerEnde;
 				ThreadLog("Timer geändert: " + TimerDataRow[0] + " " + TimerDataRow[2]);
 				dgv_Timer.AutoResizeColumns();
 				SaveTimer();
 				//Timer zu Debug Datei schreiben
-				TimerDebugLogWrite(dv_Timer[dgv_Timer.SelectedRows[0].Index].Row, "Nach Bearbeitung");
+				TimerDebugLogWrite(oldTimerRow, "Nach Bearbeitung");
 				//Energiesparmodus Abfrage ob Daten gesetzt werden sollen
 				CollisionRows = m_dt_StartUp.Select(string.Format("Ident = '{0}'", ListenStart));
 

@@ -175,12 +175,11 @@ namespace u_Grabber
             frmTimer.cb_ReportEnd.Checked = ReportEnd;
             frmTimer.cb_OwnProcess.Checked = OwnProcess;
             frmTimer.tb_WorkingDir.Text = WorkDir;
-            // Where other calls pass the box address, this passes the current time with spaces
-            // removed. The channel id is the literal "nothing".
-            Timer.FillTimerForm(frmTimer, strArray, Arguments, "nothing", Conversions.ToString(System.DateTime.Now).Replace(" ", ""), false);
-            // Runs the form's save logic before the form's values are read into the table.
-            frmTimer.bt_TimerSave.PerformClick();
+            // A program timer has no box: channel id and box address are the literal "nothing",
+            // as the dialog's program page stores them.
+            Timer.FillTimerForm(frmTimer, strArray, Arguments, "nothing", "nothing", false);
             m_dt_Timer.Rows.Add(Timer.AddTimerToDataBase(frmTimer, m_dt_Timer));
+            SaveTimer();
             TimerDebugLogWrite(m_dt_Timer.Rows[m_dt_Timer.Rows.Count - 1], "Neuer Programmtimer");
 
             if (chk_Energie_SetData.Checked)
@@ -357,6 +356,7 @@ namespace u_Grabber
             arrData.Add(MinTimerData.Titel);
             arrData.Add("");
             frmTimer.TimerType = MinTimerData.TimerTyp;
+            frmTimer.WeekDays = MinTimerData.WeekDays ?? frmTimer.WeekDays;
             if (Operators.CompareString(MinTimerData.ChannelID, string.Empty, false) == 0)
             {
                 if (m_dt_MG_Name2ID.Rows.Count > 0)
@@ -377,13 +377,12 @@ namespace u_Grabber
                 else
                 {
                     ThreadLog("Warnung: Die Übersetzungstabelle ist leer!", new Object[0]);
-                    MovieGuideMovie.ChannelID = string.Empty;
+                    MinTimerData.ChannelID = string.Empty;
                 }
             }
             Timer.FillTimerForm(frmTimer, arrData.ToArray(), MinTimerData.Channel, MinTimerData.ChannelID, MinTimerData.IPorHostAdress, false);
-            // Runs the form's save logic before its values are read into the table.
-            frmTimer.bt_TimerSave.PerformClick();
             m_dt_Timer.Rows.Add(Timer.AddTimerToDataBase(frmTimer, m_dt_Timer));
+            SaveTimer();
             checked
             {
                 int NewRow = m_dt_Timer.Rows.Count - 1;

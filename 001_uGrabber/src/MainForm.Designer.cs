@@ -1169,7 +1169,7 @@ namespace u_Grabber
             this.tp_Optionen_12.Controls.Add(this.popupComboBox1);
             this.tp_Optionen_12.AutoScroll = true;
             this.tp_Optionen_12.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_12.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_12.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_12.Text = "Programme";
             this.tp_Optionen_12.Name = "tp_Optionen_12";
             // 
@@ -1306,7 +1306,7 @@ namespace u_Grabber
             // tb_SetConsoleLog
             // 
             this.tb_SetConsoleLog.Location = new System.Drawing.Point(3, 36);
-            this.tb_SetConsoleLog.Size = new System.Drawing.Size(732, 564);
+            this.tb_SetConsoleLog.Size = new System.Drawing.Size(707, 564);
             this.tb_SetConsoleLog.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.tb_SetConsoleLog.Multiline = true;
             this.tb_SetConsoleLog.ReadOnly = true;
@@ -1339,7 +1339,7 @@ namespace u_Grabber
             this.tp_OpenUI_15.Controls.Add(this.label92);
             this.tp_OpenUI_15.Controls.Add(this.tb_SetConsoleLog);
             this.tp_OpenUI_15.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_15.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_15.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_15.Text = "NetConsole";
             this.tp_OpenUI_15.Name = "tp_OpenUI_15";
             // 
@@ -1347,7 +1347,7 @@ namespace u_Grabber
             // 
             this.btn_Netconsole.Text = "NetConsole";
             this.btn_Netconsole.Location = new System.Drawing.Point(8, 156);
-            this.btn_Netconsole.Size = new System.Drawing.Size(226, 25);
+            this.btn_Netconsole.Size = new System.Drawing.Size(251, 25);
             this.btn_Netconsole.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_Netconsole.Name = "btn_Netconsole";
             this.btn_Netconsole.Click += new System.EventHandler(this.Btn_NetconsoleClick);
@@ -1400,7 +1400,7 @@ namespace u_Grabber
             // wb_EPG
             // 
             this.wb_EPG.Location = new System.Drawing.Point(426, 98);
-            this.wb_EPG.Size = new System.Drawing.Size(309, 502);
+            this.wb_EPG.Size = new System.Drawing.Size(284, 502);
             this.wb_EPG.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.wb_EPG.MinimumSize = new System.Drawing.Size(20, 20);
             this.wb_EPG.Visible = false;
@@ -2105,7 +2105,7 @@ namespace u_Grabber
             this.tp_Optionen_11.Controls.Add(this.frame2);
             this.tp_Optionen_11.AutoScroll = true;
             this.tp_Optionen_11.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_11.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_11.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_11.Text = "Aufwachzeiten";
             this.tp_Optionen_11.Name = "tp_Optionen_11";
             // 
@@ -2249,7 +2249,7 @@ namespace u_Grabber
             // 
             this.btn_GantChartShow2.Text = "Übersicht";
             this.btn_GantChartShow2.Location = new System.Drawing.Point(8, 101);
-            this.btn_GantChartShow2.Size = new System.Drawing.Size(212, 25);
+            this.btn_GantChartShow2.Size = new System.Drawing.Size(237, 25);
             this.btn_GantChartShow2.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_GantChartShow2.Name = "btn_GantChartShow2";
             this.btn_GantChartShow2.Click += new System.EventHandler(this.Btn_GantChartShow1Click);
@@ -2258,7 +2258,7 @@ namespace u_Grabber
             // 
             this.btn_GantChartShow1.Text = "Übersicht";
             this.btn_GantChartShow1.Location = new System.Drawing.Point(8, 101);
-            this.btn_GantChartShow1.Size = new System.Drawing.Size(212, 25);
+            this.btn_GantChartShow1.Size = new System.Drawing.Size(237, 25);
             this.btn_GantChartShow1.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_GantChartShow1.Name = "btn_GantChartShow1";
             this.btn_GantChartShow1.Click += new System.EventHandler(this.Btn_GantChartShow1Click);
@@ -2322,7 +2322,7 @@ namespace u_Grabber
             // ganttChart1
             // 
             this.ganttChart1.Location = new System.Drawing.Point(3, 36);
-            this.ganttChart1.Size = new System.Drawing.Size(732, 564);
+            this.ganttChart1.Size = new System.Drawing.Size(707, 564);
             this.ganttChart1.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.ganttChart1.Name = "ganttChart1";
             this.ganttChart1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.GanttChart1MouseMove);
@@ -2341,7 +2341,7 @@ namespace u_Grabber
             this.tp_OpenUI_14.Controls.Add(this.label77);
             this.tp_OpenUI_14.Controls.Add(this.ganttChart1);
             this.tp_OpenUI_14.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_14.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_14.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_14.Text = "Timer-Übersicht";
             this.tp_OpenUI_14.Name = "tp_OpenUI_14";
             // 
@@ -2382,7 +2382,7 @@ namespace u_Grabber
             this.tp_Optionen_10.Controls.Add(this.gb_WebServer);
             this.tp_Optionen_10.AutoScroll = true;
             this.tp_Optionen_10.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_10.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_10.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_10.Text = "Energie";
             this.tp_Optionen_10.Name = "tp_Optionen_10";
             // 
@@ -2445,7 +2445,7 @@ namespace u_Grabber
             this.lv_DB.Groups.Add(new System.Windows.Forms.ListViewGroup("lvg_Audio", "Audio"));
             this.lv_DB.Groups.Add(new System.Windows.Forms.ListViewGroup("lvg_Sonstige", "Sonstige"));
             this.lv_DB.Location = new System.Drawing.Point(3, 3);
-            this.lv_DB.Size = new System.Drawing.Size(300, 539);
+            this.lv_DB.Size = new System.Drawing.Size(275, 539);
             this.lv_DB.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.lv_DB.FullRowSelect = true;
             this.lv_DB.HideSelection = false;
@@ -2464,7 +2464,7 @@ namespace u_Grabber
             this.tp_DB_info_5.Controls.Add(this.btn_DB_Play);
             this.tp_DB_info_5.Controls.Add(this.btn_DB_OpenDir);
             this.tp_DB_info_5.Location = new System.Drawing.Point(4, 22);
-            this.tp_DB_info_5.Size = new System.Drawing.Size(306, 577);
+            this.tp_DB_info_5.Size = new System.Drawing.Size(281, 577);
             this.tp_DB_info_5.Text = "Dateien";
             this.tp_DB_info_5.Name = "tp_DB_info_5";
             // 
@@ -2473,7 +2473,7 @@ namespace u_Grabber
             this.sc_DB.Panel1.Controls.Add(this.dgv_DB_StartSendung);
             this.sc_DB.Panel2.Controls.Add(this.tc_DB);
             this.sc_DB.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.sc_DB.Size = new System.Drawing.Size(738, 603);
+            this.sc_DB.Size = new System.Drawing.Size(713, 603);
             this.sc_DB.SplitterDistance = 420;
             this.sc_DB.Name = "sc_DB";
             // 
@@ -2586,7 +2586,7 @@ namespace u_Grabber
             // 
             this.lv_FTPFileList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.ch_FileName, this.ch_FileSize, this.ch_Rights, this.ch_FullName, this.ch_Date, this.ch_Type });
             this.lv_FTPFileList.Location = new System.Drawing.Point(226, 56);
-            this.lv_FTPFileList.Size = new System.Drawing.Size(509, 509);
+            this.lv_FTPFileList.Size = new System.Drawing.Size(484, 509);
             this.lv_FTPFileList.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.lv_FTPFileList.FullRowSelect = true;
             this.lv_FTPFileList.HideSelection = false;
@@ -2764,7 +2764,7 @@ namespace u_Grabber
             // 
             this.btn_ShowLog.Text = "Log anzeigen";
             this.btn_ShowLog.Location = new System.Drawing.Point(8, 32);
-            this.btn_ShowLog.Size = new System.Drawing.Size(226, 25);
+            this.btn_ShowLog.Size = new System.Drawing.Size(251, 25);
             this.btn_ShowLog.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_ShowLog.Name = "btn_ShowLog";
             this.btn_ShowLog.Click += new System.EventHandler(this.Btn_ShowLogClick);
@@ -2773,7 +2773,7 @@ namespace u_Grabber
             // 
             this.btn_ShowFSW.Text = "Aufnahmeordner (Dateigrößen)";
             this.btn_ShowFSW.Location = new System.Drawing.Point(8, 63);
-            this.btn_ShowFSW.Size = new System.Drawing.Size(226, 25);
+            this.btn_ShowFSW.Size = new System.Drawing.Size(251, 25);
             this.btn_ShowFSW.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_ShowFSW.Enabled = false;
             this.btn_ShowFSW.Name = "btn_ShowFSW";
@@ -2808,7 +2808,7 @@ namespace u_Grabber
             this.lv_fsw.Groups.Add(new System.Windows.Forms.ListViewGroup("lvg_Audio", "Audio"));
             this.lv_fsw.Groups.Add(new System.Windows.Forms.ListViewGroup("lvg_Sonstige", "Sonstige"));
             this.lv_fsw.Location = new System.Drawing.Point(3, 34);
-            this.lv_fsw.Size = new System.Drawing.Size(732, 566);
+            this.lv_fsw.Size = new System.Drawing.Size(707, 566);
             this.lv_fsw.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.lv_fsw.FullRowSelect = true;
             this.lv_fsw.HideSelection = false;
@@ -2888,7 +2888,7 @@ namespace u_Grabber
             // 
             this.panel2.Controls.Add(this.lb_ComLog);
             this.panel2.Location = new System.Drawing.Point(3, 103);
-            this.panel2.Size = new System.Drawing.Size(732, 497);
+            this.panel2.Size = new System.Drawing.Size(707, 497);
             this.panel2.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.panel2.Name = "panel2";
             // 
@@ -2928,7 +2928,7 @@ namespace u_Grabber
             // 
             this.btn_ComPort.Text = "COM-Port-Monitor";
             this.btn_ComPort.Location = new System.Drawing.Point(8, 211);
-            this.btn_ComPort.Size = new System.Drawing.Size(226, 25);
+            this.btn_ComPort.Size = new System.Drawing.Size(251, 25);
             this.btn_ComPort.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_ComPort.Name = "btn_ComPort";
             this.btn_ComPort.Click += new System.EventHandler(this.Btn_ComPortClick);
@@ -2944,7 +2944,7 @@ namespace u_Grabber
             // tb_MG_Search
             // 
             this.tb_MG_Search.Location = new System.Drawing.Point(52, 6);
-            this.tb_MG_Search.Size = new System.Drawing.Size(170, 20);
+            this.tb_MG_Search.Size = new System.Drawing.Size(195, 20);
             this.tb_MG_Search.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.tb_MG_Search.Name = "tb_MG_Search";
             this.tb_MG_Search.TextChanged += new System.EventHandler(this.Tb_MG_SearchTextChanged);
@@ -3009,7 +3009,7 @@ namespace u_Grabber
             this.dgv_dbox.MultiSelect = true;
             this.dgv_dbox.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.dgv_dbox.Location = new System.Drawing.Point(10, 44);
-            this.dgv_dbox.Size = new System.Drawing.Size(680, 220);
+            this.dgv_dbox.Size = new System.Drawing.Size(615, 220);
             this.dgv_dbox.Name = "dgv_dbox";
             this.dgv_dbox.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.Dgv_dboxDataError);
             this.dgv_dbox.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.Dgv_dboxUserDeletingRow);
@@ -3118,7 +3118,7 @@ namespace u_Grabber
             // 
             this.cmb_DB_Neu_Sender.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.cmb_DB_Neu_Sender.Location = new System.Drawing.Point(88, 8);
-            this.cmb_DB_Neu_Sender.Size = new System.Drawing.Size(206, 21);
+            this.cmb_DB_Neu_Sender.Size = new System.Drawing.Size(181, 21);
             this.cmb_DB_Neu_Sender.Name = "cmb_DB_Neu_Sender";
             // 
             // dtp_DB_Neu_Start
@@ -3132,7 +3132,7 @@ namespace u_Grabber
             // tb_DB_Neu_Sendung
             // 
             this.tb_DB_Neu_Sendung.Location = new System.Drawing.Point(88, 63);
-            this.tb_DB_Neu_Sendung.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Neu_Sendung.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Neu_Sendung.Name = "tb_DB_Neu_Sendung";
             // 
             // label67
@@ -3174,7 +3174,7 @@ namespace u_Grabber
             this.tp_DB_info_4.Controls.Add(this.tb_DB_Neu_Sendung);
             this.tp_DB_info_4.Controls.Add(this.btn_DB_Neu);
             this.tp_DB_info_4.Location = new System.Drawing.Point(4, 22);
-            this.tp_DB_info_4.Size = new System.Drawing.Size(306, 577);
+            this.tp_DB_info_4.Size = new System.Drawing.Size(281, 577);
             this.tp_DB_info_4.Text = "Neu";
             this.tp_DB_info_4.Name = "tp_DB_info_4";
             // 
@@ -3188,7 +3188,7 @@ namespace u_Grabber
             // 
             this.tb_DB_Sender.ReadOnly = true;
             this.tb_DB_Sender.Location = new System.Drawing.Point(88, 8);
-            this.tb_DB_Sender.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Sender.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Sender.Name = "tb_DB_Sender";
             // 
             // cb_DB_Zweikanal
@@ -3233,7 +3233,7 @@ namespace u_Grabber
             this.tp_DB_info_1.Controls.Add(this.label64);
             this.tp_DB_info_1.Controls.Add(this.tb_DB_Laenge);
             this.tp_DB_info_1.Location = new System.Drawing.Point(4, 22);
-            this.tp_DB_info_1.Size = new System.Drawing.Size(306, 577);
+            this.tp_DB_info_1.Size = new System.Drawing.Size(281, 577);
             this.tp_DB_info_1.Text = "Details";
             this.tp_DB_info_1.Name = "tp_DB_info_1";
             // 
@@ -3241,42 +3241,42 @@ namespace u_Grabber
             // 
             this.tb_DB_Episode.ReadOnly = true;
             this.tb_DB_Episode.Location = new System.Drawing.Point(88, 35);
-            this.tb_DB_Episode.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Episode.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Episode.Name = "tb_DB_Episode";
             // 
             // tb_DB_Genre
             // 
             this.tb_DB_Genre.ReadOnly = true;
             this.tb_DB_Genre.Location = new System.Drawing.Point(88, 62);
-            this.tb_DB_Genre.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Genre.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Genre.Name = "tb_DB_Genre";
             // 
             // tb_DB_Darsteller
             // 
             this.tb_DB_Darsteller.ReadOnly = true;
             this.tb_DB_Darsteller.Location = new System.Drawing.Point(88, 89);
-            this.tb_DB_Darsteller.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Darsteller.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Darsteller.Name = "tb_DB_Darsteller";
             // 
             // tb_DB_Regie
             // 
             this.tb_DB_Regie.ReadOnly = true;
             this.tb_DB_Regie.Location = new System.Drawing.Point(88, 116);
-            this.tb_DB_Regie.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Regie.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Regie.Name = "tb_DB_Regie";
             // 
             // tb_DB_Jahr
             // 
             this.tb_DB_Jahr.ReadOnly = true;
             this.tb_DB_Jahr.Location = new System.Drawing.Point(88, 143);
-            this.tb_DB_Jahr.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Jahr.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Jahr.Name = "tb_DB_Jahr";
             // 
             // tb_DB_Laenge
             // 
             this.tb_DB_Laenge.ReadOnly = true;
             this.tb_DB_Laenge.Location = new System.Drawing.Point(88, 170);
-            this.tb_DB_Laenge.Size = new System.Drawing.Size(206, 20);
+            this.tb_DB_Laenge.Size = new System.Drawing.Size(181, 20);
             this.tb_DB_Laenge.Name = "tb_DB_Laenge";
             // 
             // tp_DB_info_2
@@ -3289,7 +3289,7 @@ namespace u_Grabber
             this.tp_DB_info_2.Controls.Add(this.cb_DB_DolbyDigital);
             this.tp_DB_info_2.Controls.Add(this.gb_DB_Bildformat);
             this.tp_DB_info_2.Location = new System.Drawing.Point(4, 22);
-            this.tp_DB_info_2.Size = new System.Drawing.Size(306, 577);
+            this.tp_DB_info_2.Size = new System.Drawing.Size(281, 577);
             this.tp_DB_info_2.Text = "Ton/Bild";
             this.tp_DB_info_2.Name = "tp_DB_info_2";
             // 
@@ -3355,14 +3355,14 @@ namespace u_Grabber
             this.tp_DB_info_3.Controls.Add(this.label36);
             this.tp_DB_info_3.Controls.Add(this.tb_DB_Inhalt);
             this.tp_DB_info_3.Location = new System.Drawing.Point(4, 22);
-            this.tp_DB_info_3.Size = new System.Drawing.Size(306, 577);
+            this.tp_DB_info_3.Size = new System.Drawing.Size(281, 577);
             this.tp_DB_info_3.Text = "Inhalt";
             this.tp_DB_info_3.Name = "tp_DB_info_3";
             // 
             // tb_DB_Inhalt
             // 
             this.tb_DB_Inhalt.Location = new System.Drawing.Point(3, 24);
-            this.tb_DB_Inhalt.Size = new System.Drawing.Size(300, 550);
+            this.tb_DB_Inhalt.Size = new System.Drawing.Size(275, 550);
             this.tb_DB_Inhalt.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.tb_DB_Inhalt.Multiline = true;
             this.tb_DB_Inhalt.ReadOnly = true;
@@ -3495,7 +3495,7 @@ namespace u_Grabber
             // btn_MG_SaveChannelName2ChannelID
             // 
             this.btn_MG_SaveChannelName2ChannelID.Text = "Zuordnung speichern";
-            this.btn_MG_SaveChannelName2ChannelID.Location = new System.Drawing.Point(556, 453);
+            this.btn_MG_SaveChannelName2ChannelID.Location = new System.Drawing.Point(531, 453);
             this.btn_MG_SaveChannelName2ChannelID.Size = new System.Drawing.Size(176, 25);
             this.btn_MG_SaveChannelName2ChannelID.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btn_MG_SaveChannelName2ChannelID.Name = "btn_MG_SaveChannelName2ChannelID";
@@ -3510,7 +3510,7 @@ namespace u_Grabber
             // btn_MG_ChannelName2ChannelID
             // 
             this.btn_MG_ChannelName2ChannelID.Text = "Kanal-IDs der Box holen";
-            this.btn_MG_ChannelName2ChannelID.Location = new System.Drawing.Point(556, 423);
+            this.btn_MG_ChannelName2ChannelID.Location = new System.Drawing.Point(531, 423);
             this.btn_MG_ChannelName2ChannelID.Size = new System.Drawing.Size(176, 25);
             this.btn_MG_ChannelName2ChannelID.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btn_MG_ChannelName2ChannelID.Name = "btn_MG_ChannelName2ChannelID";
@@ -3520,7 +3520,7 @@ namespace u_Grabber
             // 
             this.dgv_MG_Sender2EPGChannelID.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.CSenderName, this.EPGChannelid, this.vpid, this.apid1, this.apid2, this.apid3, this.vtxt, this.pmt });
             this.dgv_MG_Sender2EPGChannelID.Location = new System.Drawing.Point(3, 423);
-            this.dgv_MG_Sender2EPGChannelID.Size = new System.Drawing.Size(548, 177);
+            this.dgv_MG_Sender2EPGChannelID.Size = new System.Drawing.Size(523, 177);
             this.dgv_MG_Sender2EPGChannelID.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.dgv_MG_Sender2EPGChannelID.AllowUserToAddRows = false;
             this.dgv_MG_Sender2EPGChannelID.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
@@ -3561,7 +3561,7 @@ namespace u_Grabber
             // 
             this.tb_MG_Episode.ReadOnly = true;
             this.tb_MG_Episode.Location = new System.Drawing.Point(84, 170);
-            this.tb_MG_Episode.Size = new System.Drawing.Size(238, 20);
+            this.tb_MG_Episode.Size = new System.Drawing.Size(213, 20);
             this.tb_MG_Episode.Name = "tb_MG_Episode";
             // 
             // label55
@@ -3575,7 +3575,7 @@ namespace u_Grabber
             // 
             this.tb_MG_Genre.ReadOnly = true;
             this.tb_MG_Genre.Location = new System.Drawing.Point(84, 143);
-            this.tb_MG_Genre.Size = new System.Drawing.Size(238, 20);
+            this.tb_MG_Genre.Size = new System.Drawing.Size(213, 20);
             this.tb_MG_Genre.Name = "tb_MG_Genre";
             // 
             // label54
@@ -3589,15 +3589,15 @@ namespace u_Grabber
             // 
             this.btn_MG_Download.Text = "Download";
             this.btn_MG_Download.Location = new System.Drawing.Point(6, 54);
-            this.btn_MG_Download.Size = new System.Drawing.Size(105, 25);
+            this.btn_MG_Download.Size = new System.Drawing.Size(117, 25);
             this.btn_MG_Download.Name = "btn_MG_Download";
             this.btn_MG_Download.Click += new System.EventHandler(this.Btn_MG_DownloadClick);
             // 
             // btn_MG_FromFile
             // 
             this.btn_MG_FromFile.Text = "Aus Datei...";
-            this.btn_MG_FromFile.Location = new System.Drawing.Point(117, 54);
-            this.btn_MG_FromFile.Size = new System.Drawing.Size(105, 25);
+            this.btn_MG_FromFile.Location = new System.Drawing.Point(129, 54);
+            this.btn_MG_FromFile.Size = new System.Drawing.Size(117, 25);
             this.btn_MG_FromFile.Name = "btn_MG_FromFile";
             this.btn_MG_FromFile.Click += new System.EventHandler(this.Btn_MG_FromFileClick);
             // 
@@ -3674,7 +3674,7 @@ namespace u_Grabber
             this.tp_MG_info_2.Controls.Add(this.cb_MG_DolbyDigital);
             this.tp_MG_info_2.Controls.Add(this.gb_MG_Bildformat);
             this.tp_MG_info_2.Location = new System.Drawing.Point(4, 22);
-            this.tp_MG_info_2.Size = new System.Drawing.Size(338, 371);
+            this.tp_MG_info_2.Size = new System.Drawing.Size(313, 371);
             this.tp_MG_info_2.Text = "Ton/Bild";
             this.tp_MG_info_2.Name = "tp_MG_info_2";
             // 
@@ -3695,7 +3695,7 @@ namespace u_Grabber
             this.tp_MG_info_1.Controls.Add(this.label56);
             this.tp_MG_info_1.Controls.Add(this.tb_MG_Episode);
             this.tp_MG_info_1.Location = new System.Drawing.Point(4, 22);
-            this.tp_MG_info_1.Size = new System.Drawing.Size(338, 371);
+            this.tp_MG_info_1.Size = new System.Drawing.Size(313, 371);
             this.tp_MG_info_1.Text = "Details";
             this.tp_MG_info_1.Name = "tp_MG_info_1";
             // 
@@ -3705,7 +3705,7 @@ namespace u_Grabber
             this.tc_MG_info.Controls.Add(this.tp_MG_info_2);
             this.tc_MG_info.Controls.Add(this.tp_MG_info_3);
             this.tc_MG_info.Location = new System.Drawing.Point(386, 3);
-            this.tc_MG_info.Size = new System.Drawing.Size(346, 397);
+            this.tc_MG_info.Size = new System.Drawing.Size(321, 397);
             this.tc_MG_info.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.tc_MG_info.Name = "tc_MG_info";
             // 
@@ -3714,7 +3714,7 @@ namespace u_Grabber
             this.tp_MG_info_3.Controls.Add(this.label27);
             this.tp_MG_info_3.Controls.Add(this.tb_MG_Inhalt);
             this.tp_MG_info_3.Location = new System.Drawing.Point(4, 22);
-            this.tp_MG_info_3.Size = new System.Drawing.Size(338, 371);
+            this.tp_MG_info_3.Size = new System.Drawing.Size(313, 371);
             this.tp_MG_info_3.Text = "Inhalt";
             this.tp_MG_info_3.Name = "tp_MG_info_3";
             // 
@@ -3722,35 +3722,35 @@ namespace u_Grabber
             // 
             this.tb_MG_Ende.ReadOnly = true;
             this.tb_MG_Ende.Location = new System.Drawing.Point(84, 8);
-            this.tb_MG_Ende.Size = new System.Drawing.Size(238, 20);
+            this.tb_MG_Ende.Size = new System.Drawing.Size(213, 20);
             this.tb_MG_Ende.Name = "tb_MG_Ende";
             // 
             // tb_MG_Laenge
             // 
             this.tb_MG_Laenge.ReadOnly = true;
             this.tb_MG_Laenge.Location = new System.Drawing.Point(84, 35);
-            this.tb_MG_Laenge.Size = new System.Drawing.Size(238, 20);
+            this.tb_MG_Laenge.Size = new System.Drawing.Size(213, 20);
             this.tb_MG_Laenge.Name = "tb_MG_Laenge";
             // 
             // tb_MG_jahr
             // 
             this.tb_MG_jahr.ReadOnly = true;
             this.tb_MG_jahr.Location = new System.Drawing.Point(84, 62);
-            this.tb_MG_jahr.Size = new System.Drawing.Size(238, 20);
+            this.tb_MG_jahr.Size = new System.Drawing.Size(213, 20);
             this.tb_MG_jahr.Name = "tb_MG_jahr";
             // 
             // tb_MG_Regie
             // 
             this.tb_MG_Regie.ReadOnly = true;
             this.tb_MG_Regie.Location = new System.Drawing.Point(84, 89);
-            this.tb_MG_Regie.Size = new System.Drawing.Size(238, 20);
+            this.tb_MG_Regie.Size = new System.Drawing.Size(213, 20);
             this.tb_MG_Regie.Name = "tb_MG_Regie";
             // 
             // tb_MG_Darsteller
             // 
             this.tb_MG_Darsteller.ReadOnly = true;
             this.tb_MG_Darsteller.Location = new System.Drawing.Point(84, 116);
-            this.tb_MG_Darsteller.Size = new System.Drawing.Size(238, 20);
+            this.tb_MG_Darsteller.Size = new System.Drawing.Size(213, 20);
             this.tb_MG_Darsteller.Name = "tb_MG_Darsteller";
             // 
             // label28
@@ -3798,7 +3798,7 @@ namespace u_Grabber
             // tb_MG_Inhalt
             // 
             this.tb_MG_Inhalt.Location = new System.Drawing.Point(3, 24);
-            this.tb_MG_Inhalt.Size = new System.Drawing.Size(332, 344);
+            this.tb_MG_Inhalt.Size = new System.Drawing.Size(307, 344);
             this.tb_MG_Inhalt.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.tb_MG_Inhalt.Multiline = true;
             this.tb_MG_Inhalt.ReadOnly = true;
@@ -3846,7 +3846,7 @@ namespace u_Grabber
             this.tp_OpenUI_13.Controls.Add(this.btn_MG_ChannelName2ChannelID);
             this.tp_OpenUI_13.Controls.Add(this.btn_MG_SaveChannelName2ChannelID);
             this.tp_OpenUI_13.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_13.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_13.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_13.Text = "Movie Guide";
             this.tp_OpenUI_13.Name = "tp_OpenUI_13";
             // 
@@ -3854,7 +3854,7 @@ namespace u_Grabber
             // 
             this.tp_DB_Aufnahmen.Controls.Add(this.dgv_Sender_DB);
             this.tp_DB_Aufnahmen.Location = new System.Drawing.Point(4, 22);
-            this.tp_DB_Aufnahmen.Size = new System.Drawing.Size(228, 545);
+            this.tp_DB_Aufnahmen.Size = new System.Drawing.Size(253, 545);
             this.tp_DB_Aufnahmen.Text = "Aufnahmen";
             this.tp_DB_Aufnahmen.Name = "tp_DB_Aufnahmen";
             // 
@@ -3872,7 +3872,7 @@ namespace u_Grabber
             this.tp_DB_MovieGuide.Controls.Add(this.btn_MG_FromFile);
             this.tp_DB_MovieGuide.Controls.Add(this.dgv_sender_mg);
             this.tp_DB_MovieGuide.Location = new System.Drawing.Point(4, 22);
-            this.tp_DB_MovieGuide.Size = new System.Drawing.Size(228, 545);
+            this.tp_DB_MovieGuide.Size = new System.Drawing.Size(253, 545);
             this.tp_DB_MovieGuide.Text = "Movie Guide";
             this.tp_DB_MovieGuide.Name = "tp_DB_MovieGuide";
             // 
@@ -3888,7 +3888,7 @@ namespace u_Grabber
             // 
             this.dgv_sender_mg.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.ColSender });
             this.dgv_sender_mg.Location = new System.Drawing.Point(3, 86);
-            this.dgv_sender_mg.Size = new System.Drawing.Size(222, 456);
+            this.dgv_sender_mg.Size = new System.Drawing.Size(247, 456);
             this.dgv_sender_mg.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.dgv_sender_mg.AllowUserToAddRows = false;
             this.dgv_sender_mg.AllowUserToDeleteRows = false;
@@ -3932,7 +3932,7 @@ namespace u_Grabber
             this.tp_Optionen_9.Controls.Add(this.chk_MG_SetStandardDays);
             this.tp_Optionen_9.AutoScroll = true;
             this.tp_Optionen_9.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_9.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_9.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_9.Text = "Movie Guide";
             this.tp_Optionen_9.Name = "tp_Optionen_9";
             // 
@@ -4338,7 +4338,7 @@ namespace u_Grabber
             this.tp_Optionen_8.Controls.Add(this.tb_StreamingserverStopMess);
             this.tp_Optionen_8.AutoScroll = true;
             this.tp_Optionen_8.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_8.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_8.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_8.Text = "Meldungen";
             this.tp_Optionen_8.Name = "tp_Optionen_8";
             // 
@@ -4371,7 +4371,7 @@ namespace u_Grabber
             this.sc_ProgrammTab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.sc_ProgrammTab.Location = new System.Drawing.Point(0, 49);
             this.sc_ProgrammTab.Size = new System.Drawing.Size(1000, 629);
-            this.sc_ProgrammTab.SplitterDistance = 250;
+            this.sc_ProgrammTab.SplitterDistance = 275;
             this.sc_ProgrammTab.Name = "sc_ProgrammTab";
             // 
             // tsb_Add10min
@@ -4458,7 +4458,7 @@ namespace u_Grabber
             this.gb_Sofortaufnahme.Controls.Add(this.label33);
             this.gb_Sofortaufnahme.Controls.Add(this.nud_Sofortaufnahme_Timer);
             this.gb_Sofortaufnahme.Text = "Sofortaufnahme";
-            this.gb_Sofortaufnahme.Location = new System.Drawing.Point(448, 301);
+            this.gb_Sofortaufnahme.Location = new System.Drawing.Point(10, 532);
             this.gb_Sofortaufnahme.Size = new System.Drawing.Size(262, 62);
             this.gb_Sofortaufnahme.Name = "gb_Sofortaufnahme";
             // 
@@ -4548,7 +4548,7 @@ namespace u_Grabber
             // 
             this.btn_BoxTimerNeu.Text = "Neuer Box-Timer";
             this.btn_BoxTimerNeu.Location = new System.Drawing.Point(8, 8);
-            this.btn_BoxTimerNeu.Size = new System.Drawing.Size(212, 25);
+            this.btn_BoxTimerNeu.Size = new System.Drawing.Size(237, 25);
             this.btn_BoxTimerNeu.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_BoxTimerNeu.Name = "btn_BoxTimerNeu";
             this.btn_BoxTimerNeu.Click += new System.EventHandler(this.Btn_BoxTimerNeuClick);
@@ -4557,7 +4557,7 @@ namespace u_Grabber
             // 
             this.btn_BoxTimerBearbeiten.Text = "Box-Timer bearbeiten";
             this.btn_BoxTimerBearbeiten.Location = new System.Drawing.Point(8, 39);
-            this.btn_BoxTimerBearbeiten.Size = new System.Drawing.Size(212, 25);
+            this.btn_BoxTimerBearbeiten.Size = new System.Drawing.Size(237, 25);
             this.btn_BoxTimerBearbeiten.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_BoxTimerBearbeiten.Enabled = false;
             this.btn_BoxTimerBearbeiten.Name = "btn_BoxTimerBearbeiten";
@@ -4566,7 +4566,7 @@ namespace u_Grabber
             // 
             this.btn_BoxTimerLoeschen.Text = "Box-Timer löschen";
             this.btn_BoxTimerLoeschen.Location = new System.Drawing.Point(8, 70);
-            this.btn_BoxTimerLoeschen.Size = new System.Drawing.Size(212, 25);
+            this.btn_BoxTimerLoeschen.Size = new System.Drawing.Size(237, 25);
             this.btn_BoxTimerLoeschen.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_BoxTimerLoeschen.Enabled = false;
             this.btn_BoxTimerLoeschen.Name = "btn_BoxTimerLoeschen";
@@ -4626,7 +4626,7 @@ namespace u_Grabber
             // 
             this.tp_OpenUI_12.Controls.Add(this.dgv_BoxTimer);
             this.tp_OpenUI_12.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_12.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_12.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_12.Text = "Box-Timer";
             this.tp_OpenUI_12.Name = "tp_OpenUI_12";
             // 
@@ -4646,7 +4646,7 @@ namespace u_Grabber
             this.tp_Timer_Lokal.Controls.Add(this.btn_GantChartShow1);
             this.tp_Timer_Lokal.Controls.Add(this.btn_Debug_Test);
             this.tp_Timer_Lokal.Location = new System.Drawing.Point(4, 22);
-            this.tp_Timer_Lokal.Size = new System.Drawing.Size(228, 545);
+            this.tp_Timer_Lokal.Size = new System.Drawing.Size(253, 545);
             this.tp_Timer_Lokal.Text = "Lokale Timer";
             this.tp_Timer_Lokal.Name = "tp_Timer_Lokal";
             // 
@@ -4657,7 +4657,7 @@ namespace u_Grabber
             this.tp_Timer_DBox.Controls.Add(this.btn_BoxTimerLoeschen);
             this.tp_Timer_DBox.Controls.Add(this.btn_GantChartShow2);
             this.tp_Timer_DBox.Location = new System.Drawing.Point(4, 22);
-            this.tp_Timer_DBox.Size = new System.Drawing.Size(228, 545);
+            this.tp_Timer_DBox.Size = new System.Drawing.Size(253, 545);
             this.tp_Timer_DBox.Text = "Box-Timer";
             this.tp_Timer_DBox.Name = "tp_Timer_DBox";
             // 
@@ -4775,7 +4775,7 @@ namespace u_Grabber
             this.tp_Optionen_7.Controls.Add(this.frame3);
             this.tp_Optionen_7.AutoScroll = true;
             this.tp_Optionen_7.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_7.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_7.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_7.Text = "Streaming-Server";
             this.tp_Optionen_7.Name = "tp_Optionen_7";
             // 
@@ -4964,7 +4964,7 @@ namespace u_Grabber
             // tb_TelnetCommand
             // 
             this.tb_TelnetCommand.Location = new System.Drawing.Point(70, 572);
-            this.tb_TelnetCommand.Size = new System.Drawing.Size(548, 20);
+            this.tb_TelnetCommand.Size = new System.Drawing.Size(523, 20);
             this.tb_TelnetCommand.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.tb_TelnetCommand.Name = "tb_TelnetCommand";
             this.tb_TelnetCommand.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Tb_TelnetCommandKeyUp);
@@ -4980,7 +4980,7 @@ namespace u_Grabber
             // btn_TelnetSend
             // 
             this.btn_TelnetSend.Text = "Senden";
-            this.btn_TelnetSend.Location = new System.Drawing.Point(626, 571);
+            this.btn_TelnetSend.Location = new System.Drawing.Point(601, 571);
             this.btn_TelnetSend.Size = new System.Drawing.Size(106, 25);
             this.btn_TelnetSend.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btn_TelnetSend.Name = "btn_TelnetSend";
@@ -5010,7 +5010,7 @@ namespace u_Grabber
             // rtb_Telnet
             // 
             this.rtb_Telnet.Location = new System.Drawing.Point(3, 34);
-            this.rtb_Telnet.Size = new System.Drawing.Size(732, 533);
+            this.rtb_Telnet.Size = new System.Drawing.Size(707, 533);
             this.rtb_Telnet.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.rtb_Telnet.BackColor = System.Drawing.Color.Black;
             this.rtb_Telnet.ForeColor = System.Drawing.Color.LightGray;
@@ -5024,7 +5024,7 @@ namespace u_Grabber
             // 
             this.btn_TelnetClient.Text = "Telnet";
             this.btn_TelnetClient.Location = new System.Drawing.Point(8, 63);
-            this.btn_TelnetClient.Size = new System.Drawing.Size(226, 25);
+            this.btn_TelnetClient.Size = new System.Drawing.Size(251, 25);
             this.btn_TelnetClient.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_TelnetClient.Name = "btn_TelnetClient";
             this.btn_TelnetClient.Click += new System.EventHandler(this.Btn_TelnetClientClick);
@@ -5083,7 +5083,7 @@ namespace u_Grabber
             // 
             this.btn_TimerNeu.Text = "Neuer Timer";
             this.btn_TimerNeu.Location = new System.Drawing.Point(8, 8);
-            this.btn_TimerNeu.Size = new System.Drawing.Size(212, 25);
+            this.btn_TimerNeu.Size = new System.Drawing.Size(237, 25);
             this.btn_TimerNeu.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_TimerNeu.Name = "btn_TimerNeu";
             this.btn_TimerNeu.Click += new System.EventHandler(this.Btn_TimerNeuClick);
@@ -5092,7 +5092,7 @@ namespace u_Grabber
             // 
             this.btn_TimerBearbeiten.Text = "Timer bearbeiten";
             this.btn_TimerBearbeiten.Location = new System.Drawing.Point(8, 39);
-            this.btn_TimerBearbeiten.Size = new System.Drawing.Size(212, 25);
+            this.btn_TimerBearbeiten.Size = new System.Drawing.Size(237, 25);
             this.btn_TimerBearbeiten.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_TimerBearbeiten.Enabled = false;
             this.btn_TimerBearbeiten.Name = "btn_TimerBearbeiten";
@@ -5102,7 +5102,7 @@ namespace u_Grabber
             // 
             this.btn_TimerLoeschen.Text = "Timer löschen";
             this.btn_TimerLoeschen.Location = new System.Drawing.Point(8, 70);
-            this.btn_TimerLoeschen.Size = new System.Drawing.Size(212, 25);
+            this.btn_TimerLoeschen.Size = new System.Drawing.Size(237, 25);
             this.btn_TimerLoeschen.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_TimerLoeschen.Enabled = false;
             this.btn_TimerLoeschen.Name = "btn_TimerLoeschen";
@@ -5112,7 +5112,7 @@ namespace u_Grabber
             // 
             this.btn_Debug_Test.Text = "Import/Export testen";
             this.btn_Debug_Test.Location = new System.Drawing.Point(8, 142);
-            this.btn_Debug_Test.Size = new System.Drawing.Size(212, 25);
+            this.btn_Debug_Test.Size = new System.Drawing.Size(237, 25);
             this.btn_Debug_Test.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_Debug_Test.Name = "btn_Debug_Test";
             this.btn_Debug_Test.Click += new System.EventHandler(this.Btn_Debug_TestClick);
@@ -5492,7 +5492,7 @@ namespace u_Grabber
             // 
             this.ms_UnixEditMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.dateiToolStripMenuItem, this.bearbeitenToolStripMenuItem });
             this.ms_UnixEditMenu.Location = new System.Drawing.Point(0, 0);
-            this.ms_UnixEditMenu.Size = new System.Drawing.Size(738, 24);
+            this.ms_UnixEditMenu.Size = new System.Drawing.Size(713, 24);
             this.ms_UnixEditMenu.Name = "ms_UnixEditMenu";
             // 
             // rtf_UnixEdit
@@ -5525,7 +5525,7 @@ namespace u_Grabber
             this.tp_Control_6.Controls.Add(this.btn_ShowLog);
             this.tp_Control_6.Controls.Add(this.btn_ShowFSW);
             this.tp_Control_6.Location = new System.Drawing.Point(4, 48);
-            this.tp_Control_6.Size = new System.Drawing.Size(242, 577);
+            this.tp_Control_6.Size = new System.Drawing.Size(267, 577);
             this.tp_Control_6.Text = "Log";
             this.tp_Control_6.Name = "tp_Control_6";
             // 
@@ -5539,7 +5539,7 @@ namespace u_Grabber
             // rtf_AktuellerEPG
             // 
             this.rtf_AktuellerEPG.Location = new System.Drawing.Point(426, 98);
-            this.rtf_AktuellerEPG.Size = new System.Drawing.Size(309, 502);
+            this.rtf_AktuellerEPG.Size = new System.Drawing.Size(284, 502);
             this.rtf_AktuellerEPG.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.rtf_AktuellerEPG.ReadOnly = true;
             this.rtf_AktuellerEPG.BackColor = System.Drawing.SystemColors.Window;
@@ -5600,7 +5600,7 @@ namespace u_Grabber
             // 
             this.btn_WebIF.Text = "Web-Interface der Box";
             this.btn_WebIF.Location = new System.Drawing.Point(8, 32);
-            this.btn_WebIF.Size = new System.Drawing.Size(226, 25);
+            this.btn_WebIF.Size = new System.Drawing.Size(251, 25);
             this.btn_WebIF.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_WebIF.Name = "btn_WebIF";
             this.btn_WebIF.Click += new System.EventHandler(this.Btn_WebIFClick);
@@ -5609,7 +5609,7 @@ namespace u_Grabber
             // 
             this.btn_FTPClient.Text = "FTP-Client";
             this.btn_FTPClient.Location = new System.Drawing.Point(8, 94);
-            this.btn_FTPClient.Size = new System.Drawing.Size(226, 25);
+            this.btn_FTPClient.Size = new System.Drawing.Size(251, 25);
             this.btn_FTPClient.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_FTPClient.Name = "btn_FTPClient";
             this.btn_FTPClient.Click += new System.EventHandler(this.Btn_FTPClientClick);
@@ -5618,7 +5618,7 @@ namespace u_Grabber
             // 
             this.btn_UNIXEdit.Text = "Unix-Texteditor";
             this.btn_UNIXEdit.Location = new System.Drawing.Point(8, 125);
-            this.btn_UNIXEdit.Size = new System.Drawing.Size(226, 25);
+            this.btn_UNIXEdit.Size = new System.Drawing.Size(251, 25);
             this.btn_UNIXEdit.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.btn_UNIXEdit.Name = "btn_UNIXEdit";
             this.btn_UNIXEdit.Click += new System.EventHandler(this.Btn_UNIXEditClick);
@@ -5711,7 +5711,7 @@ namespace u_Grabber
             this.tp_Optionen_6.Controls.Add(this.gb_TimerVor_Infos);
             this.tp_Optionen_6.AutoScroll = true;
             this.tp_Optionen_6.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_6.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_6.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_6.Text = "Timer-Vorgaben";
             this.tp_Optionen_6.Name = "tp_Optionen_6";
             // 
@@ -5722,7 +5722,7 @@ namespace u_Grabber
             this.tp_Optionen_5.Controls.Add(this.gb_AufnahmeDateiname);
             this.tp_Optionen_5.AutoScroll = true;
             this.tp_Optionen_5.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_5.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_5.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_5.Text = "Aufnahme";
             this.tp_Optionen_5.Name = "tp_Optionen_5";
             // 
@@ -5732,7 +5732,7 @@ namespace u_Grabber
             this.tp_Optionen_4.Controls.Add(this.cb_DB_CheckRecordFiles);
             this.tp_Optionen_4.AutoScroll = true;
             this.tp_Optionen_4.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_4.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_4.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_4.Text = "Datenbank";
             this.tp_Optionen_4.Name = "tp_Optionen_4";
             // 
@@ -5745,7 +5745,7 @@ namespace u_Grabber
             this.tp_Optionen_3.Controls.Add(this.frame1);
             this.tp_Optionen_3.AutoScroll = true;
             this.tp_Optionen_3.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_3.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_3.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_3.Text = "Nachbearbeitung";
             this.tp_Optionen_3.Name = "tp_Optionen_3";
             // 
@@ -5755,7 +5755,7 @@ namespace u_Grabber
             this.tp_Optionen_2.Controls.Add(this.gb_Autostart);
             this.tp_Optionen_2.AutoScroll = true;
             this.tp_Optionen_2.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_2.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_2.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_2.Text = "Programm und Anzeige";
             this.tp_Optionen_2.Name = "tp_Optionen_2";
             // 
@@ -5766,7 +5766,7 @@ namespace u_Grabber
             this.tp_Optionen_1.Controls.Add(this.gb_Sofortaufnahme);
             this.tp_Optionen_1.AutoScroll = true;
             this.tp_Optionen_1.Location = new System.Drawing.Point(4, 22);
-            this.tp_Optionen_1.Size = new System.Drawing.Size(730, 577);
+            this.tp_Optionen_1.Size = new System.Drawing.Size(705, 577);
             this.tp_Optionen_1.Text = "Boxen";
             this.tp_Optionen_1.Name = "tp_Optionen_1";
             // 
@@ -5810,7 +5810,7 @@ namespace u_Grabber
             this.panel1.Controls.Add(this.btn_Log_loeschen);
             this.panel1.Controls.Add(this.btn_log_speichern);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel1.Size = new System.Drawing.Size(738, 34);
+            this.panel1.Size = new System.Drawing.Size(713, 34);
             this.panel1.Name = "panel1";
             // 
             // lb_Log
@@ -5857,7 +5857,7 @@ namespace u_Grabber
             this.tp_OpenUI_11.Controls.Add(this.btn_ClearFSW);
             this.tp_OpenUI_11.Controls.Add(this.lv_fsw);
             this.tp_OpenUI_11.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_11.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_11.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_11.Text = "Aufnahmeordner";
             this.tp_OpenUI_11.Name = "tp_OpenUI_11";
             // 
@@ -5878,7 +5878,7 @@ namespace u_Grabber
             this.tp_OpenUI_10.Controls.Add(this.btn_FTP_CreateDirectory);
             this.tp_OpenUI_10.Controls.Add(this.btn_FTP_SetRights);
             this.tp_OpenUI_10.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_10.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_10.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_10.Text = "FTP-Client";
             this.tp_OpenUI_10.Name = "tp_OpenUI_10";
             // 
@@ -5887,7 +5887,7 @@ namespace u_Grabber
             this.tp_OpenUI_9.Controls.Add(this.rtf_UnixEdit);
             this.tp_OpenUI_9.Controls.Add(this.ms_UnixEditMenu);
             this.tp_OpenUI_9.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_9.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_9.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_9.Text = "Unix-Editor";
             this.tp_OpenUI_9.Name = "tp_OpenUI_9";
             // 
@@ -5899,7 +5899,7 @@ namespace u_Grabber
             this.tp_OpenUI_8.Controls.Add(this.btn_ComLog_Save);
             this.tp_OpenUI_8.Controls.Add(this.panel2);
             this.tp_OpenUI_8.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_8.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_8.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_8.Text = "COM-Port";
             this.tp_OpenUI_8.Name = "tp_OpenUI_8";
             // 
@@ -5916,7 +5916,7 @@ namespace u_Grabber
             this.tp_OpenUI_7.Controls.Add(this.tb_TelnetCommand);
             this.tp_OpenUI_7.Controls.Add(this.btn_TelnetSend);
             this.tp_OpenUI_7.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_7.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_7.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_7.Text = "Telnet";
             this.tp_OpenUI_7.Name = "tp_OpenUI_7";
             // 
@@ -5925,7 +5925,7 @@ namespace u_Grabber
             this.tp_OpenUI_6.Controls.Add(this.lb_Log);
             this.tp_OpenUI_6.Controls.Add(this.panel1);
             this.tp_OpenUI_6.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_6.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_6.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_6.Text = "Log";
             this.tp_OpenUI_6.Name = "tp_OpenUI_6";
             // 
@@ -5933,7 +5933,7 @@ namespace u_Grabber
             // 
             this.tp_OpenUI_5.Controls.Add(this.webBrowser1);
             this.tp_OpenUI_5.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_5.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_5.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_5.Text = "Web-Interface";
             this.tp_OpenUI_5.Name = "tp_OpenUI_5";
             // 
@@ -5941,7 +5941,7 @@ namespace u_Grabber
             // 
             this.tp_OpenUI_4.Controls.Add(this.sc_DB);
             this.tp_OpenUI_4.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_4.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_4.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_4.Text = "Aufnahmen";
             this.tp_OpenUI_4.Name = "tp_OpenUI_4";
             this.tp_OpenUI_4.Leave += new System.EventHandler(this.Tp_OpenUI_4Leave);
@@ -5950,7 +5950,7 @@ namespace u_Grabber
             // 
             this.tp_OpenUI_3.Controls.Add(this.tc_Optionen);
             this.tp_OpenUI_3.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_3.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_3.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_3.Text = "Optionen";
             this.tp_OpenUI_3.Name = "tp_OpenUI_3";
             // 
@@ -5958,7 +5958,7 @@ namespace u_Grabber
             // 
             this.tp_OpenUI_2.Controls.Add(this.dgv_Timer);
             this.tp_OpenUI_2.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_2.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_2.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_2.Text = "Timer";
             this.tp_OpenUI_2.Name = "tp_OpenUI_2";
             // 
@@ -5983,7 +5983,7 @@ namespace u_Grabber
             this.tp_OpenUI_1.Controls.Add(this.rtf_AktuellerEPG);
             this.tp_OpenUI_1.Controls.Add(this.wb_EPG);
             this.tp_OpenUI_1.Location = new System.Drawing.Point(4, 22);
-            this.tp_OpenUI_1.Size = new System.Drawing.Size(738, 603);
+            this.tp_OpenUI_1.Size = new System.Drawing.Size(713, 603);
             this.tp_OpenUI_1.Text = "Aktuelle Sendung";
             this.tp_OpenUI_1.Name = "tp_OpenUI_1";
             // 
@@ -6006,14 +6006,14 @@ namespace u_Grabber
             this.tc_OpenUI.Controls.Add(this.tp_OpenUI_15);
             this.tc_OpenUI.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tc_OpenUI.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
-            this.tc_OpenUI.Size = new System.Drawing.Size(746, 629);
+            this.tc_OpenUI.Size = new System.Drawing.Size(721, 629);
             this.tc_OpenUI.Name = "tc_OpenUI";
             // 
             // tp_Control_5
             // 
             this.tp_Control_5.Controls.Add(this.tv_Optionen);
             this.tp_Control_5.Location = new System.Drawing.Point(4, 48);
-            this.tp_Control_5.Size = new System.Drawing.Size(242, 577);
+            this.tp_Control_5.Size = new System.Drawing.Size(267, 577);
             this.tp_Control_5.Text = "Optionen";
             this.tp_Control_5.Name = "tp_Control_5";
             // 
@@ -6028,23 +6028,23 @@ namespace u_Grabber
             this.tp_Control_4.Controls.Add(this.label14);
             this.tp_Control_4.Controls.Add(this.btn_ComPort);
             this.tp_Control_4.Location = new System.Drawing.Point(4, 48);
-            this.tp_Control_4.Size = new System.Drawing.Size(242, 577);
-            this.tp_Control_4.Text = "Werkzeuge";
+            this.tp_Control_4.Size = new System.Drawing.Size(267, 577);
+            this.tp_Control_4.Text = "Extras";
             this.tp_Control_4.Name = "tp_Control_4";
             // 
             // tp_Control_3
             // 
             this.tp_Control_3.Controls.Add(this.tc_Database);
             this.tp_Control_3.Location = new System.Drawing.Point(4, 48);
-            this.tp_Control_3.Size = new System.Drawing.Size(242, 577);
-            this.tp_Control_3.Text = "Datenbank";
+            this.tp_Control_3.Size = new System.Drawing.Size(267, 577);
+            this.tp_Control_3.Text = "Daten";
             this.tp_Control_3.Name = "tp_Control_3";
             // 
             // tp_Control_2
             // 
             this.tp_Control_2.Controls.Add(this.tc_Timer);
             this.tp_Control_2.Location = new System.Drawing.Point(4, 48);
-            this.tp_Control_2.Size = new System.Drawing.Size(242, 577);
+            this.tp_Control_2.Size = new System.Drawing.Size(267, 577);
             this.tp_Control_2.Text = "Timer";
             this.tp_Control_2.Name = "tp_Control_2";
             this.tp_Control_2.Enter += new System.EventHandler(this.Tp_Control_2Enter);
@@ -6054,7 +6054,7 @@ namespace u_Grabber
             // 
             this.tp_Control_1.Controls.Add(this.tv_Sender);
             this.tp_Control_1.Location = new System.Drawing.Point(4, 48);
-            this.tp_Control_1.Size = new System.Drawing.Size(242, 577);
+            this.tp_Control_1.Size = new System.Drawing.Size(267, 577);
             this.tp_Control_1.Text = "Sender";
             this.tp_Control_1.Name = "tp_Control_1";
             // 
@@ -6068,7 +6068,7 @@ namespace u_Grabber
             this.tc_Control.Controls.Add(this.tp_Control_6);
             this.tc_Control.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tc_Control.Multiline = true;
-            this.tc_Control.Size = new System.Drawing.Size(250, 629);
+            this.tc_Control.Size = new System.Drawing.Size(275, 629);
             this.tc_Control.Name = "tc_Control";
             this.tc_Control.SelectedIndexChanged += new System.EventHandler(this.Tc_ControlSelectedIndexChanged);
             // 
@@ -6076,7 +6076,7 @@ namespace u_Grabber
             // 
             this.pControl.Controls.Add(this.tc_Control);
             this.pControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pControl.Size = new System.Drawing.Size(250, 629);
+            this.pControl.Size = new System.Drawing.Size(275, 629);
             this.pControl.Name = "pControl";
             // 
             // toolStrip1
@@ -6126,7 +6126,6 @@ namespace u_Grabber
             this.ClientSize = new System.Drawing.Size(1000, 700);
             this.MainMenuStrip = this.ms_Hauptmenu;
             this.MinimumSize = new System.Drawing.Size(760, 560);
-            this.KeyPreview = true;
             this.Name = "MainForm";
             this.Text = "u-Grabber";
             this.Load += new System.EventHandler(this.MainForm_Load);

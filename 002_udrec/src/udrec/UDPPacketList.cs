@@ -73,7 +73,7 @@ namespace udrec {
 		
 		public override Packet Read(bool waitTimeOut) {
 			if (readPacket == null) {
-				if (isStopped == true)
+				if (isStopped == true || waitTimeOut == false)
 					return null;
 				
 				Thread.Sleep(1000 * Record.StreamOutOfDataTimeout);
