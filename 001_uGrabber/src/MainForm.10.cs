@@ -327,7 +327,8 @@ namespace u_Grabber
                             ThreadLog("[FI]Setze Wiederholung: '{0}'", dr["Sendung-Programm"]);
                             // wöchentliche Wiederholung setzen
                             SetTimerRepeat(dr);
-                            dr["TimerAktiv"] = true;
+                            dr["Record"] = true;
+                            m_dt_Timer.Rows[m_dt_Timer.Rows.Count - 1]["TimerAktiv"] = true;
                         }
                     }
                     else

@@ -322,9 +322,9 @@ namespace u_Grabber
             string Ident = string.Empty;
             DataRow dr = null;
 
-           // Inactive timers are deleted straight away. Active ones need confirmation, and the
-           // recording is stopped if the box still reports one.
-           if (Conversions.ToBoolean(Operators.NotObject(dgv_Timer.SelectedRows[0].Cells["Aktiv"].Value))) {
+           // Timers not recording are deleted straight away. Recording ones need confirmation, and
+           // the recording is stopped if the box still reports one.
+           if (Conversions.ToBoolean(Operators.NotObject(dgv_Timer.SelectedRows[0].Cells["Ausführen"].Value))) {
 				// Timer wird gelöscht
 				ThreadLog("Timer gelöscht: " + Conversions.ToString(dgv_Timer.SelectedRows[0].Cells["Sendung"].Value));
 				dr = dv_Timer[dgv_Timer.SelectedRows[0].Index].Row;

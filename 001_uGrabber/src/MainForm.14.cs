@@ -412,7 +412,7 @@ namespace u_Grabber
                 if (Operators.ConditionalCompareObjectEqual(TimerData["TimerType"], "RR", false))
                 {
                     TimerDebugLogWrite(TimerData, "WiederholTimer Original Ende wiederherstellen, Start");
-                    if (Conversions.ToBoolean(Operators.OrObject(Operators.NotObject(Operators.CompareObjectEqual(TimerData["TimerEnde"], GetDBDate(new DateTime(2000, 1, 1)), false)), !(TimerData["TimerEnde"] == null))))
+                    if (Conversions.ToBoolean(Operators.AndObject(Operators.NotObject(Operators.CompareObjectEqual(TimerData["TimerEnde"], GetDBDate(new DateTime(2000, 1, 1)), false)), !Convert.IsDBNull(TimerData["TimerEnde"]))))
                     {
                         TimerData["Ende"] = RuntimeHelpers.GetObjectValue(TimerData["TimerEnde"]);
                         TimerData["TimerEnde"] = GetDBDate(new DateTime(2000, 1, 1));

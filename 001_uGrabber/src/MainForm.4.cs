@@ -627,7 +627,7 @@ namespace u_Grabber
                     }
                 }
 
-                if (e.ColumnIndex == 7)
+                if (e.ColumnIndex == 7 && dgv == this.dgv_dbox)
                 {
                     System.Windows.Forms.DataGridViewImageCell img_Record1 = (System.Windows.Forms.DataGridViewImageCell)this.dgv_dbox[e.ColumnIndex, e.RowIndex];
                     if ((Equals(img_Record1.Value, img_Record1.DefaultNewRowValue)) == true)
