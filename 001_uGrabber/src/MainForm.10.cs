@@ -50,8 +50,8 @@ namespace u_Grabber
                     DataRow dr = drS[i];
                     try
                     {
-                        // Only a box still flagged as recording is stopped, so a timer whose box
-                        // was already stopped by hand is left as it is.
+                        // Only a box still flagged as recording is stopped and gets the actions
+                        // after; a box already stopped by hand is not stopped again.
                         DataRow[] dr_Dbox = m_dt_Dbox.Select(
                             "IP = '" + dr["DBoxIP"] + "' AND Record = True");
                         if (dr_Dbox.Length != 0)
@@ -68,14 +68,14 @@ namespace u_Grabber
                                 TimerHandling = false;
                             }
                             DoActionAfter(dr);
-                            // RecordAktiv is cleared last, so the row only drops out of this query
-                            // after its after-action has run.
-                            dr["RecordAktiv"] = false;
                         }
                     }
                     catch (Exception)
                     {
                     }
+                    // RecordAktiv is cleared last, so the row only drops out of this query
+                    // after its after-action has run (or failed).
+                    dr["RecordAktiv"] = false;
                 }
 
                 IP = string.Empty;
@@ -133,7 +133,7 @@ namespace u_Grabber
                                 Thread.Sleep(500);
                                 if (btn_FTP_Connect.Text.Contains("Verbindung trennen"))
                                 {
-                                    btn_FTP_Connect.PerformClick();
+                                    Btn_FTP_ConnectClick(btn_FTP_Connect, EventArgs.Empty);
                                     Thread.Sleep(500);
                                 }
                                 Update();
@@ -209,7 +209,7 @@ namespace u_Grabber
                                     Thread.Sleep(500);
                                     if (btn_FTP_Connect.Text.Contains("Verbindung trennen"))
                                     {
-                                        btn_FTP_Connect.PerformClick();
+                                        Btn_FTP_ConnectClick(btn_FTP_Connect, EventArgs.Empty);
                                         Thread.Sleep(500);
                                     }
                                     Update();

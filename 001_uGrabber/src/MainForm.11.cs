@@ -335,7 +335,7 @@ namespace u_Grabber
 					" ",
 					""
 				}, null, null, null));
-				dgv_Timer.Rows.Remove(dgv_Timer.SelectedRows[0]);
+				m_dt_Timer.Rows.Remove(dr);
 				SaveTimer();
 			} else {
 				// Falls Aufnahme gerade läuft und der Timer gelöscht werden soll wird die Aufnahme auch beendet
@@ -349,7 +349,7 @@ namespace u_Grabber
 							" ",
 							""
 						}, null, null, null));
-						dgv_Timer.Rows.Remove(dgv_Timer.SelectedRows[0]);
+						m_dt_Timer.Rows.Remove(dr);
 						SaveTimer();
 					}
 				} else if (MessageBox.Show("Aufnahme läuft noch, soll der Timer gelöscht und die Aufnahme beendet werden?", "Achtung", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {

@@ -246,12 +246,12 @@ namespace u_Grabber
                     // to the box list. Reordering those columns needs these lines changed too.
                     dgv_BoxTimer.AutoGenerateColumns = false;
                     dt_BoxTimer = HttpD.GetTimerList();
-                    dgv_BoxTimer.DataSource = dt_BoxTimer;
                     dgv_BoxTimer.Columns[0].DataPropertyName = "EventID";
                     dgv_BoxTimer.Columns[1].DataPropertyName = "AlarmTime";
                     dgv_BoxTimer.Columns[2].DataPropertyName = "StopTime";
                     dgv_BoxTimer.Columns[3].DataPropertyName = "Data";
                     dgv_BoxTimer.Columns[4].DataPropertyName = "EventType";
+                    dgv_BoxTimer.DataSource = dt_BoxTimer;
                     // Deleting needs a row, because the delete handler reads SelectedRows[0].
                     btn_BoxTimerLoeschen.Enabled = dgv_BoxTimer.Rows.Count != 0;
                 }
@@ -404,10 +404,17 @@ namespace u_Grabber
         {
             checked
             {
-                DataRow[] rows = m_dt_Timer.Select("Sender = '" + (MinTimerData.Channel ?? string.Empty).Replace("'", "''") + "' AND Start = #" + GetDBDate(MinTimerData.Start) + "# AND Ende = #" + Conversions.ToString(MinTimerData.Ende) + "# AND DBoxIP = '" + MinTimerData.IPorHostAdress + "'");
+                DataRow[] rows = m_dt_Timer.Select("[Kanal-Argumente] = '" + (MinTimerData.Channel ?? string.Empty).Replace("'", "''") + "' AND Start = #" + GetDBDate(MinTimerData.Start) + "# AND Ende = #" + GetDBDate(MinTimerData.Ende) + "# AND DBoxIP = '" + MinTimerData.IPorHostAdress + "'");
                 if (rows.Length > 0)
                 {
-
+                    foreach (DataRow row in rows)
+                    {
+                        ThreadLog("Timer gelöscht: " + Conversions.ToString(row["Sendung-Programm"]));
+                        foreach (DataRow su in m_dt_StartUp.Select("Ident = '" + (Conversions.ToString(row["Start"]) + row["ChannelID"] + row["DBoxIP"]).Replace(" ", "") + "'"))
+                            m_dt_StartUp.Rows.Remove(su);
+                        m_dt_Timer.Rows.Remove(row);
+                    }
+                    SaveTimer();
                 }
             }
         }

@@ -438,6 +438,8 @@ namespace u_Grabber
         public void TelnetRestartNHTTP(object sender, DoWorkEventArgs e)
         {
             string msg = string.Empty;
+            // A session of its own; the terminal page keeps the shared telnet field.
+            u_Grabber.MinimalisticTelnet.TelnetConnection telnet = null;
             try
             {
                 ThreadLog("Verbinde mit " + Conversions.ToString(NewLateBinding.LateGet(e.Argument, null, "IPorHostAdress", new object[] { }, null, null, null)) + " ...");

@@ -69,6 +69,7 @@ namespace u_Grabber
 					// chunk after "exit".
 					this.rtb_Telnet.AppendText(telnet.Read());
 					this.rtb_Telnet.AppendText(telnet.Read());
+					telnet.Close();
 				}
 			} catch (Exception ex) {
 			}
@@ -98,8 +99,8 @@ namespace u_Grabber
 
 		public void Rtb_TelnetTextChanged(object sender, EventArgs e)
 		{
-			// Keeps the Unix editor font monospace whenever terminal text arrives.
-			this.rtf_UnixEdit.Font = new Font(FontFamily.GenericMonospace, 9.0f);
+			// Keeps the terminal font monospace whenever terminal text arrives.
+			this.rtb_Telnet.Font = new Font(FontFamily.GenericMonospace, 9.0f);
 			// Moves the caret to the end so the view follows new output.
 			this.rtb_Telnet.SelectionStart = this.rtb_Telnet.Text.Length;
 			this.rtb_Telnet.ScrollToCaret();
@@ -135,8 +136,11 @@ namespace u_Grabber
 		public void Rtb_TelnetKeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Typing in the terminal view builds the command in tb_TelnetCommand, which the Send
-			// button then transmits.
-			this.tb_TelnetCommand.Text += Conversions.ToString(e.KeyChar);
+			// button then transmits. Enter sends (KeyUp), Backspace takes the last character back.
+			if (e.KeyChar == '\b' && this.tb_TelnetCommand.Text.Length > 0)
+				this.tb_TelnetCommand.Text = this.tb_TelnetCommand.Text.Remove(this.tb_TelnetCommand.Text.Length - 1);
+			else if (!char.IsControl(e.KeyChar))
+				this.tb_TelnetCommand.Text += Conversions.ToString(e.KeyChar);
 		}
 
 		#endregion
@@ -197,6 +201,8 @@ namespace u_Grabber
 		private void TelnetSetConsole(object Sender, DoWorkEventArgs e)
 		{
 
+			// A console session of its own; the terminal page keeps the shared telnet field.
+			MinimalisticTelnet.TelnetConnection telnet = null;
 			try {
 				TelnetConnectData aTelnetData = (TelnetConnectData)e.Argument;
 				this.SetConsoleText("Verbinde mit " + aTelnetData.IPorHostAdress + " ...");
@@ -219,8 +225,6 @@ namespace u_Grabber
 			} catch (Exception ex) {
 				this.ThreadLog("Error: Telnet nicht möglich: " + ex.Message + this.CRLF + ex.StackTrace);
 			} finally {
-				// Clears the shared telnet field even when the session failed, so the terminal
-				// tab's IsConnected checks hit the catch rather than reusing a closed connection.
 				telnet = null;
 			}
 		}

@@ -41,8 +41,8 @@ namespace u_Grabber
 					string strMGTmpFile = Path.GetFileName(strMGPath);
 					this.ThreadLog("Download von: " + strMGPath);
 					// Overwrites any earlier copy in the temp folder and gives the download 10000
-					// ms before timing out.
-					MyProject.Computer.Network.DownloadFile(strMGPath, Path.Combine(Path.GetTempPath(), strMGTmpFile), "", "", true, 10000, true);
+					// ms before timing out; no progress dialog on this worker thread.
+					MyProject.Computer.Network.DownloadFile(strMGPath, Path.Combine(Path.GetTempPath(), strMGTmpFile), "", "", false, 10000, true);
 					if (File.Exists(Path.Combine(Path.GetTempPath(), strMGTmpFile))) {
 						this.ThreadLog("Entpacke: " + strMGTmpFile);
 						try {
@@ -407,16 +407,16 @@ namespace u_Grabber
 				this.dgv_sender_mg.AutoGenerateColumns = false;
 				// Lists each channel once, limited to those with at least one programme still
 				// running or upcoming. The date goes in # delimiters in yyyy.MM.dd HH:mm form.
-				this.dgv_sender_mg.DataSource = MyDSHelper.SelectDistinct("SenderlisteMG", this.m_dt_MG, "Sender", "Ende >  #" + Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm") + "#");
 				this.dgv_sender_mg.Columns[0].DataPropertyName = "Sender";
+				this.dgv_sender_mg.DataSource = MyDSHelper.SelectDistinct("SenderlisteMG", this.m_dt_MG, "Sender", "Ende >  #" + Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm") + "#");
 				// Rows[0] throws when no channel has current programmes; the catch below logs it
 				// and the buttons are still re-enabled.
-				this.dv_MG.RowFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("Sender = '", this.dgv_sender_mg.Rows[0].Cells[0].Value), "' AND Ende >  #"), Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm")), "#"));
+				this.dv_MG.RowFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("Sender = '", EscapeFilterValue(this.dgv_sender_mg.Rows[0].Cells[0].Value)), "' AND Ende >  #"), Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm")), "#"));
 				this.dgv_MG_StartSendung.AutoGenerateColumns = false;
-				this.dgv_MG_StartSendung.DataSource = this.dv_MG;
 				this.dgv_MG_StartSendung.Columns[0].DataPropertyName = "Start";
 				this.dgv_MG_StartSendung.Columns[1].DataPropertyName = "Titel";
 				this.dgv_MG_StartSendung.Columns[2].DataPropertyName = "Ende";
+				this.dgv_MG_StartSendung.DataSource = this.dv_MG;
 				
 				// Existing bindings are cleared first; adding a second binding for the same
 				// property would throw.
@@ -496,10 +496,9 @@ namespace u_Grabber
 				return;
 			if (this.dgv_sender_mg.SelectedRows.Count < 1)
 				return;
-			// Single quotes in the search text are doubled so they stay inside the quoted LIKE
-			// value; % and * in the text still act as wildcards. The channel name is inserted
-			// without escaping.
-			this.dv_MG.RowFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("Sender = '", this.dgv_sender_mg.SelectedRows[0].Cells[0].Value), "' AND Ende >  #"), Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm")), "# AND Titel LIKE '%"), this.tb_MG_Search.Text.Replace("'", "''")), "%'"));
+			// Single quotes in the channel name and search text are doubled so they stay inside the
+			// quoted values; % and * in the text still act as wildcards.
+			this.dv_MG.RowFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("Sender = '", EscapeFilterValue(this.dgv_sender_mg.SelectedRows[0].Cells[0].Value)), "' AND Ende >  #"), Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm")), "# AND Titel LIKE '%"), this.tb_MG_Search.Text.Replace("'", "''")), "%'"));
 		}
 
 		public void Rb_MG_Bild16zu9CheckedChanged(object sender, EventArgs e)

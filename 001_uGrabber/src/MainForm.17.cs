@@ -63,7 +63,6 @@ namespace u_Grabber
                 // Columns come from the designer and are mapped by position. Indexes 0 to 7 must
                 // stay in this order.
                 dgv_MG_Sender2EPGChannelID.AutoGenerateColumns = false;
-                dgv_MG_Sender2EPGChannelID.DataSource = m_dt_MG_Name2ID;
 
                 dgv_MG_Sender2EPGChannelID.Columns[0].DataPropertyName = "Name";
                 dgv_MG_Sender2EPGChannelID.Columns[1].DataPropertyName = "ChannelID";
@@ -73,6 +72,7 @@ namespace u_Grabber
                 dgv_MG_Sender2EPGChannelID.Columns[5].DataPropertyName = "apid3";
                 dgv_MG_Sender2EPGChannelID.Columns[6].DataPropertyName = "vtxt";
                 dgv_MG_Sender2EPGChannelID.Columns[7].DataPropertyName = "pmt";
+                dgv_MG_Sender2EPGChannelID.DataSource = m_dt_MG_Name2ID;
 
                 try
                 {
@@ -81,6 +81,7 @@ namespace u_Grabber
 
                     // The distinct names fill the sender choice for manual database entries.
                     // Failures here are ignored, so the grid binding above remains.
+                    this.cmb_DB_Neu_Sender.Items.Clear();
                     foreach (DataRow dr in dsHelper.SelectDistinct("Sender", m_dt_MG_Name2ID, "Name", "").Rows)
                     {
                         this.cmb_DB_Neu_Sender.Items.Add(dr["Name"]);
@@ -97,7 +98,6 @@ namespace u_Grabber
                 m_dt_MG_Name2ID = Settings.CreateSenderTable();
                 dv_MG_Name2ID.Table = m_dt_MG_Name2ID;
                 dgv_MG_Sender2EPGChannelID.AutoGenerateColumns = false;
-                dgv_MG_Sender2EPGChannelID.DataSource = m_dt_MG_Name2ID;
 
                 dgv_MG_Sender2EPGChannelID.Columns[0].DataPropertyName = "Name";
                 dgv_MG_Sender2EPGChannelID.Columns[1].DataPropertyName = "ChannelID";
@@ -107,6 +107,7 @@ namespace u_Grabber
                 dgv_MG_Sender2EPGChannelID.Columns[5].DataPropertyName = "apid3";
                 dgv_MG_Sender2EPGChannelID.Columns[6].DataPropertyName = "vtxt";
                 dgv_MG_Sender2EPGChannelID.Columns[7].DataPropertyName = "pmt";
+                dgv_MG_Sender2EPGChannelID.DataSource = m_dt_MG_Name2ID;
             }
         }
 
@@ -120,8 +121,8 @@ namespace u_Grabber
 
                 // Only broadcasts ending after now whose title contains the search text are
                 // listed, once per sender. The date sits in #...# as a filter date literal.
-                dgv_sender_mg.DataSource = dsHelper.SelectDistinct("SenderlisteMG", this.m_dt_MG, "Sender", "Ende >  #" + Strings.Format(System.DateTime.Now, "yyyy.MM.dd HH:mm") + "# AND Titel LIKE '%" + EscapeFilterValue(tb_MG_Search.Text) + "%'");
                 dgv_sender_mg.Columns[0].DataPropertyName = "Sender";
+                dgv_sender_mg.DataSource = dsHelper.SelectDistinct("SenderlisteMG", this.m_dt_MG, "Sender", "Ende >  #" + Strings.Format(System.DateTime.Now, "yyyy.MM.dd HH:mm") + "# AND Titel LIKE '%" + EscapeFilterValue(tb_MG_Search.Text) + "%'");
 
                 // When no sender matches, the last typed character is dropped. Setting Text raises
                 // TextChanged again, so this handler runs again with the shorter text until
@@ -143,8 +144,8 @@ namespace u_Grabber
                     }
                     // The lookup is repeated with the shortened text so the grid is never left
                     // bound to an empty result.
-                    dgv_sender_mg.DataSource = dsHelper.SelectDistinct("SenderlisteMG", m_dt_MG, "Sender", "Ende >  #" + Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm") + "# AND Titel LIKE '%" + EscapeFilterValue(tb_MG_Search.Text) + "%'");
                     dgv_sender_mg.Columns[0].DataPropertyName = "Sender";
+                    dgv_sender_mg.DataSource = dsHelper.SelectDistinct("SenderlisteMG", m_dt_MG, "Sender", "Ende >  #" + Strings.Format(DateTime.Now, "yyyy.MM.dd HH:mm") + "# AND Titel LIKE '%" + EscapeFilterValue(tb_MG_Search.Text) + "%'");
                 }
 
                 // SelectedRows[0] throws when no sender row is selected. The catch below swallows
@@ -249,8 +250,8 @@ namespace u_Grabber
                 if (cb_ShowDebugLog.Checked == true)
                     ThreadLog("Aufnahmen-Datenbank geladen");
                 // Rows without a Sender are deleted so the distinct sender list below gets no
-                // empty entry.
-                foreach (DataRow DBDrow in m_dt_DB.Rows)
+                // empty entry. Select() gives a copy, as Delete removes rows loaded as Added.
+                foreach (DataRow DBDrow in m_dt_DB.Select())
                 {
                     if (DBDrow.IsNull("Sender"))
                     {
@@ -275,14 +276,14 @@ namespace u_Grabber
                 DataSet ds = m_dt_DB.DataSet;
                 DataSetHelper dsHelper = new DataSetHelper(ref ds);
                 dgv_Sender_DB.AutoGenerateColumns = false;
-                dgv_Sender_DB.DataSource = dsHelper.SelectDistinct("SenderlisteDB", this.m_dt_DB, "Sender", "");
                 dgv_Sender_DB.Columns[0].DataPropertyName = "Sender";
+                dgv_Sender_DB.DataSource = dsHelper.SelectDistinct("SenderlisteDB", this.m_dt_DB, "Sender", "");
 
                 dgv_DB_StartSendung.AutoGenerateColumns = false;
-                dgv_DB_StartSendung.DataSource = dv_DB;
                 dgv_DB_StartSendung.Columns[0].DataPropertyName = "Start";
                 dgv_DB_StartSendung.Columns[1].DataPropertyName = "Titel";
                 dgv_DB_StartSendung.Columns[2].DataPropertyName = "Datei";
+                dgv_DB_StartSendung.DataSource = dv_DB;
 
                 // Each property may hold only one binding per control, and adding a second one
                 // throws. So all bindings are cleared before BindDB adds them again.
@@ -443,14 +444,13 @@ namespace u_Grabber
             {
                 for (i = 0; i <= FilesALL.Count - 1; i++)
                 {
-                    // sTemp keeps the name of the last existing file. While none has been found
-                    // yet, listing stops at the first missing path.
+                    // Missing files are skipped; sTemp is the name of the existing file at hand.
                     if (File.Exists(FilesALL[i]) == true)
                     {
                         sTemp = Path.GetFileName(FilesALL[i]);
                     }
-                    if (sTemp == string.Empty)
-                        return;
+                    if (File.Exists(FilesALL[i]) == false)
+                        continue;
 
                     var FilenNinfo = FileOperation.GetFileSize(Path.GetFullPath(FilesALL[i]), FileSize.SizeAs.Dyn);
                     // Items are keyed by file name. A name already listed only gets its size cell

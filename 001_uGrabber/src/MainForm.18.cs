@@ -127,7 +127,7 @@ namespace u_Grabber
                 Exception ex = exception;
                 // Timeouts from ReadLine, when a line end has not arrived yet, are expected and
                 // are not logged. Any other error is logged.
-                if (!ex.Message.StartsWith("Timeout"))
+                if (!(ex is TimeoutException))
                 {
                     ThreadLog("COM-Port: Error beim Datenempfang von " + serialPort1.PortName);
                 }
@@ -273,10 +273,10 @@ namespace u_Grabber
             }
             else if (cb_CheckRecordDirectory.Checked)
             {
-                // The watched path always gets a trailing backslash.
-                if (!fsw_RecordSize.Path.EndsWith("\\"))
+                // The watched path always gets a trailing separator.
+                if (!tb_udrec_Optionen_Folder.Text.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    fsw_RecordSize.Path = tb_udrec_Optionen_Folder.Text + "\\";
+                    fsw_RecordSize.Path = tb_udrec_Optionen_Folder.Text + Path.DirectorySeparatorChar;
                 }
                 else
                 {
@@ -290,7 +290,7 @@ namespace u_Grabber
                 fsw_RecordSize.NotifyFilter = NotifyFilters.FileName | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.CreationTime;
                 if (Conversions.ToBoolean(cb_ShowDebugLog.Checked))
                 {
-                    ThreadLog("u-Grabber überwacht folgendes Verzeichnis: " + tb_udrec_Optionen_Folder.Text + "\\");
+                    ThreadLog("u-Grabber überwacht folgendes Verzeichnis: " + fsw_RecordSize.Path);
                 }
             }
             else

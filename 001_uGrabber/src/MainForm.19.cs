@@ -65,8 +65,8 @@ namespace u_Grabber
                     }
                 }
 
-                // The grid is bound to m_dt_EPG.DefaultView, while the filter is set on the
-                // separate dv_EPG. The selection and save handlers read their rows from dv_EPG.
+                // The grid is bound to the filtered dv_EPG, which the selection and save handlers
+                // read their rows from.
                 dv_EPG = new System.Data.DataView(m_dt_EPG);
                 dv_EPG.RowFilter = "EndZeit > #" + Microsoft.VisualBasic.Strings.Format(System.DateTime.Now, "yyyy.MM.dd HH:mm") + "#";
                 {
@@ -77,11 +77,11 @@ namespace u_Grabber
                     withBlock.RowFilter = "StartZeit >= #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.StartingDate, "yyyy.MM.dd HH:mm") + "# AND StartZeit < #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.EndingDate, "yyyy.MM.dd HH:mm") + "#";
                     dgv_EPGList.AutoGenerateColumns = false;
                     dgv_EPGList.DataSource = null;
-                    dgv_EPGList.DataSource = m_dt_EPG.DefaultView;
                     dgv_EPGList.Columns[0].DataPropertyName = "StartZeit";
                     dgv_EPGList.Columns[1].DataPropertyName = "Titel";
                     dgv_EPGList.Columns[2].DataPropertyName = "EndZeit";
                     dgv_EPGList.Columns[3].DataPropertyName = "EPGID";
+                    dgv_EPGList.DataSource = dv_EPG;
                     {
                         System.Data.DataView withBlock1 = dv_EPG;
                         withBlock1.RowFilter = "StartZeit >= #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.StartingDate, "yyyy.MM.dd HH:mm") + "# AND StartZeit < #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.EndingDate, "yyyy.MM.dd HH:mm") + "#";
@@ -157,7 +157,7 @@ namespace u_Grabber
         {
             // When a group node is about to be selected, it takes on the icon of the last zapped
             // channel if that channel is inside it. Otherwise it gets the default icons.
-            if (Microsoft.VisualBasic.CompilerServices.Conversions.ToBoolean(Microsoft.VisualBasic.CompilerServices.Operators.OrObject(Microsoft.VisualBasic.CompilerServices.Operators.CompareObjectEqual(e.Node.Tag, string.Empty, false), Microsoft.VisualBasic.CompilerServices.Operators.CompareObjectEqual(e.Node.Tag, "ug-All", false))))
+            if (Microsoft.VisualBasic.CompilerServices.Conversions.ToBoolean(Microsoft.VisualBasic.CompilerServices.Operators.OrObject(Microsoft.VisualBasic.CompilerServices.Operators.CompareObjectEqual(e.Node.Tag, string.Empty, false), Microsoft.VisualBasic.CompilerServices.Operators.CompareObjectEqual(e.Node.Tag, "uG-All", false))))
             {
                 if (LastSelectedTVChannel != null)
                 {
@@ -231,7 +231,7 @@ namespace u_Grabber
                             // is treated as incomplete. The fetched text is written back into
                             // every row with this EPGID, so later selections of the same event
                             // read it from the table.
-                            if (Microsoft.VisualBasic.CompilerServices.Conversions.ToBoolean(Microsoft.VisualBasic.CompilerServices.Operators.OrObject(Microsoft.VisualBasic.CompilerServices.Operators.OrObject(dv_EPG[dgv_EPGList.SelectedRows[0].Index]["EPGInfo"].Equals(System.DBNull.Value), Microsoft.VisualBasic.CompilerServices.Operators.CompareObjectEqual(dv_EPG[dgv_EPGList.SelectedRows[0].Index]["EPGInfo"], string.Empty, false)), Microsoft.VisualBasic.CompilerServices.Operators.CompareObjectLess(Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(dv_EPG[dgv_EPGList.SelectedRows[0].Index]["EPGInfo"], null, "Length", new object[] {}, null, null, null), 120, false))))
+                            if (dv_EPG[dgv_EPGList.SelectedRows[0].Index]["EPGInfo"].Equals(System.DBNull.Value) || Microsoft.VisualBasic.CompilerServices.Operators.ConditionalCompareObjectEqual(dv_EPG[dgv_EPGList.SelectedRows[0].Index]["EPGInfo"], string.Empty, false) || Microsoft.VisualBasic.CompilerServices.Operators.ConditionalCompareObjectLess(Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(dv_EPG[dgv_EPGList.SelectedRows[0].Index]["EPGInfo"], null, "Length", new object[] {}, null, null, null), 120, false))
                             {
                                 uid = HttpD.GetDetailedEPGbyEventID(EPGid);
                                 EPGDataRows = m_dt_EPG.Select("EPGID = '" + EPGid + "'");
@@ -265,14 +265,12 @@ namespace u_Grabber
                                 {
                                     // The first line is the title. In the text box it is shown
                                     // bold, and in the HTML it becomes a link built from
-                                    // tb_HTMLTargetEPG.Text followed by the title. If the combined
-                                    // string is not an absolute URI, the Uri constructor throws
-                                    // and the catch below clears both views.
+                                    // tb_HTMLTargetEPG.Text followed by the title.
                                     case 0:
                                         {
                                             rtf_AktuellerEPG.Select(0, EPGDetailedParts[0].Length);
                                             rtf_AktuellerEPG.SelectionFont = new System.Drawing.Font(rtf_AktuellerEPG.SelectionFont, System.Drawing.FontStyle.Bold);
-                                            var sHref = new System.Uri(tb_HTMLTargetEPG.Text + EPGDetailedParts[i]).AbsoluteUri;
+                                            var sHref = tb_HTMLTargetEPG.Text + EPGDetailedParts[i];
                                             msEPGDetailed += "<a target=\"_blank\" href=\"" + System.Net.WebUtility.HtmlEncode(sHref) + "\"><span style=\"font-weight: bold; font-size:" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(nud_EPGasHTMLFontSize.Value) + "%\">" + System.Net.WebUtility.HtmlEncode(EPGDetailedParts[i]) + "</span></a><br>";
 
                                             break;

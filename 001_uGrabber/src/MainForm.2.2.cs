@@ -24,13 +24,13 @@ namespace u_Grabber
 				{
 					this.TimerSpan = DateTime.Now.Subtract(Conversions.ToDate(this.dv_AllTimerList[0].Row[0]));
 					// TimerSpan is negative (now minus the future time), so the parts are negated
-					// for display. Days stays unnegated.
-					this.tstb_Time.Text = string.Format("{0} T {1:00}:{2:00}:{3:00}", this.TimerSpan.Days, checked(this.TimerSpan.Hours * -1), checked(this.TimerSpan.Minutes * -1), checked(this.TimerSpan.Seconds * -1));
+					// for display.
+					this.tstb_Time.Text = string.Format("{0} T {1:00}:{2:00}:{3:00}", checked(this.TimerSpan.Days * -1), checked(this.TimerSpan.Hours * -1), checked(this.TimerSpan.Minutes * -1), checked(this.TimerSpan.Seconds * -1));
 				}
 				else if (this.dv_AllTimerList.Count > 1)
 				{
 					this.TimerSpan = DateTime.Now.Subtract(Conversions.ToDate(this.dv_AllTimerList[1].Row[0]));
-					this.tstb_Time.Text = string.Format("{0} T {1:00}:{2:00}:{3:00}", this.TimerSpan.Days, checked(this.TimerSpan.Hours * -1), checked(this.TimerSpan.Minutes * -1), checked(this.TimerSpan.Seconds * -1));
+					this.tstb_Time.Text = string.Format("{0} T {1:00}:{2:00}:{3:00}", checked(this.TimerSpan.Days * -1), checked(this.TimerSpan.Hours * -1), checked(this.TimerSpan.Minutes * -1), checked(this.TimerSpan.Seconds * -1));
 				}
 				else
 				{
@@ -79,6 +79,7 @@ namespace u_Grabber
 		{
 			if (e.Button == MouseButtons.Right)
 			{
+				this.cms_TimeTimer.Show(Control.MousePosition);
 			}
 		}
 		

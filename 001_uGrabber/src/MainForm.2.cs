@@ -397,6 +397,7 @@ namespace u_Grabber
 				System.IO.Directory.CreateDirectory(Settings.DataBaseZapDir);
 			} else {
 				foreach (string datei in System.IO.Directory.GetFiles(Settings.DataBaseZapDir, "*.xml")) {
+					if (System.IO.File.GetLastWriteTime(datei).AddMinutes((double)nud_EPGDiscardAfter.Value) < DateTime.Now) System.IO.File.Delete(datei);
 				}
 			}
 

@@ -174,6 +174,8 @@ namespace u_Grabber
 
         private void wbShowHTML(WebBrowser WebBrowser, string HtmlText)
         {
+            // Mono has no browser engine: no document ever loads, so the HTML view stays empty.
+            if (Type.GetType("Mono.Runtime") != null) return;
             var wb = WebBrowser;
             // Navigation only happens when the browser is not already on about:blank. Later
             // updates then just replace the body without reloading.
@@ -491,12 +493,9 @@ namespace u_Grabber
 
                 if (PWDString.StartsWith("257"))
                 {
-                    // A 257 PWD reply such as 257 "/var/tmp" is current directory gives /var/tmp
-                    // is current directory. The quotes are removed, but text after the path stays.
-                    // Every "257" in the string is removed, including ones inside the path.
-                    return PWDString.Replace("257", "").Replace("\"", "").Trim(new char[] {
-                    ' '
-                });
+                    // A 257 PWD reply such as 257 "/var/tmp" is current directory gives /var/tmp,
+                    // the text between the first two quotes.
+                    return PWDString.Split('"')[1];
                 }
                 else
                 {

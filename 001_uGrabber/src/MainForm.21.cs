@@ -50,7 +50,6 @@ namespace u_Grabber
                 }
             }
             NewLateBinding.LateSet(sender, null, "text", new object[] { "Verbindung trennen" }, null, null);
-            this.t_FTP_Ping.Enabled = true;
             string IP = string.Empty;
 
             // Single quotes are doubled because the box name is placed inside a quoted DataTable
@@ -116,6 +115,7 @@ namespace u_Grabber
             }
             else
             {
+                this.t_FTP_Ping.Enabled = true;
                 TreeNode trootnode = this.tv_FTPDirectoryList.Nodes.Add("/");
                 try
                 {
@@ -453,8 +453,9 @@ namespace u_Grabber
             finally
             {
                 // Every background action removes the ping tick handler before it starts. The
-                // handler is added back here in finally, so it returns exactly once per finished
-                // worker, even when the refresh above throws.
+                // handler is removed and added back here in finally, so it is attached exactly once,
+                // also after a rename or mkdir that calls this without a worker.
+                this.t_FTP_Ping.Tick -= new EventHandler(this.T_FTP_PingTick);
                 this.t_FTP_Ping.Tick += new EventHandler(this.T_FTP_PingTick);
             }
         }

@@ -71,8 +71,8 @@ namespace u_Grabber
                 WebServerRunning = false;
                 _listener.Start();
                 FileOperation.WaitM(200);
-                _cycleResult = new ThreadStart(WebServerListenThread).BeginInvoke(null, null);
                 WebServerRunning = true;
+                _cycleResult = new ThreadStart(WebServerListenThread).BeginInvoke(null, null);
                 ThreadLog("WebZugriff: WebZugriff gestartet");
             }
             catch (Exception ex)
@@ -127,11 +127,10 @@ namespace u_Grabber
                     response.OutputStream.Write(buffer, 0, buffer.Length);
                     response.OutputStream.Close();
                 }
-                catch (HttpListenerException ex)
+                catch (Exception ex)
                 {
                 }
             }
-            _listener = null;
         }
 
         /// <summary>
@@ -150,7 +149,7 @@ namespace u_Grabber
         {
             string DataStart = ContextRequest.RawUrl;
             string _Data = m_WebServerPage.Replace("%title%", "u-Grabber Webzugriff").Replace("%backlink%", "<a href=\"http://homepage.example/\"  target=\"_blank\">u-Grabber im Internet</a>");
-            string _Menu = _Data.Replace("%body%", string.Format("<ul>") + @"<li><a href=Status" + string.Format(" <img src=\"11.png\"> Status</a></li>") + @"<li><a href=Timer" + string.Format(" <img src=\"10.png\"> Timer</a></li>") + @"<li><a href=Log" + string.Format(" <img src=\"12.png\"> Log</a>") + string.Format(" (Anzeige als <a href=Log.txt>Text</a>)</li>") + @"<li><a href=Version" + string.Format(" <img src=\"20.png\"> Version</a></li>") + string.Format("</ul>%control%"));
+            string _Menu = _Data.Replace("%body%", string.Format("<ul>") + @"<li><a href=Status>" + string.Format(" <img src=\"11.png\"> Status</a></li>") + @"<li><a href=Timer>" + string.Format(" <img src=\"10.png\"> Timer</a></li>") + @"<li><a href=Log>" + string.Format(" <img src=\"12.png\"> Log</a>") + string.Format(" (Anzeige als <a href=Log.txt>Text</a>)</li>") + @"<li><a href=Version>" + string.Format(" <img src=\"20.png\"> Version</a></li>") + string.Format("</ul>%control%"));
 
             string _NavPW = "<form action=\"/auth\"><p>Kennwort:<br><input name=\"PW\" type=\"password\" size=\"12\" maxlength=\"15\"></p></form>";
 
@@ -218,6 +217,7 @@ namespace u_Grabber
                     try
                     {
                         Settings.AktuelleDBox = DataStart.Split('/')[1].Split('&')[1].Split('=')[0];
+                        HttpD.AktuellerHTTP = Settings.AktuelleDBox;
                         this.Invoke(new delFromWebServer(this.SetRecordFromWeb), new object[] { DataStart.Split('/')[1].Split('=')[1] });
                     }
                     catch (Exception exx)
@@ -226,6 +226,7 @@ namespace u_Grabber
                     finally
                     {
                         Settings.AktuelleDBox = oldValue;
+                        HttpD.AktuellerHTTP = oldValue;
                         DataStart = "/Status";
                     }
                 }
@@ -279,11 +280,11 @@ namespace u_Grabber
         {
             if (string.Compare(Start, "True", false) == 0)
             {
-                tsb_RecordStart.PerformClick();
+                Tsb_RecordStartClick(tsb_RecordStart, EventArgs.Empty);
             }
             else if (string.Compare(Start, "False", false) == 0)
             {
-                tsb_RecordStop.PerformClick();
+                Tsb_RecordStopClick(tsb_RecordStop, EventArgs.Empty);
             }
         }
         #endregion
@@ -420,12 +421,14 @@ namespace u_Grabber
             string TextType = lv_FTPFileList.SelectedItems[0].SubItems[5].Text;
 
             string Textret = Interaction.InputBox(TextAbfrage, TextTitle, TextDefault, -1, -1);
-            if (string.Compare(Textret, TextDefault, false) != 0)
+            // Cancel returns "", so nothing is renamed then.
+            if (Textret.Length > 0 && string.Compare(Textret, TextDefault, false) != 0)
             {
                 try
                 {
                     ThreadLog("FTPClient: Benenne '" + TextDefault + "' nach '" + Textret + "' um");
-                    uFTPClient.RenameFile(FTPTimeOut, lv_FTPFileList.SelectedItems[0].SubItems[3].Text, lv_FTPFileList.SelectedItems[0].SubItems[3].Text.Replace(TextDefault, Textret));
+                    string tPath = lv_FTPFileList.SelectedItems[0].SubItems[3].Text;
+                    uFTPClient.RenameFile(FTPTimeOut, tPath, tPath.Substring(0, tPath.LastIndexOf('/') + 1) + Textret);
                 }
                 catch (FtpErrorException ex)
                 {
@@ -514,7 +517,7 @@ namespace u_Grabber
             { return _Prefix; }
             set
             {
-                Hostname = config.ReadString("Extra", "Hostname", "*");
+                Hostname = config.ReadString("Extras", "Hostname", "*");
                 if (WebServerRunning == false)
                 {
                     _Prefix = string.Format("http://{0}:{1}/", Hostname, value);

@@ -139,7 +139,7 @@ namespace u_Grabber
 						{
 							if (Pos % 2 != 0)
 							{
-								MyCmd.CommandValue = Value.Replace("%20", " ");
+								MyCmd.CommandValue = WebUtility.UrlDecode(Value);
 								ServerCommands.Add(MyCmd);
 							}
 							else
@@ -233,6 +233,10 @@ namespace u_Grabber
 									if (CmdValue.CommandValue == "addtimer")
 									{
 										this.Invoke(new delAddTimer(AddTimer), TMData);
+									}
+									else
+									{
+										this.Invoke(new delAddTimer(DelTimer), TMData);
 									}
 									Info = "ok";
 									return Info;
@@ -406,12 +410,12 @@ namespace u_Grabber
 					if ((Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["StartZeit"].Value, oCPart.FromTime, false), Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["EndeZeit"].Value, oCPart.ToTime, false)), Operators.CompareString(Settings.AktuelleDBox, oCPart.RowText, false) == 0))))
 					{
 						btn_BoxTimerLoeschen.Enabled = true;
+						return;
 					}
 					else
 					{
 						btn_BoxTimerLoeschen.Enabled = false;
 					}
-					return;
 				}
 			}
 			else

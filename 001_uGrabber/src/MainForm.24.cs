@@ -71,7 +71,11 @@ namespace u_Grabber
 		public void Bgw_VLCLiveViewDoWork(object sender, DoWorkEventArgs e)
 		{
 			Process VLCProc = new Process();
-			
+			// The argument is handed back as the result so the completion handler can unlock the
+			// remote control of the same box, also when the player could not be started.
+			e.Result = RuntimeHelpers.GetObjectValue(e.Argument);
+			try
+			{
 			VLCProc.StartInfo.FileName = Conversions.ToString(NewLateBinding.LateGet(e.Argument, null, "ExtraInfo", new object[]{}, null, null, null));
 			if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(e.Argument, null, "Mode", new object[]{}, null, null, null), BoxOption.Mode.tv, false))
 			{
@@ -108,10 +112,14 @@ namespace u_Grabber
 			{
 				VLCProc.CloseMainWindow();
 			}
-			
-			// The argument is handed back as the result so the completion handler can restore the
-			// same box.
-			e.Result = RuntimeHelpers.GetObjectValue(e.Argument);
+			}
+			catch (Exception ex)
+			{
+				ProjectData.SetProjectError(ex);
+				ThreadLog("LiveView: Player konnte nicht gestartet werden: " + ex.Message);
+				m_dt_Dbox.Select(Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject("IP = '", NewLateBinding.LateGet(e.Argument, null, "HostOrIP", new object[]{}, null, null, null)), "'")))[0]["VLCisRunning"] = false;
+				ProjectData.ClearProjectError();
+			}
 		}
 		
 		public void Bgw_VLCLiveViewRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -250,10 +250,12 @@ namespace u_Grabber
 
         public void BoxGuiChanged(string BoxGUIText, BoxOption.BoxGui BoxGUI)
         {
-            // Skips the update entirely when called from another thread; the icon is only changed
-            // on UI-thread calls.
+            // Calls from other threads are handed to the UI thread.
             if (InvokeRequired)
+            {
+                BeginInvoke(new clsHTTPD.BoxGuiChangedEventHandler(BoxGuiChanged), BoxGUIText, BoxGUI);
                 return;
+            }
             // The icon index is the enum value offset by 3 within the image list.
             tsbtn_CheckBoxGui.Image = CreateIcon(ImageListIcon, (int)BoxGUI + 3).ToBitmap();
             tsbtn_CheckBoxGui.ToolTipText = "aktuelle DBox-GUI: " + BoxGUI.ToString();
@@ -261,8 +263,8 @@ namespace u_Grabber
 
 
         /// <summary>
-        /// Message is a composite format string, so literal braces in a message with no vars throw
-        /// a FormatException; that exception is swallowed and the line is lost.
+        /// Message is a composite format string when vars are given; without vars it is logged as it
+        /// stands, so braces in outside text are kept.
         /// </summary>
         public void ThreadLog(string Message, params object[] vars)
         {
@@ -271,7 +273,7 @@ namespace u_Grabber
             string _udrec;
             try
             {
-                msg = string.Format(Message, vars);
+                msg = vars.Length == 0 ? Message : string.Format(Message, vars);
                 _udrec = null;
                 // Lines with a "udrec: " prefix are also collected in udrec_log, which the close
                 // handler searches for a box's IP; "timerp: " lines go to timerp_log. All lines
@@ -319,7 +321,7 @@ namespace u_Grabber
                     var loopTo = unchecked(Text.Split('\n').Length) - 1;
                     for (i = 0; i <= loopTo; i++)
                     {
-                        if ((!Text.Split('\n')[i].StartsWith("\0")))
+                        if ((!Text.Split('\n')[i].StartsWith("\0", StringComparison.Ordinal)))
                         {
                             // Case-insensitive keyword checks in priority order: "error", then
                             // "warnung", then "exception"; only the first match sets the status
@@ -462,20 +464,17 @@ namespace u_Grabber
                         {
                             // log einlesen,
                             byte[] data = System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u-Grabber.log"));
-                            byte[] Data = new byte[(int)Math.Round(data.Length / 2d) + 1];
-                            // Copies the second half of the file, starting one byte before the
-                            // midpoint, into a buffer one byte longer than that half. For a
-                            // 600000-byte log: 300000 bytes from offset 299999 into a 300001-byte
-                            // array, so the last byte is zero. The cut can fall mid-line.
-                            Array.Copy(data, (int)Math.Round(data.Length / 2d) - 1, Data, 0, (int)Math.Round(data.Length / 2d));
+                            byte[] Data = new byte[data.Length - (int)Math.Round(data.Length / 2d)];
+                            // Keeps the second half of the file from the midpoint on. The cut can
+                            // fall mid-line.
+                            Array.Copy(data, (int)Math.Round(data.Length / 2d), Data, 0, Data.Length);
                             System.IO.File.WriteAllBytes(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u-Grabber.log"), Data);
                             chkLogFile = Data.Length;
                             Data = null;
                             data = null;
                         }
-                        // Overwrites the shortened length set above, so the caller always gets the
-                        // size measured before trimming.
-                        chkLogFile = log.Length;
+                        // Without a trim the caller gets the size as measured.
+                        else chkLogFile = log.Length;
                         log = null;
                     }
                     else
@@ -593,6 +592,8 @@ namespace u_Grabber
 
         public void ActivateSettings()
         {
+            // The current box stays selected if its name is still in the list.
+            string aktuelleBox = tscb_AktuellDBox.Text;
             {
                 tscb_AktuellDBox.Items.Clear();
                 dud_ss_selectedbox.Items.Clear();
@@ -611,6 +612,7 @@ namespace u_Grabber
             }
 
             HttpD.Dt_dbox = m_dt_Dbox;
+            tscb_AktuellDBox.SelectedItem = aktuelleBox;
         }
 
         public bool Ping(string sURL, int iTOut = 2000)

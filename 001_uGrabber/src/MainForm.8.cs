@@ -25,7 +25,7 @@ namespace u_Grabber
                 StreamingServer.RecordCommand = false;
                 if (m_dt_Dbox.Select("IP = '" + RemoteIP + "'").Length > 0)
                 {
-                    DataRow[] R = m_dt_Dbox.Select("IP = '" + Settings.AktuelleDBox + "' AND VLCisRunning");
+                    DataRow[] R = m_dt_Dbox.Select("IP = '" + RemoteIP + "' AND VLCisRunning");
                     if (R.Length > 0)
                     {
                         R[0]["VLCisRunning"] = false;
@@ -189,13 +189,13 @@ namespace u_Grabber
         {
             CheckFiles(false);
             HttpD.BoxGui(DBoxIP);
-            if (!HttpD.IsNeutrinoHD & !Settings.udrecFound)
+            if (Strings.InStr(Arguments, "-host ") != 0 & !Settings.udrecFound)
             {
                 ThreadLog("Kann Aufnahme ohne udrec nicht starten.");
                 if (cb_TrayMessage.Checked)
                     notifyIcon1.ShowBalloonTip(1500, "Information", "Kann Aufnahme ohne udrec nicht starten.", ToolTipIcon.Info);
             }
-            else if (HttpD.IsNeutrinoHD & !Settings.wgetFound)
+            else if (Strings.InStr(Arguments, "http://") != 0 & !Settings.wgetFound)
             {
                 ThreadLog("Kann Aufnahme ohne wget nicht starten.");
                 if (cb_TrayMessage.Checked)
@@ -384,7 +384,7 @@ namespace u_Grabber
             {
                 isSaveLog = true;
             }
-            var split = udrec_log.ToString().Split('\r');
+            var split = udrec_log.ToString().Split(Environment.NewLine[0]);
             var l = 0;
             var loopTo = split.Length - 1;
             for (l = 0; l <= loopTo; l++)

@@ -195,9 +195,9 @@ namespace u_Grabber {
                 SaveLog = true;
             }
 
-            // udrec_log lines are separated by CRLF. Splitting on '\r' leaves a leading '\n',
-            // which is trimmed below before the prefix test.
-            string[] LogEntry = this.udrec_log.ToString().Split((char)('\r'));
+            // udrec_log lines end in Environment.NewLine. Splitting on its first character leaves
+            // a leading '\n' on Windows, which is trimmed below before the prefix test.
+            string[] LogEntry = this.udrec_log.ToString().Split(Environment.NewLine[0]);
             int icount1 = 0;
             int I = icount1;
             for (
@@ -445,6 +445,7 @@ namespace u_Grabber {
                 Exception ex1 = ex;
                 this.ThreadLog("timerp: {0}{1}{2}", ex1.Message, Environment.NewLine, ex1.StackTrace);
                 ProjectData.ClearProjectError();
+                return;
             }
 
             // Ausgabe?

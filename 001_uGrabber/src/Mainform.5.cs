@@ -26,8 +26,8 @@ namespace u_Grabber
 				return;
 			}
 			// Select returns the rows whose BoxName equals the selected item, and [0] takes the
-			// first. An empty result throws here, and nothing in this handler catches it.
-			DataRow dataRow = (DataRow) this.m_dt_Dbox.Select(Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject("BoxName = '", this.tscb_AktuellDBox.SelectedItem), "'")))[0];
+			// first.
+			DataRow dataRow = (DataRow) this.m_dt_Dbox.Select("BoxName = '" + Conversions.ToString(this.tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'")[0];
 			HttpD.BoxGui(Conversions.ToString(dataRow["IP"]));
 			// The telnet kill is only sent when the row is not flagged IsNeutrinoHD. For
 			// NeutrinoHD boxes only the log line below is written.
@@ -55,7 +55,7 @@ namespace u_Grabber
 			{
 				return;
 			}
-			DataRow dataRow = (DataRow) this.m_dt_Dbox.Select(Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject("BoxName = '", this.tscb_AktuellDBox.SelectedItem), "'")))[0];
+			DataRow dataRow = (DataRow) this.m_dt_Dbox.Select("BoxName = '" + Conversions.ToString(this.tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'")[0];
 			HttpD.BoxGui(Conversions.ToString(dataRow["IP"]));
 			if (Conversions.ToBoolean(Operators.NotObject(dataRow["IsNeutrinoHD"])))
 			{
@@ -383,7 +383,7 @@ namespace u_Grabber
 						{
 							if (this.Ping(this.Settings.AktuelleDBox, 50))
 							{
-								this.Btn_LoadEPGClick(RuntimeHelpers.GetObjectValue(sender), e);
+								this.Btn_LoadEPGClick(this.tscb_AktuellDBox, e);
 							}
 							else
 							{

@@ -2454,7 +2454,7 @@ namespace u_Grabber
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
                     // The enum name forms the query, for example "control/setmode?radio". A reply
-                    // not starting with "ok" is reported as tv.
+                    // not starting with "ok" is reported as unknown.
                     string s = GetHTTPFile(BoxIP + "control/setmode?" + Mode, 15000);
                     if (ShowDebugLog)
                     {
@@ -2467,7 +2467,7 @@ namespace u_Grabber
                     {
                         return Mode;
                     }
-                    return BoxOption.Mode.tv;
+                    return BoxOption.Mode.unknown;
                 }
                 return BoxOption.Mode.unknown;
             }
@@ -2620,7 +2620,7 @@ namespace u_Grabber
                     // Empty messages are not sent and count as failure.
                     if (Message.Length > 0)
                     {
-                        string h = this.GetHTTPFile(BoxIP + "control/message?" + MessageType.ToString() + "=" + Message);
+                        string h = this.GetHTTPFile(BoxIP + "control/message?" + MessageType.ToString() + "=" + Uri.EscapeDataString(Message));
                         if (Strings.InStr(h, "ok", CompareMethod.Binary) != 0)
                         {
                             if (this.ShowDebugLog)
@@ -2656,13 +2656,12 @@ namespace u_Grabber
                         string h;
                         if (MessageType == BoxOption.MessageType.popup)
                         {
-                             // The Enigma popup closes itself after 3 s. The caption is fixed. The
-                             // message text goes into the URL unescaped.
-                             h = this.GetHTTPFile(BoxIP + "cgi-bin/xmessage?timeout=3&caption=u-Grabber&body=" + Message);
+                             // The Enigma popup closes itself after 3 s. The caption is fixed.
+                             h = this.GetHTTPFile(BoxIP + "cgi-bin/xmessage?timeout=3&caption=u-Grabber&body=" + Uri.EscapeDataString(Message));
                         }
                         else
                         {
-                             h = this.GetHTTPFile(BoxIP + "cgi-bin/message?" + Message);
+                             h = this.GetHTTPFile(BoxIP + "cgi-bin/message?" + Uri.EscapeDataString(Message));
                         }
                         if (Strings.InStr(h, "ok", CompareMethod.Binary) != 0)
                         {
@@ -3397,7 +3396,7 @@ namespace u_Grabber
         public DateTime GetDateFromTimestamp(int unixTimestamp)
         {
             DateTime dateTime = new DateTime(621355968000000000L);
-            dateTime = dateTime.Add(DateTime.Now - DateTime.UtcNow);
+            dateTime = dateTime.Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now));
             DateTime normDate;
             if (unixTimestamp == 0)
             {

@@ -31,7 +31,7 @@ namespace u_Grabber
         public String DataBaseProgramsXML = System.IO.Path.Combine(My.MyProject.Application.GetEnvironmentVariable("APPDATA"), System.Windows.Forms.Application.ProductName + @"\" + System.Windows.Forms.Application.ProductName + "-Programs.xml");
 
         public String DataBaseZapDir = System.IO.Path.Combine(My.MyProject.Application.GetEnvironmentVariable("APPDATA"), System.Windows.Forms.Application.ProductName + @"\Zap\");
-        public String DataBaseLogoDir = System.IO.Path.Combine(My.MyProject.Application.GetEnvironmentVariable("APPDATA"), System.Windows.Forms.Application.ProductName + @"\Logos\");
+        public String DataBaseLogoDir = System.IO.Path.Combine(My.MyProject.Application.GetEnvironmentVariable("APPDATA"), System.Windows.Forms.Application.ProductName, "Logos") + System.IO.Path.DirectorySeparatorChar;
         public String DataBaseMDB = System.IO.Path.Combine(My.MyProject.Application.GetEnvironmentVariable("APPDATA"), System.Windows.Forms.Application.ProductName + @"\" + System.Windows.Forms.Application.ProductName + ".mdb");
         public String SettingsDir = System.IO.Path.Combine(My.MyProject.Application.GetEnvironmentVariable("APPDATA"), System.Windows.Forms.Application.ProductName + @"\");
         public const char UnixLineEnd = '\n';
@@ -173,7 +173,7 @@ namespace u_Grabber
                         // Day and weekday names follow the current culture.
                         EPG.Rows[e][1] = Strings.Format(StartZeit, "dd.MM.(ddd) HH:mm");
                         EPG.Rows[e][2] = StartZeit;
-                        EPG.Rows[e][3] = Strings.Format(StartZeit, "dd.MM.yy");
+                        EPG.Rows[e][3] = StartZeit.Date;
                         EPG.Rows[e][4] = EndZeit;
                         EPG.Rows[e][5] = GetMinutesFromTimeDiff(StartZeit, EndZeit);
                         EPG.Rows[e][6] = m.Groups["Titel"].Value;

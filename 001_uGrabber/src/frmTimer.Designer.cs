@@ -574,6 +574,7 @@ namespace u_Grabber
             this.bt_erweitert.Name = "bt_erweitert";
             this.bt_erweitert.Size = new System.Drawing.Size(130, 24);
             this.bt_erweitert.TabIndex = 14;
+            this.bt_erweitert.Click += new System.EventHandler(this.Bt_erweitertClick);
             this.bt_erweitert.Text = "Erweitert >>";
             // 
             // Interne
@@ -1174,6 +1175,7 @@ namespace u_Grabber
             this.btn_Erweiterte2.Name = "btn_Erweiterte2";
             this.btn_Erweiterte2.Size = new System.Drawing.Size(130, 24);
             this.btn_Erweiterte2.TabIndex = 8;
+            this.btn_Erweiterte2.Click += new System.EventHandler(this.Bt_erweitertClick);
             this.btn_Erweiterte2.Text = "Erweitert >>";
             // 
             // tc_PE
@@ -1302,6 +1304,7 @@ namespace u_Grabber
             this.bt_erweitert3.Name = "bt_erweitert3";
             this.bt_erweitert3.Size = new System.Drawing.Size(130, 24);
             this.bt_erweitert3.TabIndex = 5;
+            this.bt_erweitert3.Click += new System.EventHandler(this.Bt_erweitertClick);
             this.bt_erweitert3.Text = "Erweitert >>";
             // 
             // tc_InternalFunction

@@ -135,7 +135,8 @@ namespace BytesRoad.Net.Ftp
                     RefName = x.LinkTarget ?? string.Empty,
                     ItemType = x.Type == FtpObjectType.Directory ? FtpItemType.Directory : x.Type == FtpObjectType.Link ? FtpItemType.Link : FtpItemType.File,
                     Size = x.Size < 0 ? 0 : x.Size,
-                    Permissions = x.RawPermissions ?? string.Empty,
+                    // The nine rwx characters (owner, group, others) without the type letter.
+                    Permissions = x.RawPermissions != null && x.RawPermissions.Length == 10 ? x.RawPermissions.Substring(1) : x.RawPermissions ?? string.Empty,
                     Date = x.Modified
                 };
             }
