@@ -25,9 +25,8 @@ namespace u_Grabber
                 try
                 {
                     bool keyFound = false;
-                    // OpenSubKey returns null when the key is missing; the resulting exception is
-                    // caught and logged.
-                    Microsoft.Win32.RegistryKey rk = My.MyProject.Computer.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run\\", true);
+                    // CreateSubKey opens the key for writing and creates it where it is missing.
+                    Microsoft.Win32.RegistryKey rk = My.MyProject.Computer.Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run\\");
                     if ((rk.GetValueNames().Length > 0))
                     {
                         {

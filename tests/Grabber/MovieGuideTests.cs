@@ -228,6 +228,8 @@ namespace GrabberTests
                 {
                     vlc.Text = player;
                     F<CheckBox>("cb_DB_CheckRecordFiles").Checked = true;
+                    F<TabControl>("tc_DB").SelectedTab = F<TabPage>("tp_DB_info_5");
+                    Assert.NotEqual(IntPtr.Zero, F<ListView>("lv_DB").Handle);
                     Form.AddInfoToDatabase(info, Now, 90, basis);
                     var senders = F<DataGridView>("dgv_Sender_DB");
                     senders.CurrentCell = senders.Rows.Cast<DataGridViewRow>().First(r => "Kanal 910".Equals(r.Cells[0].Value)).Cells[0];
@@ -239,7 +241,7 @@ namespace GrabberTests
                 var size = (Func<long, string>)(n => Form.FileOperation.GetFileSize(n, FileSize.SizeAs.Dyn));
                 Assert.Equal(new[] { "Film_00.vpes=" + size(2048), "Film_01.apes=" + size(10) }, items);
                 GrabberApp.Ui(() => Form.Btn_DB_PlayClick(null, EventArgs.Empty));
-                Assert.True(SpinWait.SpinUntil(() => File.Exists(played), 5000));
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(played) && File.ReadAllText(played).Length > 1, 5000));
                 Assert.Equal(basis + "_00.vpes", File.ReadAllText(played).Trim());
             }
             finally

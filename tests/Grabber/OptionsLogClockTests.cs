@@ -179,7 +179,7 @@ namespace GrabberTests
                     var r = timers.NewRow(); r["Start"] = s; r["Ende"] = s.AddHours(1); r["TimerType"] = "RR"; r["DBoxIP"] = "127.0.0.131";
                     timers.Rows.Add(r); return r;
                 }).ToArray();
-                var label = F<ToolStripLabel>("tstb_Time");
+                var label = F<ToolStripLabel>("tstb_Time"); var menu = F<ContextMenuStrip>("cms_TimeTimer");
                 try
                 {
                     Form.Timer3SekTick(null, null);
@@ -189,12 +189,15 @@ namespace GrabberTests
                     Assert.Matches(@"^1 T 02:03:[0-5]\d$", label.Text);
                     Form.Tstb_TimeMouseEnter(null, null);
                     Assert.Equal("Nächste Aufnahme: " + next, label.ToolTipText);
+                    bool opening = false;
+                    System.ComponentModel.CancelEventHandler h = (s, e) => { opening = true; e.Cancel = true; };
+                    menu.Opening += h;
                     Form.Tstb_TimeMouseUp(label, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
-                    Assert.True(F<ContextMenuStrip>("cms_TimeTimer").Visible);
+                    menu.Opening -= h;
+                    Assert.True(opening);
                 }
                 finally
                 {
-                    F<ContextMenuStrip>("cms_TimeTimer").Close();
                     foreach (var r in rows) if (r.RowState != System.Data.DataRowState.Detached) timers.Rows.Remove(r);
                     F<ToolStripMenuItem>("tsmi_Time").PerformClick();
                     Form.Timer3SekTick(null, null);

@@ -102,14 +102,14 @@ namespace GrabberTests
                 frm.Dispose();
             });
             Assert.True(GrabberApp.WaitFor(() => box.Requests.Contains("STREAM START"), 40000));
-            Assert.True(GrabberApp.WaitFor(() => Files("*.log").Length == 1 && Files("*.nachher").Length == 1, 90000));
+            Assert.True(GrabberApp.WaitFor(() => Files("*.nachher").Length == 1 && f.Dt_Timer.Select("DBoxIP = '" + Ip + "' AND RecordAktiv = True").Length == 0, 90000));
             var req = box.Requests;
             foreach (var r in new[] { "GET /control/zapto?4", "GET /control/rc?lock", "GET /control/system?setAViAExtPlayBack=spts", "GET /control/setmode?record=start", "GET /control/setmode?record=stop", "GET /control/rc?unlock" })
                 Assert.True(req.Any(l => l.StartsWith(r)), r + " fehlt: " + string.Join(" | ", req.Where(l => l.StartsWith("GET /control"))));
             Assert.True(File.Exists(Path.Combine(dir, "vorher-" + Ip)));
-            var ts = Files("*.ts").Single();
+            var ts = Files("*_00.ts").Single();
             Assert.True(new FileInfo(ts).Length > 100000);
-            string baseName = ts.Substring(0, ts.LastIndexOf('_'));
+            string baseName = ts.Substring(0, ts.Length - "_00.ts".Length);
             Assert.Contains("Testaufnahme", File.ReadAllText(baseName + ".txt"));
             Assert.Contains("<record command=\"record\">", File.ReadAllText(baseName + ".xml"));
             string log = File.ReadAllText(baseName + ".log");
@@ -117,7 +117,7 @@ namespace GrabberTests
             Assert.Contains("Videogrösse:", log);
             Assert.True(File.Exists(baseName + ".txt.nachher"));
             Assert.True(GrabberApp.Ui(() => f.Dt_DB.Rows.Count == dbRows + 1 && (string)f.Dt_DB.Rows[dbRows]["Datei"] == baseName));
-            Assert.True(GrabberApp.WaitFor(() => f.Dt_Timer.Select("DBoxIP = '" + Ip + "' AND RecordAktiv = True").Length == 0 && !f.udrec_log.ToString().Contains("|" + Ip + "|")));
+            Assert.DoesNotContain("|" + Ip + "|", GrabberApp.Ui(() => f.udrec_log.ToString()));
         }
 
         [Fact]

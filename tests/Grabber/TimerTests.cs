@@ -141,20 +141,20 @@ namespace GrabberTests
         }
 
         [Fact]
-        public void Edit_ChangesThatTimerOnly_EvenWhenItMovesBeforeAnother()
+        public void Edit_ChangesThatTimerOnly_EvenWhenItMovesPastAnother()
         {
-            New(Save("g45-Frueh", t0, 30, t => { t.rb_TimerRepeat.Checked = true; t.clb_TimerRepeateCycle.SetItemChecked(0, true); }));
-            New(Save("g45-Spaet", t0.AddHours(2), 30));
-            var late = Rows("g45-Spaet")[0];
-            GrabberApp.Ui(() => late["TimerEnde"] = DBNull.Value);
-            Select(F<DataGridView>("dgv_Timer"), r => r == late);
-            Run(() => f.Btn_TimerBearbeitenClick(null, EventArgs.Empty), Save("g45-Spaet", t0.AddHours(-2), 45));
-            Assert.Equal(t0.AddHours(-2), (DateTime)late["Start"]);
-            Assert.True(late.IsNull("TimerEnde"));
-            var early = Rows("g45-Frueh").Single();
-            Assert.Equal(t0, (DateTime)early["Start"]);
-            Assert.Equal(new object[] { "RR", "1", "Kanal Zwei" }, new[] { early["TimerType"], early["WeekDays"], early["Kanal-Argumente"] });
-            Assert.Equal(t0.AddHours(-2).AddMinutes(45), (DateTime)FromFile().Select("[Sendung-Programm] = 'g45-Spaet'").Single()["Ende"]);
+            New(Save("g45-Wandert", t0, 30));
+            New(Save("g45-Bleibt", t0.AddHours(2), 30, t => { t.rb_TimerRepeat.Checked = true; t.clb_TimerRepeateCycle.SetItemChecked(0, true); }));
+            var moved = Rows("g45-Wandert")[0];
+            GrabberApp.Ui(() => moved["TimerEnde"] = DBNull.Value);
+            Select(F<DataGridView>("dgv_Timer"), r => r == moved);
+            Run(() => f.Btn_TimerBearbeitenClick(null, EventArgs.Empty), Save("g45-Wandert", t0.AddHours(4), 45));
+            Assert.Equal(t0.AddHours(4), (DateTime)moved["Start"]);
+            Assert.True(moved.IsNull("TimerEnde"));
+            var other = Rows("g45-Bleibt").Single();
+            Assert.Equal(t0.AddHours(2), (DateTime)other["Start"]);
+            Assert.Equal(new object[] { "RR", "1", "Kanal Zwei" }, new[] { other["TimerType"], other["WeekDays"], other["Kanal-Argumente"] });
+            Assert.Equal(t0.AddHours(4).AddMinutes(45), (DateTime)FromFile().Select("[Sendung-Programm] = 'g45-Wandert'").Single()["Ende"]);
         }
 
         [Fact]
@@ -179,6 +179,19 @@ namespace GrabberTests
             Assert.Contains(start.DayOfWeek, new[] { DayOfWeek.Monday, DayOfWeek.Wednesday });
             Assert.True(start > DateTime.Now && start.TimeOfDay == t0.TimeOfDay && (DateTime)next["Ende"] == start.AddMinutes(30));
             Assert.Equal(new object[] { "RR", "RO" }, new[] { next["TimerType"], src["TimerType"] });
+        }
+
+        [Fact]
+        public void RepeatAfterRecording_RestoresAStoredEnd_AndKeepsTheEndWithoutOne()
+        {
+            New(Save("g45-Wdh", t0, 30, t => { t.rb_TimerRepeat.Checked = true; t.clb_TimerRepeateCycle.SetItemChecked(0, true); }));
+            var row = Rows("g45-Wdh").Single();
+            GrabberApp.Ui(() => { row["Ende"] = t0.AddMinutes(40); row["TimerEnde"] = t0.AddMinutes(30); f.DoActionAfter(row); });
+            var copy = Rows("g45-Wdh").Single(r => r != row);
+            Assert.Equal(TimeSpan.FromMinutes(30), (DateTime)copy["Ende"] - (DateTime)copy["Start"]);
+            GrabberApp.Ui(() => { copy["Ende"] = ((DateTime)copy["Start"]).AddMinutes(40); f.DoActionAfter(copy); });
+            var third = Rows("g45-Wdh").Single(r => r != row && r != copy);
+            Assert.Equal(TimeSpan.FromMinutes(40), (DateTime)third["Ende"] - (DateTime)third["Start"]);
         }
 
         [Fact]

@@ -139,6 +139,7 @@ namespace GrabberTests
                 {
                     GrabberApp.Ui(() =>
                     {
+                        F<DataGridView>("dgv_dbox").CurrentCell = null;
                         foreach (DataRow r in Form.Dt_Dbox.Select("BoxName LIKE 'Web-*'")) r.Delete();
                         Form.Dt_Dbox.AcceptChanges();
                         Form.ActivateSettings();
