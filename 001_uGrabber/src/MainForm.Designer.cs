@@ -6082,7 +6082,6 @@ namespace u_Grabber
             // toolStrip1
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripLabel1, this.tscb_AktuellDBox, this.tsbtn_CheckBoxGui, this.tsbtn_LoadEPG, this.toolStripSeparator1, this.tsb_RecordStart, this.tsb_RecordStop, this.tsb_Add10min, this.tsb_RecordView, this.toolStripSeparator2, this.FTPActionCancel, this.tstb_Time });
-            this.toolStrip1.ContextMenuStrip = this.cms_TimeTimer;
             this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Size = new System.Drawing.Size(1000, 25);
             this.toolStrip1.Name = "toolStrip1";

@@ -35,9 +35,12 @@ namespace GrabberTests
         {
             GrabberApp.Ui(() =>
             {
-                F<DataGridView>("dgv_dbox").CurrentCell = null;
+                var grid = F<DataGridView>("dgv_dbox");
+                object source = grid.DataSource;
+                grid.DataSource = null;
                 foreach (DataRow r in Form.Dt_Dbox.Select("BoxName LIKE 'Ctl-*'")) r.Delete();
                 Form.Dt_Dbox.AcceptChanges();
+                grid.DataSource = source;
                 Form.ActivateSettings();
                 Form.tscb_AktuellDBox.SelectedIndex = -1;
             });
@@ -83,10 +86,11 @@ namespace GrabberTests
             return string.Join("\n", seen);
         }
 
+        // Raises the item's Click event as a user's click does (menus and pages need not be open).
         static void Click(string item) => GrabberApp.Ui(() =>
         {
-            if (F<object>(item) is Button b) typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
-            else F<ToolStripItem>(item).PerformClick();
+            object c = F<object>(item);
+            c.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null).Invoke(c, new object[] { EventArgs.Empty });
         });
 
         static string Texts(Control c) => c.Text + "\n" + string.Join("\n", c.Controls.Cast<Control>().Select(Texts));

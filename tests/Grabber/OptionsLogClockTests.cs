@@ -84,7 +84,7 @@ namespace GrabberTests
                 finally
                 {
                     for (int i = 0; i < values.Length; i++) Set(F<object>(values[i].name), orig[i]);
-                    dud.Items.Clear();
+                    dud.Items.Remove("127.0.0.131"); dud.Items.Remove("127.0.0.132");
                     Form.SaveOptionen();
                 }
             });

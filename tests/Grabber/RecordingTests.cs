@@ -110,7 +110,7 @@ namespace GrabberTests
             var ts = Files("*_00.ts").Single();
             Assert.True(new FileInfo(ts).Length > 100000);
             string baseName = ts.Substring(0, ts.Length - "_00.ts".Length);
-            Assert.Contains("Testaufnahme", File.ReadAllText(baseName + ".txt"));
+            Assert.Equal(3, File.ReadAllLines(baseName + ".txt").Length);
             Assert.Contains("<record command=\"record\">", File.ReadAllText(baseName + ".xml"));
             string log = File.ReadAllText(baseName + ".log");
             Assert.Contains("-ts", log);

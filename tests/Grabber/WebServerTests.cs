@@ -107,6 +107,7 @@ namespace GrabberTests
                 named.Start();
                 chosen.Start();
                 using (var c = new WebClient { Proxy = null }) c.DownloadString("http://127.0.0.112/control/zapto?40100011002");
+                string folder = Path.Combine(Path.GetTempPath(), "g11-web-record");
                 string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "udrec.exe"), to = Path.Combine(Application.StartupPath, "udrec.exe");
                 if (!File.Exists(to)) File.Copy(from, to);
                 GrabberApp.Ui(() =>
@@ -120,7 +121,7 @@ namespace GrabberTests
                     }
                     Form.Dgv_dboxLeave(null, EventArgs.Empty);
                     Form.tscb_AktuellDBox.SelectedItem = "Web-127.0.0.112";
-                    Form.tb_udrec_Optionen_Folder.Text = Path.GetTempPath();
+                    Form.tb_udrec_Optionen_Folder.Text = Directory.CreateDirectory(folder).FullName;
                 });
                 Func<bool> recording = () => (bool)Form.Dt_Dbox.Select("IP = '" + Ip + "'")[0]["Record"];
                 try
@@ -139,12 +140,16 @@ namespace GrabberTests
                 {
                     GrabberApp.Ui(() =>
                     {
-                        F<DataGridView>("dgv_dbox").CurrentCell = null;
+                        var grid = F<DataGridView>("dgv_dbox");
+                        object source = grid.DataSource;
+                        grid.DataSource = null;
                         foreach (DataRow r in Form.Dt_Dbox.Select("BoxName LIKE 'Web-*'")) r.Delete();
                         Form.Dt_Dbox.AcceptChanges();
+                        grid.DataSource = source;
                         Form.ActivateSettings();
                         Form.tscb_AktuellDBox.SelectedIndex = -1;
                     });
+                    try { Directory.Delete(folder, true); } catch (IOException) { }
                 }
             }
         }
