@@ -21,6 +21,8 @@ namespace GrabberTests
         readonly string dir = Path.Combine(Path.GetTempPath(), "g678-rec-" + Guid.NewGuid().ToString("N"));
         readonly MainForm f = GrabberApp.Form;
         DataRow boxRow;
+        string[] saved;
+        decimal savedActionTime;
 
         public RecordingTests()
         {
@@ -43,6 +45,8 @@ namespace GrabberTests
                 boxRow["IP"] = Ip;
                 boxRow["BoxName"] = "g678";
                 f.Dt_Dbox.Rows.Add(boxRow);
+                saved = new[] { f.tb_udrec_Optionen_Folder.Text, f.tb_udrec_Optionen_FolderFB.Text, f.tb_RecordFileName.Text };
+                savedActionTime = f.nud_ActionBevoreTime.Value;
                 f.tb_udrec_Optionen_Folder.Text = dir;
                 f.tb_udrec_Optionen_FolderFB.Text = dir;
                 f.tb_RecordFileName.Text = "%C%_%T%";
@@ -57,9 +61,14 @@ namespace GrabberTests
                 f.Dt_Programs.Rows.Clear();
                 Control<CheckBox>("cb_UseWgetOnHD").Checked = false;
                 f.Dt_Dbox.Rows.Remove(boxRow);
+                f.ActivateSettings();
+                f.tb_udrec_Optionen_Folder.Text = saved[0];
+                f.tb_udrec_Optionen_FolderFB.Text = saved[1];
+                f.tb_RecordFileName.Text = saved[2];
+                f.nud_ActionBevoreTime.Value = savedActionTime;
             });
             box.Dispose();
-            //try { Directory.Delete(dir, true); } catch (IOException) { }
+            try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
         DataRow AddProgram(string args, bool before, bool after)
@@ -142,7 +151,7 @@ namespace GrabberTests
             GrabberApp.Ui(() => f.Tsb_RecordStopClick(null, EventArgs.Empty));
             Assert.True(GrabberApp.WaitFor(() => (bool)boxRow["Record"] == false && f.Dt_Timer.Select("DBoxIP = '" + Ip + "' AND RecordAktiv = True").Length == 0, 60000));
             var ts = Files("*.ts").Single();
-            Assert.False(ts.Contains("_0"));
+            Assert.EndsWith("-00.ts", ts);
             Assert.True(new FileInfo(ts).Length > 100000);
         }
 

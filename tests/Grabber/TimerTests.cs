@@ -28,30 +28,50 @@ namespace GrabberTests
         public TimerTests()
         {
             box.Start();
-            GrabberApp.Ui(() =>
+            try
             {
-                DataRow row = f.Dt_Dbox.NewRow();
-                row["IP"] = Ip;
-                row["BoxName"] = "g45";
-                f.Dt_Dbox.Rows.Add(row);
-                f.Dgv_dboxLeave(null, EventArgs.Empty);
-            });
+                GrabberApp.Ui(() =>
+                {
+                    DataRow row = f.Dt_Dbox.NewRow();
+                    row["IP"] = Ip;
+                    row["BoxName"] = "g45";
+                    f.Dt_Dbox.Rows.Add(row);
+                    f.Dgv_dboxLeave(null, EventArgs.Empty);
+                });
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         public void Dispose()
         {
-            GrabberApp.Ui(() =>
+            try
             {
-                foreach (DataRow r in f.Dt_Timer.Select("[Sendung-Programm] LIKE 'g45*' OR DBoxIP = '" + Ip + "' OR " + Functions)) f.Dt_Timer.Rows.Remove(r);
-                f.SaveTimer();
-                F<TabControl>("tc_Timer").SelectedIndex = 0;
-                F<TabControl>("tc_Control").SelectedIndex = 0;
-                f.Dt_Dbox.Select("IP = '" + Ip + "'")[0].Delete();
-                f.Dt_Dbox.AcceptChanges();
-                f.ActivateSettings();
-                f.tscb_AktuellDBox.SelectedIndex = -1;
-            });
-            box.Dispose();
+                GrabberApp.Ui(() =>
+                {
+                    foreach (DataRow r in f.Dt_Timer.Select("[Sendung-Programm] LIKE 'g45*' OR DBoxIP = '" + Ip + "' OR " + Functions)) f.Dt_Timer.Rows.Remove(r);
+                    f.SaveTimer();
+                    F<TabControl>("tc_Timer").SelectedIndex = 0;
+                    F<TabControl>("tc_Control").SelectedIndex = 0;
+                });
+            }
+            finally
+            {
+                try
+                {
+                    GrabberApp.Ui(() =>
+                    {
+                        f.Dt_Dbox.Select("IP = '" + Ip + "'")[0].Delete();
+                        f.Dt_Dbox.AcceptChanges();
+                        f.ActivateSettings();
+                        f.tscb_AktuellDBox.SelectedIndex = -1;
+                    });
+                }
+                finally { box.Dispose(); }
+            }
         }
 
         string Functions => "(TimerType = 'FI' AND DBoxIP = '' AND Start >= #" + D(t0) + "# AND Start <= #" + D(t0.AddHours(2)) + "#)";
