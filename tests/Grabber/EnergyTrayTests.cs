@@ -142,6 +142,7 @@ namespace GrabberTests
                     if (timerSoon) soon = AddTimer(DateTime.Now.AddMinutes(10), "40100011001");
                     Form.LastStartUpTime = DateTime.Now.AddMinutes(-minutesSinceWakeUp);
                     Form.lb_Log.Items.Clear();
+                    var gg = F<DataGridView>("dgv_StartUp"); for (Control c = gg; c != null; c = c.Parent) if (c is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp; Application.DoEvents();
                     Form.T_AfterRecordTick(F<Timer>("t_AfterRecord"), EventArgs.Empty);
                     suspend = Form.SetSuspend;
                     Form.SetSuspend = false;
