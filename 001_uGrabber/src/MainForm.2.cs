@@ -289,6 +289,8 @@ namespace u_Grabber
 			dgv_StartUp.Columns[1].DataPropertyName = "Start";
 			// Wake-up times are listed in ascending order of start time.
 			dgv_StartUp.Sort(dgv_StartUp.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+			// The grid sorts its list only once it has been shown; the view keeps the order meanwhile.
+			m_dt_StartUp.DefaultView.Sort = "Start ASC";
 
 			// Removing a start-up row runs Dt_StartUpRowsRemoved before the row is gone.
 			m_dt_StartUp.RowDeleting += Dt_StartUpRowsRemoved;

@@ -347,9 +347,10 @@ namespace u_Grabber
 						Task.Triggers.Clear();
 						Task.Save();
 						// Takes grid row 0, not the earliest start; the grid's order decides which
-						// recording wakes the PC.
-						Task.Triggers.Add(new TaskScheduler.RunOnceTrigger(Conversions.ToDate(dgv_StartUp.Rows[0].Cells[1].Value)));
-						dgv_StartUp.Rows[0].Cells[0].Value = true;
+						// recording wakes the PC. Start and mark go through the row's bound item, because the
+						// cells are not bound until the grid has been shown once.
+						Task.Triggers.Add(new TaskScheduler.RunOnceTrigger(Conversions.ToDate(((DataRowView)dgv_StartUp.Rows[0].DataBoundItem)["Start"])));
+						((DataRowView)dgv_StartUp.Rows[0].DataBoundItem)["WakeUp"] = true;
 						Task.ApplicationName = Application.ExecutablePath;
 						Task.WorkingDirectory = Application.StartupPath;
 						Task.MaxRunTimeLimited = false;

@@ -29,7 +29,7 @@ namespace u_Grabber
 				{
 					// The first grid row is taken as the wake-up time, so the grid order decides
 					// which start-up wins.
-					dt = Conversions.ToDate(this.dgv_StartUp.Rows[0].Cells[1].Value);
+					dt = Conversions.ToDate(((DataRowView)this.dgv_StartUp.Rows[0].DataBoundItem)["Start"]);
 					ts = checked(dt.Subtract(DateTime.Now));
 					// A manual call (null sender) skips the minimum-gap check, but the standby box
 					// and the check for active timers within the free time still apply.

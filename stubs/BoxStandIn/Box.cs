@@ -1,4 +1,4 @@
-// Stand-in for the satellite receiver box (Neutrino, or Enigma with --enigma) that u-Grabber and udrec control.
+// Stand-in for the satellite receiver box (Neutrino, Neutrino HD with --hd, or Enigma with --enigma) that u-Grabber and udrec control.
 // One loopback address: HTTP 80, streaming 31340 (+UDP), HTTP streams 31338/31339, telnet 23, FTP 21 (pyftpdlib).
 // State lives in memory; every request is logged (Requests, RequestLogged, stdout of the program).
 using System;
@@ -43,6 +43,7 @@ namespace BoxStandIn
     public sealed partial class Box : IDisposable
     {
         public bool Enigma { get; set; }
+        public bool Hd { get; set; }
         public string Folder { get; set; }
         public string User { get; set; } = "root";
         public string Password { get; set; } = "dbox2";
@@ -363,21 +364,22 @@ namespace BoxStandIn
         public static int Main(string[] args)
         {
             string ipArg = "127.0.0.1", folder = null, user = null, password = null;
-            bool enigma = false;
+            bool enigma = false, hd = false;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--enigma") enigma = true;
+                else if (args[i] == "--hd") hd = true;
                 else if (args[i] == "--folder" && i + 1 < args.Length) folder = args[++i];
                 else if (args[i] == "--user" && i + 1 < args.Length) user = args[++i];
                 else if (args[i] == "--password" && i + 1 < args.Length) password = args[++i];
                 else if (!args[i].StartsWith("-")) ipArg = args[i];
                 else
                 {
-                    Console.Error.WriteLine("Aufruf: BoxStandIn.exe [ip] [--enigma] [--folder DIR] [--user NAME] [--password PW]");
+                    Console.Error.WriteLine("Aufruf: BoxStandIn.exe [ip] [--enigma] [--hd] [--folder DIR] [--user NAME] [--password PW]");
                     return 2;
                 }
             }
-            using (var box = new Box(ipArg) { Enigma = enigma })
+            using (var box = new Box(ipArg) { Enigma = enigma, Hd = hd })
             {
                 if (folder != null) box.Folder = Path.GetFullPath(folder);
                 if (user != null) box.User = user;

@@ -61,7 +61,7 @@ namespace BoxStandIn
                         + "<p><a href=\"/control/info\">Info</a> | <a href=\"/control/channellist\">Senderliste</a> | <a href=\"/control/epg\">EPG</a> | <a href=\"/control/timer\">Timer</a></p></body></html>";
                 case "control/info":
                     if (query == "streaminfo") return cur.Radio ? "0\n0\n0\n-\n0\nstereo\n" : "720\n576\n5000\n4:3\n25\nstereo\n";
-                    return "Neutrino\n";
+                    return Hd ? "Neutrino HD\n" : "Neutrino\n";
                 case "control/zapto":
                     if (query == "") return cur.Id + "\n";
                     if (query == "getallpids")

@@ -98,6 +98,9 @@ namespace GrabberTests
                     OnUi(() =>
                     {
                         var grid = F<DataGridView>("dgv_StartUp");
+                        for (Control c = grid; c != null; c = c.Parent)
+                            if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
+                        Application.DoEvents();
                         DataGridViewRow marked = grid.Rows[0];
                         Form.Dgv_StartUpUserDeletingRow(grid, new DataGridViewRowCancelEventArgs(marked));
                         ((DataRowView)marked.DataBoundItem).Row.Delete();
@@ -142,13 +145,12 @@ namespace GrabberTests
                     if (timerSoon) soon = AddTimer(DateTime.Now.AddMinutes(10), "40100011001");
                     Form.LastStartUpTime = DateTime.Now.AddMinutes(-minutesSinceWakeUp);
                     Form.lb_Log.Items.Clear();
-                    var gg = F<DataGridView>("dgv_StartUp"); for (Control c = gg; c != null; c = c.Parent) if (c is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp; Application.DoEvents();
                     Form.T_AfterRecordTick(F<Timer>("t_AfterRecord"), EventArgs.Empty);
                     suspend = Form.SetSuspend;
                     Form.SetSuspend = false;
                     if (soon != null) Form.Dt_Timer.Rows.Remove(soon);
                     soon = null;
-                    Assert.True(Log().Contains(logged), Log() + " DBG " + Form.Dt_Dbox.Select("Record = True Or VLCisRunning = True").Length + " " + F<DataGridView>("dgv_StartUp").Rows.Count + " " + (F<DataGridView>("dgv_StartUp").Rows.Count > 0 ? F<DataGridView>("dgv_StartUp").Rows[0].Cells[1].Value : "-") + " " + Form.Dt_Timer.Select("TimerAktiv").Length + " " + Form.Dt_StartUp.Rows.Count);
+                    Assert.True(Log().Contains(logged), Log());
                 }));
                 Assert.Equal(suspend, dialogs.Contains("Rückfrage"));
                 return suspend;
@@ -229,6 +231,8 @@ namespace GrabberTests
         {
             const string run = @"Software\Microsoft\Windows\CurrentVersion\Run";
             string Value() { using (var k = Registry.CurrentUser.OpenSubKey(run)) return k?.GetValue("u-Grabber") as string; }
+            using (var k = Registry.CurrentUser.OpenSubKey(run))
+                if (k != null && k.ValueCount == 0) Registry.CurrentUser.DeleteSubKey(run);
             var box = GrabberApp.Ui(() => F<CheckBox>("cb_RegStart"));
             OnUi(() => { F<TextBox>("tb_Option_ParameterRegStart").Text = " /min"; box.Checked = true; });
             Assert.Equal("\"" + Application.ExecutablePath + "\" /min", Value());

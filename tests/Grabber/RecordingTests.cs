@@ -26,17 +26,6 @@ namespace GrabberTests
 
         public RecordingTests()
         {
-            // The program starts udrec.exe and wget.exe (with its helper files) from its start folder;
-            // under the test runner that is the runner's folder.
-            foreach (var name in new[] { "udrec.exe", "wget.exe", "libeay32.dll", "libssl32.dll", "libintl3.dll", "libiconv2.dll" })
-            {
-                string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), to = Path.Combine(Application.StartupPath, name);
-                try
-                {
-                    if (!File.Exists(to) || File.GetLastWriteTimeUtc(to) < File.GetLastWriteTimeUtc(from)) File.Copy(from, to, true);
-                }
-                catch (IOException) { }
-            }
             Directory.CreateDirectory(dir);
             box.Start();
             GrabberApp.Ui(() =>
