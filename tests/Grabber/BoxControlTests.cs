@@ -180,8 +180,9 @@ namespace GrabberTests
                     Form.StreamingServer.start = true;
                     Form.Tsb_RecordStopClick(null, EventArgs.Empty);
                 });
-                int ok = box.Requests.ToList().IndexOf("GET /control/rcem?KEY_OK");
-                Assert.True(ok >= 0 && box.Requests[ok + 1] == "GET /control/rcem?KEY_HOME");
+                var rc = box.Requests.Where(r => r.StartsWith("GET /control/rcem?")).ToList();
+                int ok = rc.IndexOf("GET /control/rcem?KEY_OK");
+                Assert.True(ok >= 0 && rc[ok + 1] == "GET /control/rcem?KEY_HOME");
             }
             finally
             {
