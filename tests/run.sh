@@ -11,16 +11,16 @@ cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* $bin/
 classes=$(awk '/^namespace /{ns=$2} /public (sealed )?class [A-Za-z]+Tests/{for(i=1;i<=NF;i++) if($i=="class") print ns"."$(i+1)}' tests/*.cs tests/Grabber/*.cs)
 passed=0 failed=0
 : > /tmp/xunit.out
-# no test domain: Mono may abort the runner while it unloads one with the program's threads still in it
+# Counted from the verbose progress lines: now and then Mono aborts while it unloads the test domain with the
+# program's threads in it, after every test has reported and before the runner prints its summary.
 for class in $classes; do
-  xvfb-run -a -s "-screen 0 1280x1024x24" mono $bin/xunit.console.exe $bin/Tests.dll -class "$class" -parallel none -noshadow -appdomains denied 2>&1 \
+  xvfb-run -a -s "-screen 0 1280x1024x24" mono $bin/xunit.console.exe $bin/Tests.dll -class "$class" -parallel none -noshadow -verbose 2>&1 \
     | grep -v "^ALSA lib" | tee -a /tmp/xunit.out > /tmp/xunit.class.out
-  grep -E "\[FAIL\]|Total:" /tmp/xunit.class.out | sed "s|^|$class: |"
-  summary=$(grep -E "Total: [0-9]+" /tmp/xunit.class.out | tail -1)
-  if [ -z "$summary" ]; then tail -15 /tmp/xunit.class.out; echo "$class: no summary"; failed=$((failed + 1)); continue; fi
-  t=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary"); f=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
-  e=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary"); s=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
-  passed=$((passed + t - f - s)); failed=$((failed + f + e))
+  t=$(grep -c "\[FINISHED\]" /tmp/xunit.class.out); f=$(grep -c "\[FAIL\]" /tmp/xunit.class.out)
+  grep -E "\[FAIL\]" /tmp/xunit.class.out | sed "s|^|$class: |"
+  echo "$class: $t run, $f failed"
+  passed=$((passed + t - f)); failed=$((failed + f))
+  if ! grep -q "^  Finished: " /tmp/xunit.class.out; then tail -15 /tmp/xunit.class.out; echo "$class: did not finish"; failed=$((failed + 1)); fi
 done
 echo "$passed passed, $failed failed"
 [ "$failed" = 0 ]

@@ -51,8 +51,8 @@ namespace GrabberTests
             ui.Start();
             ready.WaitOne();
             if (failed != null) throw failed;
-            // End the message loop before the runner exits, or Mono tears the UI thread down mid-paint.
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { form.BeginInvoke(new Action(Application.ExitThread)); ui.Join(30000); };
+            // End the message loop before the test domain unloads, or Mono aborts the UI thread mid-paint.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { form.BeginInvoke(new Action(Application.ExitThread)); ui.Join(30000); };
         }
 
         public static void Ui(Action action) { Form.Invoke(action); }
