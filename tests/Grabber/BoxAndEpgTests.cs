@@ -36,16 +36,7 @@ namespace GrabberTests
                     Form.tscb_AktuellDBox.SelectedItem = name;
                 });
                 try { test(box); }
-                finally
-                {
-                    GrabberApp.Ui(() =>
-                    {
-                        Form.Dt_Dbox.Select("IP = '" + ip + "'")[0].Delete();
-                        Form.Dt_Dbox.AcceptChanges();
-                        Form.ActivateSettings();
-                        Form.tscb_AktuellDBox.SelectedIndex = -1;
-                    });
-                }
+                finally { GrabberApp.RemoveBoxes("IP = '" + ip + "'"); }
             }
         }
 

@@ -33,17 +33,7 @@ namespace GrabberTests
 
         public void Dispose()
         {
-            GrabberApp.Ui(() =>
-            {
-                var grid = F<DataGridView>("dgv_dbox");
-                object source = grid.DataSource;
-                grid.DataSource = null;
-                foreach (DataRow r in Form.Dt_Dbox.Select("BoxName LIKE 'Ctl-*'")) r.Delete();
-                Form.Dt_Dbox.AcceptChanges();
-                grid.DataSource = source;
-                Form.ActivateSettings();
-                Form.tscb_AktuellDBox.SelectedIndex = -1;
-            });
+            GrabberApp.RemoveBoxes("BoxName LIKE 'Ctl-*'");
             box.Dispose();
         }
 

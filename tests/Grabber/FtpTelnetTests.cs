@@ -42,16 +42,7 @@ namespace GrabberTests
                     Form.tscb_AktuellDBox.SelectedItem = "Test-ftp";
                 });
                 try { test(box); }
-                finally
-                {
-                    GrabberApp.Ui(() =>
-                    {
-                        Form.Dt_Dbox.Select("IP = '" + Ip + "'")[0].Delete();
-                        Form.Dt_Dbox.AcceptChanges();
-                        Form.ActivateSettings();
-                        Form.tscb_AktuellDBox.SelectedIndex = -1;
-                    });
-                }
+                finally { GrabberApp.RemoveBoxes("IP = '" + Ip + "'"); }
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using u_Grabber;
@@ -58,6 +60,22 @@ namespace GrabberTests
         public static void Ui(Action action) { Form.Invoke(action); }
 
         public static T Ui<T>(Func<T> func) { return (T)Form.Invoke(func); }
+
+        /// <summary>Removes a test's boxes from the box table and grid, and leaves no box chosen.</summary>
+        public static void RemoveBoxes(string filter)
+        {
+            Ui(() =>
+            {
+                var grid = (DataGridView)typeof(MainForm).GetField("dgv_dbox", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+                object source = grid.DataSource;
+                grid.DataSource = null;
+                foreach (DataRow r in form.Dt_Dbox.Select(filter)) r.Delete();
+                form.Dt_Dbox.AcceptChanges();
+                grid.DataSource = source;
+                form.ActivateSettings();
+                form.tscb_AktuellDBox.SelectedIndex = -1;
+            });
+        }
 
         /// <summary>Waits up to the timeout for the condition, checked on the UI thread.</summary>
         public static bool WaitFor(Func<bool> condition, int timeoutMs = 15000)

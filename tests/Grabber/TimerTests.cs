@@ -60,16 +60,7 @@ namespace GrabberTests
             }
             finally
             {
-                try
-                {
-                    GrabberApp.Ui(() =>
-                    {
-                        f.Dt_Dbox.Select("IP = '" + Ip + "'")[0].Delete();
-                        f.Dt_Dbox.AcceptChanges();
-                        f.ActivateSettings();
-                        f.tscb_AktuellDBox.SelectedIndex = -1;
-                    });
-                }
+                try { GrabberApp.RemoveBoxes("IP = '" + Ip + "'"); }
                 finally { box.Dispose(); }
             }
         }

@@ -138,17 +138,7 @@ namespace GrabberTests
                 }
                 finally
                 {
-                    GrabberApp.Ui(() =>
-                    {
-                        var grid = F<DataGridView>("dgv_dbox");
-                        object source = grid.DataSource;
-                        grid.DataSource = null;
-                        foreach (DataRow r in Form.Dt_Dbox.Select("BoxName LIKE 'Web-*'")) r.Delete();
-                        Form.Dt_Dbox.AcceptChanges();
-                        grid.DataSource = source;
-                        Form.ActivateSettings();
-                        Form.tscb_AktuellDBox.SelectedIndex = -1;
-                    });
+                    GrabberApp.RemoveBoxes("BoxName LIKE 'Web-*'");
                     try { Directory.Delete(folder, true); } catch (IOException) { }
                 }
             }
