@@ -409,6 +409,7 @@ namespace u_Grabber
 				{
 					if ((Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["StartZeit"].Value, oCPart.FromTime, false), Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["EndeZeit"].Value, oCPart.ToTime, false)), Operators.CompareString(Settings.AktuelleDBox, oCPart.RowText, false) == 0))))
 					{
+						dgv_BoxTimer.Rows[i].Selected = true;
 						btn_BoxTimerLoeschen.Enabled = true;
 						return;
 					}

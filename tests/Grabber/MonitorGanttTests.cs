@@ -142,6 +142,12 @@ namespace GrabberTests
             using (var box = new BoxStandIn.Box(Ip))
             {
                 box.Start();
+                // A second box timer besides the box's own one; its bar is hovered while the other one's row is selected.
+                string url = "http://" + Ip + "/control/timer", seeded = new System.Net.WebClient().DownloadString(url).Split(' ')[5];
+                DateTime added = DateTime.Today.AddDays(1).AddHours(15);
+                string addedAlarm = ((long)(added.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
+                new System.Net.WebClient().DownloadString(url + "?action=new&type=5&channel_id=" + new System.Net.WebClient().DownloadString(url).Split(' ')[7]
+                    + "&alDate=" + added.ToString("dd.MM.yyyy") + "&alTime=15:00&stDate=" + added.ToString("dd.MM.yyyy") + "&stTime=16:00");
                 var undo = UseBox();
                 DateTime day = DateTime.Today.AddDays(2);
                 var timers = GrabberApp.Ui(() => new[] { 9, 18 }.Select(h =>
@@ -156,6 +162,7 @@ namespace GrabberTests
                     var chart = GrabberApp.Ui(() => F<GanttChart>("ganttChart1"));
                     var boxButton = GrabberApp.Ui(() => F<Button>("btn_BoxTimerLoeschen"));
                     var showButton = GrabberApp.Ui(() => F<Button>("btn_GantChartShow2"));
+                    var boxGrid = GrabberApp.Ui(() => F<DataGridView>("dgv_BoxTimer"));
                     GrabberApp.Ui(() =>
                     {
                         F<TabControl>("tc_Control").SelectedIndex = 1;
@@ -163,23 +170,35 @@ namespace GrabberTests
                         F<DateTimePicker>("dtp_GantChart").Value = DateTime.Today;
                         Form.Btn_GantChartShow1Click(showButton, EventArgs.Empty);
                     });
-                    Assert.Equal(3, GrabberApp.Ui(() => F<IList>(chart, "_bars").Count));
+                    Assert.True(GrabberApp.WaitFor(() => boxGrid.Rows.Count == 2));
+                    Assert.Equal(4, GrabberApp.Ui(() => F<IList>(chart, "_bars").Count));
 
                     // Hover along the bar row until a box-timer bar and a local-timer bar were found.
                     string boxTip = null, localTip = null;
-                    bool boxEnabled = false, localBoxEnabled = true;
+                    bool boxEnabled = false, localBoxEnabled = true, addedEnabled = false;
                     GrabberApp.Ui(() =>
                     {
                         int y = (int)chart.GetType().GetProperty("HeaderHeight", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart) + 12;
                         var move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+                        int addedX = -1;
                         for (int x = 0; x < chart.Width; x++)
                         {
                             move.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
                             string tip = string.Join("|", chart.ToolTipText);
+                            if (tip.Contains(added.ToLongDateString() + " - 15:00") && addedX < 0) addedX = x;
                             if (tip.Contains("[b]BoxTimer") && boxTip == null) { boxTip = chart.ToolTipTextTitle + "|" + tip; boxEnabled = boxButton.Enabled; }
                             if (tip.Contains("[b]Lokaler Timer") && localTip == null) { localTip = tip; localBoxEnabled = boxButton.Enabled; }
                         }
+                        boxGrid.ClearSelection();
+                        boxGrid.Rows.Cast<DataGridViewRow>().First(r => !added.Equals(((DataRowView)r.DataBoundItem).Row["AlarmTime"])).Selected = true;
+                        move.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.None, 0, addedX, y, 0) });
+                        addedEnabled = boxButton.Enabled;
+                        Form.Btn_BoxTimerLoeschenClick(boxButton, EventArgs.Empty);
                     });
+                    Assert.True(addedEnabled);
+                    string left = new System.Net.WebClient().DownloadString(url);
+                    Assert.Contains(" " + seeded + " ", left);
+                    Assert.DoesNotContain(" " + addedAlarm + " ", left);
                     Assert.StartsWith(Ip + "|[b]Aufnahme-Event|von ", boxTip);
                     Assert.True(boxEnabled);
                     // Grid row and bar come from two fetches of the box's list: its times must not depend on the moment of the fetch.
