@@ -143,10 +143,11 @@ namespace GrabberTests
             {
                 box.Start();
                 // A second box timer besides the box's own one; its bar is hovered while the other one's row is selected.
-                string url = "http://" + Ip + "/control/timer", seeded = new System.Net.WebClient().DownloadString(url).Split(' ')[5];
+                string url = "http://" + Ip + "/control/timer";
+                string[] seeded = new System.Net.WebClient().DownloadString(url).Split(' ');
                 DateTime added = DateTime.Today.AddDays(1).AddHours(15);
                 string addedAlarm = ((long)(added.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
-                new System.Net.WebClient().DownloadString(url + "?action=new&type=5&channel_id=" + new System.Net.WebClient().DownloadString(url).Split(' ')[7]
+                new System.Net.WebClient().DownloadString(url + "?action=new&type=5&channel_id=" + seeded[7]
                     + "&alDate=" + added.ToString("dd.MM.yyyy") + "&alTime=15:00&stDate=" + added.ToString("dd.MM.yyyy") + "&stTime=16:00");
                 var undo = UseBox();
                 DateTime day = DateTime.Today.AddDays(2);
@@ -197,7 +198,7 @@ namespace GrabberTests
                     });
                     Assert.True(addedEnabled);
                     string left = new System.Net.WebClient().DownloadString(url);
-                    Assert.Contains(" " + seeded + " ", left);
+                    Assert.Contains(" " + seeded[5] + " ", left);
                     Assert.DoesNotContain(" " + addedAlarm + " ", left);
                     Assert.StartsWith(Ip + "|[b]Aufnahme-Event|von ", boxTip);
                     Assert.True(boxEnabled);
