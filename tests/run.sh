@@ -14,15 +14,16 @@ passed=0 failed=0
 # Counted from the verbose progress lines: now and then Mono aborts while it unloads the test domain with the
 # program's threads in it, after every test has reported and before the runner prints its summary, or the runner
 # stalls there; so each class's runner is ended after 5 minutes (the slowest class takes about 2).
+limit=300
 for class in $classes; do
-  xvfb-run -a -s "-screen 0 1280x1024x24" timeout -k 10 300 mono $bin/xunit.console.exe $bin/Tests.dll -class "$class" -parallel none -noshadow -verbose 2>&1 \
+  xvfb-run -a -s "-screen 0 1280x1024x24" timeout -k 10 $limit mono $bin/xunit.console.exe $bin/Tests.dll -class "$class" -parallel none -noshadow -verbose 2>&1 \
     | grep -v "^ALSA lib" | tee -a /tmp/xunit.out > /tmp/xunit.class.out
   rc=${PIPESTATUS[0]}
   t=$(grep -c "\[FINISHED\]" /tmp/xunit.class.out); f=$(grep -c "\[FAIL\]" /tmp/xunit.class.out)
   grep -E "\[FAIL\]" /tmp/xunit.class.out | sed "s|^|$class: |"
   echo "$class: $t run, $f failed"
   passed=$((passed + t - f)); failed=$((failed + f))
-  if [ "$rc" = 124 ] || [ "$rc" = 137 ]; then echo "$class: runner ended after 300 s"; fi
+  if [ "$rc" = 124 ] || [ "$rc" = 137 ]; then echo "$class: runner ended after $limit s"; fi
   if ! grep -q "^  Finished: " /tmp/xunit.class.out; then tail -15 /tmp/xunit.class.out; echo "$class: did not finish"; failed=$((failed + 1)); fi
 done
 echo "$passed passed, $failed failed"
