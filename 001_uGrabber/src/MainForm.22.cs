@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -22,6 +23,9 @@ namespace u_Grabber
     {
 
         #region "WebServer"
+        // Each client address with its last request while logged in; a login counts for its own client only.
+        private readonly Dictionary<string, DateTime> m_WebLogins = new Dictionary<string, DateTime>();
+
         public void Nud_WebServerPortValueChanged(object sender, EventArgs e)
         {
             Prefix = Convert.ToString(nud_WebServerPort.Value);
@@ -62,6 +66,7 @@ namespace u_Grabber
                 Authentification.IsAllowed = (Authentification.Password.Length > 0) ? false : true;
                 Authentification.LoginTimeout = Convert.ToInt32(nud_Webserver_LoginTimeout.Value);
                 Authentification.LastLogin = System.DateTime.Now.AddMinutes(-Authentification.LoginTimeout);
+                m_WebLogins.Clear();
                 Authentification.AllowControl = (cb_WebServer_Control.Checked == true) ? true : false;
 
                 m_WebServerPage = rtf_WebServer.Text;
@@ -94,6 +99,9 @@ namespace u_Grabber
 
                     HttpListenerRequest request = context.Request;
                     HttpListenerResponse response = context.Response;
+                    // The login state of this request's client.
+                    string client = request.RemoteEndPoint.Address.ToString();
+                    Authentification.IsAllowed = m_WebLogins.TryGetValue(client, out Authentification.LastLogin) || Authentification.Password.Length == 0;
 
                     if (DateTime.Compare(Authentification.LastLogin.AddMinutes(Authentification.LoginTimeout), DateTime.Now) < 0 && Authentification.LoginTimeout>0)
                     {
@@ -101,6 +109,7 @@ namespace u_Grabber
                     }
                     
                     string _Data = WebServerResponse(context.Request);
+                    if (Authentification.IsAllowed) m_WebLogins[client] = Authentification.LastLogin;
                     byte[] buffer;
 
                     if (string.Compare(_Data, "picture", false) != 0)
@@ -293,8 +302,9 @@ namespace u_Grabber
         //Download, Delete
         private void FTPDelete(object sender, DoWorkEventArgs e)
         {
-            string tRemoteFile = e.Argument.ToString().Split('|')[0];
-            string tType = e.Argument.ToString().Split('|')[1];
+            // Split at the last '|', which a remote name may contain.
+            string tRemoteFile = e.Argument.ToString().Substring(0, e.Argument.ToString().LastIndexOf('|'));
+            string tType = e.Argument.ToString().Substring(e.Argument.ToString().LastIndexOf('|') + 1);
 
             try
             {
@@ -341,8 +351,9 @@ namespace u_Grabber
 
         public void CHMODviaTelnet(object sender, DoWorkEventArgs e)
         {
-            string tRemoteFile = e.Argument.ToString().Split('|')[0];
-            string tType = e.Argument.ToString().Split('|')[1];
+            // Split at the last '|', which a remote name may contain.
+            string tRemoteFile = e.Argument.ToString().Substring(0, e.Argument.ToString().LastIndexOf('|'));
+            string tType = e.Argument.ToString().Substring(e.Argument.ToString().LastIndexOf('|') + 1);
 
             try
             {

@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using u_Grabber;
@@ -26,6 +28,18 @@ namespace GrabberTests
         {
             using (var c = new WebClient { Proxy = null })
                 return c.DownloadString("http://127.0.0.1:8080" + path);
+        }
+
+        // The same request from another client address on this machine.
+        static string GetFrom(string client, string path)
+        {
+            using (var c = new TcpClient(new IPEndPoint(IPAddress.Parse(client), 0)))
+            {
+                c.Connect("127.0.0.1", 8080);
+                byte[] request = System.Text.Encoding.ASCII.GetBytes("GET " + path + " HTTP/1.0\r\nHost: 127.0.0.1:8080\r\n\r\n");
+                c.GetStream().Write(request, 0, request.Length);
+                return new StreamReader(c.GetStream()).ReadToEnd();
+            }
         }
 
         public WebServerTests()
@@ -84,8 +98,18 @@ namespace GrabberTests
                 Assert.True(fallback.Length > icon.Length);
             }
 
-            GrabberApp.Ui(() => Form.Authentification.LastLogin = DateTime.Now.AddMinutes(-2));
+            GrabberApp.Ui(() => F<Dictionary<string, DateTime>>("m_WebLogins")["127.0.0.1"] = DateTime.Now.AddMinutes(-2));
             Assert.Contains("<form action=\"/auth\">", Get("/Status"));
+        }
+
+        [Fact]
+        public void ALoginCountsOnlyForTheClientThatLoggedIn()
+        {
+            Assert.Contains("Login erfolgreich", Get("/auth?PW=" + Pw));
+            Assert.Contains("<form action=\"/auth\">", GetFrom("127.0.0.113", "/Status"));
+            Assert.Contains("u-Grabber Status", Get("/Status"));
+            Assert.Contains("Login erfolgreich", GetFrom("127.0.0.113", "/auth?PW=" + Pw));
+            Assert.Contains("u-Grabber Status", GetFrom("127.0.0.113", "/Status"));
         }
 
         [Fact]
