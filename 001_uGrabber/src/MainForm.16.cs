@@ -46,11 +46,11 @@ namespace u_Grabber
 					if (File.Exists(Path.Combine(Path.GetTempPath(), strMGTmpFile))) {
 						this.ThreadLog("Entpacke: " + strMGTmpFile);
 						try {
-							ZipFile zipFile = new ZipFile(Path.Combine(Path.GetTempPath(), strMGTmpFile));
-							// Only the first entry of the archive is used; any further entries are
-							// ignored.
-							ZipEntry zipEntry = zipFile.GetEntry(zipFile[0].ToString());
-							zipFile.Close();
+							ZipEntry zipEntry;
+							using (ZipFile zipFile = new ZipFile(Path.Combine(Path.GetTempPath(), strMGTmpFile)))
+								// Only the first entry of the archive is used; any further entries are
+								// ignored. The archive is closed also when it has none.
+								zipEntry = zipFile.GetEntry(zipFile[0].ToString());
 							// The entry name comes from the archive, so it is checked before
 							// extraction; a name such as "..\x.txt" would resolve outside the temp
 							// folder and is rejected.
@@ -337,9 +337,9 @@ namespace u_Grabber
 						string strMGTmpFile = Path.GetFileName(strMGPath);
 						this.ThreadLog("Entpacke: " + strMGTmpFile);
 						try {
-							ZipFile zipFile = new ZipFile(strMGPath);
-							ZipEntry zipEntry = zipFile.GetEntry(zipFile[0].ToString());
-							zipFile.Close();
+							ZipEntry zipEntry;
+							using (ZipFile zipFile = new ZipFile(strMGPath))
+								zipEntry = zipFile.GetEntry(zipFile[0].ToString());
 							if (!IsPathInsideFolder(Path.GetTempPath(), zipEntry.Name)) {
 								throw new Exception("Ungültiger Dateiname im Archiv: " + zipEntry.Name);
 							}
@@ -534,8 +534,10 @@ namespace u_Grabber
 			this.ofd_UnixEdit.Filter = "Textdateien|*.txt|gepackte Dateien|*.zip";
 			this.ofd_UnixEdit.FilterIndex = 0;
 			if (this.ofd_UnixEdit.ShowDialog() == DialogResult.OK) {
-                // Unlike the download button, the buttons are not disabled here.
+                // As with the download button, both stay disabled until the completed handler.
                 this.bgw_MovieGuide.RunWorkerAsync("FromFile:" + this.ofd_UnixEdit.FileName);
+                this.btn_MG_Download.Enabled = false;
+                this.btn_MG_FromFile.Enabled = false;
 			}
 			this.ofd_UnixEdit.Filter = str;
 			this.ofd_UnixEdit.FilterIndex = 3;
