@@ -326,12 +326,12 @@ namespace u_Grabber
                     {
                         // The payload is a flat list of code and text pairs once brackets are
                         // removed. For example [1,"Krimi",2,"Drama"] gives rows 1/Krimi and
-                        // 2/Drama. An odd element count makes i2 + 1 run past the array and
-                        // throws.
+                        // 2/Drama. Only whole pairs are read, so a failed download ("") gives no
+                        // rows.
                         string X1 = GetHTTPFile(Y, 500).Replace("[", "").Replace("]", "");
                         string[] X1_Split = X1.Split(',');
                         int i = 0;
-                        int loopTo = checked(X1_Split.Length - 1);
+                        int loopTo = checked(X1_Split.Length - 2);
                         for (int i2 = i; i2 <= loopTo; i2 = checked(i2 + 2))
                         {
                             DataRow newRow = dt_Genre.NewRow();
@@ -354,7 +354,7 @@ namespace u_Grabber
                         string X1 = GetHTTPFile(Y, 500).Replace("[", "").Replace("]", "");
                         string[] X1_Split = X1.Split(',');
                         int i = 0;
-                        int loopTo1 = checked(X1_Split.Length - 1);
+                        int loopTo1 = checked(X1_Split.Length - 2);
                         for (int i2 = i; i2 <= loopTo1; i2 = checked(i2 + 2))
                         {
                             DataRow newRow = dt_Darsteller.NewRow();
