@@ -22,8 +22,9 @@ namespace GrabberTests
     public class MovieGuideTests
     {
         const string Host = "http://127.0.0.92:8092/";
+        const BindingFlags All = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         static MainForm Form => GrabberApp.Form;
-        static T F<T>(string name) => (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
+        static T F<T>(string name) => (T)typeof(MainForm).GetField(name, All).GetValue(Form);
         static readonly DateTime Now = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0);
 
         /// <summary>One programme block as the ClickFinder import writes it (MainForm.16.cs).</summary>
@@ -103,6 +104,36 @@ namespace GrabberTests
         }
 
         [Fact]
+        public void FileImportKeepsBothButtonsDisabledUntilItEnds()
+        {
+            var bgw = F<BackgroundWorker>("bgw_MovieGuide");
+            string path = GuideFile("mg-button.txt");
+            Assert.True(GrabberApp.WaitFor(() => !bgw.IsBusy));
+            bool[] enabled = GrabberApp.Ui(() =>
+            {
+                // As soon as the open dialog shows, the file name is typed in and Open is clicked (Mono's dialog).
+                var ofd = F<OpenFileDialog>("ofd_UnixEdit");
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    if (!((System.Windows.Forms.Form)typeof(CommonDialog).GetField("form", All).GetValue(ofd)).Visible) return;
+                    answer.Stop();
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(ofd)).Text = path;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", All).Invoke(ofd, new object[] { null, EventArgs.Empty });
+                };
+                answer.Start();
+                Form.SetStandardDays = false;
+                Form.Btn_MG_FromFileClick(null, EventArgs.Empty);
+                answer.Dispose();
+                return new[] { F<Button>("btn_MG_Download").Enabled, F<Button>("btn_MG_FromFile").Enabled, bgw.IsBusy };
+            });
+            Assert.Equal(new[] { false, false, true }, enabled);
+            Assert.True(GrabberApp.WaitFor(() => !bgw.IsBusy && F<Button>("btn_MG_FromFile").Enabled, 30000));
+            GrabberApp.Ui(() => Form.SetStandardDays = true);
+            Assert.Equal("Läuft", GrabberApp.Ui(() => Form.Dt_MG).Rows[0]["Titel"]);
+        }
+
+        [Fact]
         public void SearchNarrowsChannelsAndDropsTheLastCharWhenNothingMatches()
         {
             RunGuideWorker("FromFile:" + GuideFile("mg-search.txt"));
@@ -164,19 +195,28 @@ namespace GrabberTests
                 { "DynSender", "Sport" }, { "DynYearPattern", @"_jahr(?<Jahr>\d{4})" },
                 { "DynDataPattern", @"^(?<ID>\d+)\|(?<Land>[^|]*)\|(?<Jahr>[^|]*)\|(?<Genre>[^|]*)\|(?<Startminuten>\d+)\|(?<Laufzeit>\d+)\|(?<Laenge>[^|]*)\|(?<Titel>[^|]*)\|(?<Inhalt>[^|]*)\|(?<Rest>\[.*\]\])" },
             };
-            foreach (var kv in ini) Form.config.Write("MovieGuide", kv.Key, kv.Value);
-            try
+            Func<DataRow> load = () =>
             {
-                using (Serve(files.ToDictionary(kv => kv.Key, kv => Encoding.UTF8.GetBytes(kv.Value))))
-                    RunGuideWorker("LoadDynamic:" + Host + "index.xml");
-            }
-            finally { foreach (string key in ini.Keys) Form.config.DeleteKey("MovieGuide", key); }
-            DataRow r = GrabberApp.Ui(() => Form.Dt_MG).Rows.Cast<DataRow>().Single();
+                foreach (var kv in ini) Form.config.Write("MovieGuide", kv.Key, kv.Value);
+                try
+                {
+                    using (Serve(files.ToDictionary(kv => kv.Key, kv => Encoding.UTF8.GetBytes(kv.Value))))
+                        RunGuideWorker("LoadDynamic:" + Host + "index.xml");
+                }
+                finally { foreach (string key in ini.Keys) Form.config.DeleteKey("MovieGuide", key); }
+                return GrabberApp.Ui(() => Form.Dt_MG).Rows.Cast<DataRow>().Single();
+            };
+            DataRow r = load();
             Assert.Equal("Kanal Eins", r["Sender"]);
             Assert.Equal("Fall", r["Titel"]);
             Assert.Equal(((DateTime)r["Start"]).AddMinutes(95), r["Ende"]);
             Assert.Equal(new DateTime(y, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMinutes(min).ToLocalTime(), r["Start"]);
             Assert.Equal(new[] { "Krimi", "Anna", "Hans", "Spannend." }, new[] { r["Genre"], r["Darsteller"], r["Regie"], r["Beschreibung"] });
+            // Without the genre and role tables the programme still loads, with the genre's code.
+            files.Remove("ge");
+            files.Remove("fu");
+            r = load();
+            Assert.Equal(new[] { "Fall", "7", "" }, new[] { r["Titel"], r["Genre"], r["Darsteller"] });
         }
 
         [Fact]
