@@ -225,6 +225,9 @@ namespace u_Grabber
 			} catch (Exception ex) {
 				this.ThreadLog("Error: Telnet nicht möglich: " + ex.Message + this.CRLF + ex.StackTrace);
 			} finally {
+				// Releases the socket also when the login, a read or a log call threw.
+				if (telnet != null)
+					telnet.Close();
 				telnet = null;
 			}
 		}

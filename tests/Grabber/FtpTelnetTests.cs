@@ -160,6 +160,13 @@ namespace GrabberTests
         {
             WithBox(box =>
             {
+                // The terminal page is connected meanwhile; the console runs a session of its own.
+                GrabberApp.Ui(() =>
+                {
+                    Form.Btn_TelnetClientClick(null, EventArgs.Empty);
+                    Form.Btn_TelnetConnectClick(null, EventArgs.Empty);
+                });
+                var terminal = F<TelnetConnection>("telnet");
                 GrabberApp.Ui(() => Form.Btn_NetC_StartClick(null, EventArgs.Empty));
                 Assert.True(GrabberApp.WaitFor(() => F<TextBox>("tb_SetConsoleLog").Text.Contains("console on")));
                 using (var web = new WebClient()) web.DownloadString("http://" + Ip + "/control/getmode");
@@ -171,6 +178,10 @@ namespace GrabberTests
                     Form.Btn_NetC_CopyClick(null, EventArgs.Empty);
                     Assert.Equal(F<TextBox>("tb_SetConsoleLog").Text, Clipboard.GetText());
                 });
+                Assert.Same(terminal, F<TelnetConnection>("telnet"));
+                Assert.True(terminal.IsConnected);
+                GrabberApp.Ui(() => Form.Btn_TelnetTrennenClick(null, EventArgs.Empty));
+                Assert.False(terminal.IsConnected);
             });
         }
     }
