@@ -145,7 +145,7 @@ namespace u_Grabber
 
         public void Rtf_AktuellerEPGTextChanged(RichTextBox rtb)
         {
-            // The HTML head built here is not kept: wbShowHTML assigns the whole string to
+            // The HTML head built here is normally not kept: wbShowHTML assigns the whole string to
             // Body.InnerHtml of about:blank, so only the parsed body markup shows.
             string HTMLEPG = "<!DOCTYPE html PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\"><html><head><meta content=\"text/html; charset=ISO-8859-1\" http-equiv=\"\"content-type\"><title></title></head><body>";
             int _loopTo = rtb.Lines.Length - 1;
@@ -186,9 +186,12 @@ namespace u_Grabber
                 Application.DoEvents();
             }
 
-            // This needs a loaded document. The navigation above, the short wait and DoEvents give
-            // about:blank time to load before Document.Body is used.
-            wb.Document.Body.InnerHtml = HtmlText;
+            // The navigation above, the short wait and DoEvents give about:blank time to load. If it
+            // has not loaded yet, the whole text is set as the document instead.
+            if (wb.Document == null || wb.Document.Body == null)
+                wb.DocumentText = HtmlText;
+            else
+                wb.Document.Body.InnerHtml = HtmlText;
         }
 
         public void Wb_EPGNewWindow(object sender, System.ComponentModel.CancelEventArgs e)
@@ -453,20 +456,29 @@ namespace u_Grabber
             if (sfd_UnixEdit.ShowDialog() == DialogResult.OK)
             {
 
-                StreamWriter Writer = new StreamWriter(sfd_UnixEdit.FileName);
-                // Every WriteLine ends with "\n" instead of the Windows CR LF, so the file keeps
-                // Unix line endings.
-                Writer.NewLine = "\n";
+                try
+                {
+                    using (StreamWriter Writer = new StreamWriter(sfd_UnixEdit.FileName))
+                    {
+                        // Every WriteLine ends with "\n" instead of the Windows CR LF, so the file keeps
+                        // Unix line endings.
+                        Writer.NewLine = "\n";
 
-                // Splitting on one char keeps only the first char of Environment.NewLine, so on
-                // Windows each line still ends in '\r' before the "\n" is added. With "a\r\nb"
-                // this gives "a\r" and "\nb", which are written as "a\r\n" and "\nb\n".
-                for (int i = 0, loopTo = rtf_UnixEdit.Text.Split(Conversions.ToChar(Environment.NewLine)).Length - 1; i <= loopTo; i++)
-                    Writer.WriteLine(rtf_UnixEdit.Text.Split(Conversions.ToChar(Environment.NewLine))[i]);
+                        // Splitting on one char keeps only the first char of Environment.NewLine, so on
+                        // Windows each line still ends in '\r' before the "\n" is added. With "a\r\nb"
+                        // this gives "a\r" and "\nb", which are written as "a\r\n" and "\nb\n".
+                        for (int i = 0, loopTo = rtf_UnixEdit.Text.Split(Conversions.ToChar(Environment.NewLine)).Length - 1; i <= loopTo; i++)
+                            Writer.WriteLine(rtf_UnixEdit.Text.Split(Conversions.ToChar(Environment.NewLine))[i]);
 
-                Writer.Flush();
-                Writer.Close();
-                ThreadLog("UnixEdit: Datei gespeichert - " + Path.GetFileName(sfd_UnixEdit.FileName));
+                        Writer.Flush();
+                        Writer.Close();
+                    }
+                    ThreadLog("UnixEdit: Datei gespeichert - " + Path.GetFileName(sfd_UnixEdit.FileName));
+                }
+                catch (Exception ex)
+                {
+                    ThreadLog("UnixEdit: Datei nicht gespeichert - " + ex.Message);
+                }
             }
         }
 
