@@ -487,46 +487,23 @@ namespace u_Grabber
                 // FTPActionDone attaches it again when the worker completes.
                 this.t_FTP_Ping.Tick -= new EventHandler(this.T_FTP_PingTick);
                 // The worker argument is "remote path|local path|size|resume". FTPDownload reads
-                // the fields by position, so this order must match it. A '|' inside either path
-                // would shift every later field.
+                // the fields by position, so this order must match it. A '|' inside the local path
+                // would shift the fields.
                 bg.RunWorkerAsync(this.lv_FTPFileList.SelectedItems[0].SubItems[3].Text + "|" + sfile.FileName + "|" + this.lv_FTPFileList.SelectedItems[0].SubItems[1].Text + "|" + Conversions.ToString(resume));
             }
         }
 
         private void FTPDownload(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            // Each field re-splits the same argument string. The indexes 0 to 3 are tied to the
-            // order built in Btn_FTP_DownloadClick.
-            string Source = Conversions.ToString(NewLateBinding.LateIndexGet(NewLateBinding.LateGet(e.Argument, null, "split", new object[]
-                {
-                    '|'
-                }, null, null, null), new object[]
-                {
-                    0
-                }, null));
-            string Target = Conversions.ToString(NewLateBinding.LateIndexGet(NewLateBinding.LateGet(e.Argument, null, "split", new object[]
-                {
-                    '|'
-                }, null, null, null), new object[]
-                {
-                    1
-                }, null));
+            // The fields are tied to the order built in Btn_FTP_DownloadClick. They are counted
+            // from the end, so a '|' in the remote path stays part of it.
+            string[] Args = Conversions.ToString(e.Argument).Split('|');
+            string Source = string.Join("|", Args, 0, Args.Length - 3);
+            string Target = Args[Args.Length - 3];
             // The size comes from the list view's size column as text. It must convert to a long,
             // or the whole download fails before the file is opened.
-            long TSize = Conversions.ToLong(NewLateBinding.LateIndexGet(NewLateBinding.LateGet(e.Argument, null, "split", new object[]
-                {
-                    '|'
-                }, null, null, null), new object[]
-                {
-                    2
-                }, null));
-            bool ResumeEx = Conversions.ToBoolean(NewLateBinding.LateIndexGet(NewLateBinding.LateGet(e.Argument, null, "split", new object[]
-                {
-                    '|'
-                }, null, null, null), new object[]
-                {
-                    3
-                }, null));
+            long TSize = Conversions.ToLong(Args[Args.Length - 2]);
+            bool ResumeEx = Conversions.ToBoolean(Args[Args.Length - 1]);
             ThreadLog("FTPClient: Download '" + Source + "' nach " + Target);
             FileStream fp = null;
             try
@@ -610,13 +587,8 @@ namespace u_Grabber
                 {
                     0
                 }, null));
-            object targetPart = NewLateBinding.LateIndexGet(NewLateBinding.LateGet(e.Argument, null, "split", new object[]
-                {
-                    '|'
-                }, null, null, null), new object[]
-                {
-                    1
-                }, null);
+            // The target is all after the first '|', so a '|' in the remote folder stays part of it.
+            object targetPart = Conversions.ToString(e.Argument).Substring(Conversions.ToString(e.Argument).IndexOf('|') + 1);
             // The selected node's Tag may already end in "/", so the joined target path is
             // collapsed the same way as the paths in the list.
             string Target = Conversions.ToString(NewLateBinding.LateGet(targetPart, null, "replace", new object[]
