@@ -29,25 +29,27 @@ namespace u_Grabber
         private List<string> GetDistinctFromDB(string AccessDB, string Suchfeld, string Tabelle)
         {
             List<string> result = new List<string>();
-            OleDbConnection conn = new OleDbConnection("provider=Microsoft.Jet.OLEDB.4.0; data source=" + AccessDB + ";");
-            OleDbCommand cmd = new OleDbCommand("SELECT DISTINCT " + QuoteIdentifier(Suchfeld) + " FROM " + QuoteIdentifier(Tabelle), conn);
-            conn.Open();
-            OleDbDataReader reader = cmd.ExecuteReader();
-            result.Add("");
-
-            while (reader.Read())
+            // Disposing the connection closes it and its reader also when the read throws.
+            using (OleDbConnection conn = new OleDbConnection("provider=Microsoft.Jet.OLEDB.4.0; data source=" + AccessDB + ";"))
             {
-                // GetString throws on a DBNull value, so a table with a null in this column stops
-                // the read here.
-                string str = reader.GetString(0);
-                if (Operators.CompareString(str.Trim(' '), "", false) != 0)
-                {
-                    result.Add(reader.GetString(0).Trim(' '));
-                }
-            }
+                OleDbCommand cmd = new OleDbCommand("SELECT DISTINCT " + QuoteIdentifier(Suchfeld) + " FROM " + QuoteIdentifier(Tabelle), conn);
+                conn.Open();
+                OleDbDataReader reader = cmd.ExecuteReader();
+                result.Add("");
 
-            reader.Close();
-            conn.Close();
+                while (reader.Read())
+                {
+                    // A DBNull value counts as blank and is skipped like one.
+                    string str = reader.IsDBNull(0) ? "" : reader.GetString(0);
+                    if (Operators.CompareString(str.Trim(' '), "", false) != 0)
+                    {
+                        result.Add(reader.GetString(0).Trim(' '));
+                    }
+                }
+
+                reader.Close();
+                conn.Close();
+            }
             return result;
         }
 
