@@ -28,13 +28,13 @@ namespace u_Grabber
             }
 
             /// <summary>
-            /// Draws the 3D border around the clip rectangle, so the caption gets a frame in the
-            /// chosen style.
+            /// Draws the 3D border around the label, so the caption gets a frame in the chosen
+            /// style.
             /// </summary>
             protected override void OnPaintBackground(System.Windows.Forms.PaintEventArgs pevent)
             {
                 base.OnPaintBackground(pevent);
-                System.Windows.Forms.ControlPaint.DrawBorder3D(pevent.Graphics, pevent.ClipRectangle, m_CaptionStyle);
+                System.Windows.Forms.ControlPaint.DrawBorder3D(pevent.Graphics, ClientRectangle, m_CaptionStyle);
             }
 
         }
@@ -55,7 +55,7 @@ namespace u_Grabber
         {
             base.OnPaintBackground(pevent);
             var gr = pevent.Graphics;
-            var crect = pevent.ClipRectangle;
+            var crect = ClientRectangle;
             SizeF textSize = gr.MeasureString(Text, Font);
 
             // The border starts half a text height lower, so the caption label sits centered on
@@ -83,8 +83,8 @@ namespace u_Grabber
         protected override void OnScroll(ScrollEventArgs se)
         {
             base.OnScroll(se);
-            // Repaints after scrolling, because the border is drawn from the clip rectangle and
-            // would otherwise leave stale lines.
+            // Repaints after scrolling, because the scrolled contents would otherwise carry the
+            // border along as stale lines.
             Invalidate();
         }
 

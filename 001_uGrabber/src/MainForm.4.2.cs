@@ -67,7 +67,10 @@ namespace u_Grabber
 		
 		public void Lb_available_RC_KeysDoubleClick(object sender, System.EventArgs e)
 		{
-			this.lb_RC_Sequence.Items.Add(this.lb_available_RC_Keys.SelectedItem);
+			if (this.lb_available_RC_Keys.SelectedItem != null)
+			{
+				this.lb_RC_Sequence.Items.Add(this.lb_available_RC_Keys.SelectedItem);
+			}
 		}
 		
 		public void Lb_RC_SequenceDoubleClick(object sender, System.EventArgs e)

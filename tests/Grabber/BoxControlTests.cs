@@ -151,6 +151,8 @@ namespace GrabberTests
             string ini = GrabberApp.Ui(() =>
             {
                 sequence.Items.Clear();
+                keys.SelectedIndex = -1;
+                Form.Lb_available_RC_KeysDoubleClick(null, EventArgs.Empty);
                 foreach (var k in new[] { "KEY_OK", "KEY_HOME" })
                 {
                     keys.SelectedItem = k;
@@ -186,6 +188,24 @@ namespace GrabberTests
                     Form.SaveOptionen();
                 });
             }
+        }
+
+        [Fact]
+        public void AFramePaintedInPartDrawsNoBorderAroundThatPart()
+        {
+            // A window that uncovers only part of the "Programmaufruf" frame: the frame's edge lies outside that part.
+            var (edge, inside) = GrabberApp.Ui(() =>
+            {
+                var frame = F<Frame>("frame4");
+                using (var bmp = new System.Drawing.Bitmap(frame.Width, frame.Height))
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                {
+                    typeof(Control).GetMethod("OnPaintBackground", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(frame, new object[] { new PaintEventArgs(g, new System.Drawing.Rectangle(100, 60, 80, 40)) });
+                    return (bmp.GetPixel(100, 85), bmp.GetPixel(140, 85));
+                }
+            });
+            Assert.Equal(inside, edge);
         }
 
         [Fact]
