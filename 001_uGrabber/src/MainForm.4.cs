@@ -6,6 +6,12 @@ namespace u_Grabber
         {
             #region Community: Icon Bearbeiten  
 
+            [System.Runtime.InteropServices.DllImport("user32.dll")]
+            private static extern bool DestroyIcon(System.IntPtr hIcon);
+
+            [System.Runtime.InteropServices.DllImport("gdiplus.dll")]
+            private static extern int GdipDisposeImage(System.IntPtr image);
+
             /// <summary>
             /// Community: Icon Bearbeiten
             /// </summary>
@@ -22,10 +28,12 @@ namespace u_Grabber
                         System.Drawing.Bitmap MyBitmap = (System.Drawing.Bitmap)il.Images[ListIconIndex];
 
                         // The icon is built from an unmanaged icon handle. The bitmap is only
-                        // needed to create that handle, so it can be disposed once the Icon wraps
-                        // it.
+                        // needed to create that handle, so it can be disposed once the Icon holds
+                        // its own copy; the handle itself is freed here (user32 on Windows, GDI+
+                        // image under Mono).
                         System.IntPtr Hicon = MyBitmap.GetHicon();
-                        System.Drawing.Icon MyIcon = System.Drawing.Icon.FromHandle(Hicon);
+                        System.Drawing.Icon MyIcon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(Hicon).Clone();
+                        if (System.Environment.OSVersion.Platform == System.PlatformID.Win32NT) DestroyIcon(Hicon); else GdipDisposeImage(Hicon);
 
                         MyBitmap.Dispose();
                         MyBitmap = null;
