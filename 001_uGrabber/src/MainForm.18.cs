@@ -23,9 +23,9 @@ namespace u_Grabber
                     serialPort1.DataReceived += SerialPort1DataReceived;
                     serialPort1.ErrorReceived += SerialPort1ErrorReceived;
                     serialPort1.PortName = tb_ComName.Text;
-                    // DataReceived fires only once at least 16 bytes are waiting, so short
-                    // messages sit in the buffer until more data arrives.
-                    serialPort1.ReceivedBytesThreshold = 16;
+                    // DataReceived fires as soon as a byte is waiting, so short messages are
+                    // shown without waiting for more data.
+                    serialPort1.ReceivedBytesThreshold = 1;
                     // ReadLine in the receive handler waits up to 2 seconds for a line end, then
                     // throws a timeout that the handler does not log.
                     serialPort1.ReadTimeout = 2000;
@@ -426,9 +426,8 @@ namespace u_Grabber
                 {
                     removedName = Path.GetFileName(fileEvent.FullPath);
                 }
-                // A row is added or updated when the file still exists, or when its name starts
-                // with a dot.
-                if (fileName != String.Empty | fileEvent.Name.StartsWith("."))
+                // A row is added or updated when the file still exists.
+                if (fileName != String.Empty)
                 {
                     string name = Path.GetFullPath(fileEvent.FullPath);
                     fileSize = FileOperation.GetFileSize(name, FileSize.SizeAs.Dyn);

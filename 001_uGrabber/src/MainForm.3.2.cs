@@ -81,7 +81,9 @@ namespace u_Grabber
 		
 		public void ProgrammeToolStripMenuItemDropDownOpening(object sender, System.EventArgs e)
 		{
-			// The menu is rebuilt on every opening, so it always matches m_dt_Programs.
+			// The menu is rebuilt on every opening, so it always matches m_dt_Programs; the old
+			// entries' images are released first.
+			foreach (ToolStripItem OldItem in this.programmeToolStripMenuItem.DropDownItems) OldItem.Image?.Dispose();
 			this.programmeToolStripMenuItem.DropDownItems.Clear();
 			ToolStripMenuItem TSMI = default(ToolStripMenuItem);
 			int loopTo = checked(this.m_dt_Programs.Select("Execute <> ''").Length - 1);
@@ -93,7 +95,7 @@ namespace u_Grabber
 				TSMI.ToolTipText = Conversions.ToString(dr["Execute"]);
 				if ((File.Exists(Conversions.ToString(dr["Execute"]))))
 				{
-					TSMI.Image = Icon.ExtractAssociatedIcon(Conversions.ToString(dr["Execute"])).ToBitmap();
+					using (Icon ProgIcon = Icon.ExtractAssociatedIcon(Conversions.ToString(dr["Execute"]))) TSMI.Image = ProgIcon.ToBitmap();
 				}
 				else
 				{

@@ -110,10 +110,10 @@ namespace u_Grabber
                         // leading zeros of the whole string removed. For example, "0a" + "1" +
                         // "2b" gives "a12b".
                         TheNewNode.Tag = Conversions.ToString(currentXChildNode.Attributes[NodeTSid].Value + currentXChildNode.Attributes[NodeONid].Value + currentXChildNode.Attributes[NodeServiceID].Value).TrimStart('0');
-                        // ChannelList is searched as a substring, so a key that appears anywhere
-                        // inside it keeps the node. If tsid, onid or serviceID is missing, the
-                        // exception skips this check and the node stays.
-                        if (!Channellist.Contains(Conversions.ToString(TheNewNode.Tag)))
+                        // The key must be a whole channel id at the start of one of ChannelList's
+                        // "id name" lines to keep the node. If tsid, onid or serviceID is missing,
+                        // the exception skips this check and the node stays.
+                        if (!("\n" + Channellist).Contains("\n" + Conversions.ToString(TheNewNode.Tag) + " "))
                             TheNewNode.Remove();
                     }
                     catch (System.Exception ex)
