@@ -273,8 +273,10 @@ namespace u_Grabber
 				for (int Counter = 0; Counter < CollisionRows.Length; Counter++)
 				{
 					// Matching wake-up entries move with the new start, minus the configured
-					// wake-up minutes.
+					// wake-up minutes, and take the Ident of the changed timer so the next edit
+					// finds them again.
 					CollisionRows[Counter]["Start"] = Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Minute, System.Convert.ToDouble(-this.nud_Energie_Aufwachzeit.Value), System.Convert.ToDateTime(TimerDataRow[0]));
+					CollisionRows[Counter]["Ident"] = string.Format("{0}{1}{2}", TimerDataRow[0], TimerDataRow[5], TimerDataRow[4]).Replace(" ", "");
 				}
 			}
 			//TimerFrom immer disposen

@@ -168,6 +168,36 @@ namespace GrabberTests
             Assert.Equal(t0.AddHours(4).AddMinutes(45), (DateTime)FromFile().Select("[Sendung-Programm] = 'g45-Wandert'").Single()["Ende"]);
         }
 
+        // Issue 23 find 4: the wake-up entry follows each edit of the start, not only the first.
+        [Fact]
+        public void EditedTwice_TheWakeUpEntryFollowsBothEdits()
+        {
+            var setData = F<CheckBox>("chk_Energie_SetData");
+            bool was = GrabberApp.Ui(() => setData.Checked);
+            GrabberApp.Ui(() => setData.Checked = true);
+            try
+            {
+                New(Save("g45-Wecken", t0, 30));
+                var row = Rows("g45-Wecken").Single();
+                foreach (int hours in new[] { 1, 2 })
+                {
+                    Select(F<DataGridView>("dgv_Timer"), r => r == row);
+                    Run(() => f.Btn_TimerBearbeitenClick(null, EventArgs.Empty), Save("g45-Wecken", t0.AddHours(hours), 30));
+                }
+                var wake = GrabberApp.Ui(() => f.Dt_StartUp.Select("Ident LIKE '*" + ChId + Ip + "'"));
+                decimal ahead = GrabberApp.Ui(() => F<NumericUpDown>("nud_Energie_Aufwachzeit").Value);
+                Assert.Equal(t0.AddHours(2).AddMinutes(-(double)ahead), (DateTime)wake.Single()["Start"]);
+            }
+            finally
+            {
+                GrabberApp.Ui(() =>
+                {
+                    setData.Checked = was;
+                    foreach (DataRow r in f.Dt_StartUp.Select("Ident LIKE '*" + Ip + "'")) f.Dt_StartUp.Rows.Remove(r);
+                });
+            }
+        }
+
         [Fact]
         public void Delete_RemovesATimerThatIsNotRecording_WithoutAsking()
         {
