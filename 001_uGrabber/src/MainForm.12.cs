@@ -75,10 +75,9 @@ namespace u_Grabber
 						string startText = System.Convert.ToDateTime(TimerDataRow[0]).ToString(System.Globalization.CultureInfo.InvariantCulture);
 						string endText = System.Convert.ToDateTime(TimerDataRow[1]).ToString(System.Globalization.CultureInfo.InvariantCulture);
 						 // Escaped IP and invariant-culture dates inside #...# keep the filter
-						 // parseable. By operator precedence the RO/RR type test binds only to the
-						 // second branch, so a timer starting inside the new window matches
-						 // whatever its type.
-						 System.Data.DataRow[] Filter = m_dt_Timer.Select("DBoxIP = '" + TimerForm.dud_DBoxIP.Text.Replace("'", "''") + "' AND (Start >= #" + startText + "# AND Start <=#" + endText + "# OR  Ende >= #" + startText + "# AND Start <=#" + endText + "# AND (TimerType='RO' OR TimerType='RR'))");
+						 // parseable. The RO/RR type test applies to both branches, so only
+						 // recording timers collide.
+						 System.Data.DataRow[] Filter = m_dt_Timer.Select("DBoxIP = '" + TimerForm.dud_DBoxIP.Text.Replace("'", "''") + "' AND (Start >= #" + startText + "# AND Start <=#" + endText + "# OR  Ende >= #" + startText + "# AND Start <=#" + endText + "#) AND (TimerType='RO' OR TimerType='RR')");
 						 // A box timer collides if its alarm falls inside the new window, or if it
 						 // starts before the window and stops after its start, e.g. 20:00–22:00
 						 // against a new 21:00–23:00.
@@ -112,10 +111,12 @@ namespace u_Grabber
 								myCOM.listView2.Items[(myCOM.listView2.Items.Count - 1)].SubItems.Add(string.Format("{0}", BoxTimerFilter[Counter]["Data"]));
 							}
 							myCOM.ShowDialog();
+							myCOM.Dispose();
 							if ((myCOM.ReturnTimerAction == TimerConst.CollisionAction.Cancel))
 							{
-								// Cancel leaves without disposing TimerForm. The built row was
+								// Cancel leaves after disposing TimerForm. The built row was
 								// never added, so nothing is stored.
+								TimerForm.Dispose();
 								return;
 							}
 							else if ((myCOM.ReturnTimerAction == TimerConst.CollisionAction.Ignore))

@@ -440,9 +440,9 @@ namespace u_Grabber
                     TimeSpan timeSpan = dateTime4.Subtract(dateTime3);
                     checked
                     {
-                        // Minutes are Hours * 60 + Minutes, so whole days are dropped. 1:30 gives
-                        // 90, and 1 day 0:30 also gives 30.
-                        int num = (timeSpan.Hours * 60) + dateTime4.Subtract(dateTime3).Minutes;
+                        // Whole minutes of the span, days included: 1:30 gives 90, and 1 day 0:30
+                        // gives 1470.
+                        int num = (int)timeSpan.TotalMinutes;
                         setzeTimerToolStripMenuItem.Text = string.Format("Setze Timer: {0:|ddd,dd.MM. HH:mm:ss|} bis {1:|ddd,dd.MM. HH:mm:ss|}, {2} min.", dateTime3, dateTime4, num);
                         // A negative span, where the end is before the start, disables "Setze
                         // Timer".

@@ -197,20 +197,26 @@ namespace u_Grabber
 					if ((CurTaskName.StartsWith(this.TaskName)))
 					{
 						TaskScheduler.Task Tas = STasks.OpenTask(CurTaskName);
-						// Tasks already in the Disabled|SystemRequired state are not saved again.
-						if (Tas.Flags != (TaskScheduler.TaskFlags.Disabled | TaskScheduler.TaskFlags.SystemRequired))
+						// Closed also when saving throws.
+						try
 						{
-							Tas.Flags = TaskScheduler.TaskFlags.Disabled | TaskScheduler.TaskFlags.SystemRequired;
-							// Account data is set before saving only when a user name is given.
-							if (this.tb_Energie_UserName.Text.Length > 0)
+							// Tasks already in the Disabled|SystemRequired state are not saved again.
+							if (Tas.Flags != (TaskScheduler.TaskFlags.Disabled | TaskScheduler.TaskFlags.SystemRequired))
 							{
-								Tas.SetAccountInformation(this.tb_Energie_UserName.Text, this.tebx_Energie_Password.Text);
+								Tas.Flags = TaskScheduler.TaskFlags.Disabled | TaskScheduler.TaskFlags.SystemRequired;
+								// Account data is set before saving only when a user name is given.
+								if (this.tb_Energie_UserName.Text.Length > 0)
+								{
+									Tas.SetAccountInformation(this.tb_Energie_UserName.Text, this.tebx_Energie_Password.Text);
+								}
+								Tas.Save();
+								this.ThreadLog(string.Format("TaskSchedule: {0} deaktiviert.", CurTaskName));
 							}
-							Tas.Save();
-							this.ThreadLog(string.Format("TaskSchedule: {0} deaktiviert.", CurTaskName));
 						}
-							
-						Tas.Close();
+						finally
+						{
+							Tas.Close();
+						}
 					}
 					
 					TaskCounter = checked(TaskCounter + 1);

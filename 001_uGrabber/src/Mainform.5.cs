@@ -262,30 +262,33 @@ namespace u_Grabber
 				// The timestamp is in yyyyMMdd_HHmmss form, so two backups made within the same
 				// second would produce the same file name.
 				string zipPath = Path.Combine(this.Settings.SettingsDir, "Sicherung-" + Strings.Format(DateTime.Now, "yyyyMMdd_HHmmss") + ".zip");
-				ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipPath));
-				// Level 9 is the strongest compression SharpZipLib offers.
-				zipStream.SetLevel(9);
-				foreach (string file in files)
+				// Disposed also when a file fails, so the archive file is closed and not left locked.
+				using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipPath)))
 				{
-					if (Operators.CompareString(Path.GetExtension(file), ".zip", false) != 0)
+					// Level 9 is the strongest compression SharpZipLib offers.
+					zipStream.SetLevel(9);
+					foreach (string file in files)
 					{
-						FileStream fileStream = File.OpenRead(file);
-						// Each file is read whole into memory. The entry size is set from the
-						// stream length before the stream is closed.
-						byte[] buffer = new byte[fileStream.Length];
-						fileStream.Read(buffer, 0, buffer.Length);
-						ZipEntry entry = new ZipEntry(Path.GetFileName(file));
-						entry.DateTime = DateTime.Now;
-						entry.Size = fileStream.Length;
-						fileStream.Close();
-						zipStream.PutNextEntry(entry);
-						zipStream.Write(buffer, 0, buffer.Length);
+						if (Operators.CompareString(Path.GetExtension(file), ".zip", false) != 0)
+						{
+							FileStream fileStream = File.OpenRead(file);
+							// Each file is read whole into memory. The entry size is set from the
+							// stream length before the stream is closed.
+							byte[] buffer = new byte[fileStream.Length];
+							fileStream.Read(buffer, 0, buffer.Length);
+							ZipEntry entry = new ZipEntry(Path.GetFileName(file));
+							entry.DateTime = DateTime.Now;
+							entry.Size = fileStream.Length;
+							fileStream.Close();
+							zipStream.PutNextEntry(entry);
+							zipStream.Write(buffer, 0, buffer.Length);
+						}
 					}
+					this.ThreadLog("Zip: Datei erstellt -> {0}", new object[] { zipPath });
+					zipStream.Finish();
+					zipStream.Close();
+					zipStream.Dispose();
 				}
-				this.ThreadLog("Zip: Datei erstellt -> {0}", new object[] { zipPath });
-				zipStream.Finish();
-				zipStream.Close();
-				zipStream.Dispose();
 			}
 			catch (Exception exception1)
 			{
@@ -472,7 +475,7 @@ namespace u_Grabber
 					{
 						// A non-numeric part marks the whole value as a host name. The original
 						// text is kept, and the loop stops.
-						if (!Versioned.IsNumeric(strArrays[i]))
+						if (strArrays[i].Length != 0 && !Versioned.IsNumeric(strArrays[i]))
 						{
 							str1 = Conversions.ToString(this.dgv_dbox[e.ColumnIndex, e.RowIndex].Value);
 							break;
@@ -505,7 +508,7 @@ namespace u_Grabber
 						}
 						// Values above 255 are reported but not corrected. The part is kept as
 						// entered.
-						if (Versioned.IsNumeric(strArrays[i]) & Conversions.ToDouble(strArrays[i]) > 255)
+						if (Versioned.IsNumeric(strArrays[i]) && Conversions.ToDouble(strArrays[i]) > 255)
 						{
 							string[] strArrays3 = new string[] { str, "Falsche Zahl im Block an Position ", null, null, null };
 							int num5 = 2;

@@ -303,9 +303,8 @@ namespace u_Grabber
         {
             TimeSpan diff;
             diff = EndDatum - StartDatum;
-            // Only hours and minutes are counted, so days are dropped: 25 h gives 60, not 1500.
-            // Seconds are cut off.
-            int minuten = diff.Hours * 60 + diff.Minutes;
+            // Whole minutes, days included: 25 h gives 1500. Seconds are cut off.
+            int minuten = (int)diff.TotalMinutes;
             return minuten;
         }
 

@@ -164,6 +164,9 @@ namespace u_Grabber
             this.timertickcount = 0;
             this.timermaxtick = 0;
             this.InitializeComponent();
+            // The designed widths, which ShowDialog restores after each call.
+            this.widthbtn = this.btn.Width;
+            this.widthbtn_cancel = this.btn_cancel.Width;
         }
 
         public DialogResult ShowDialog(string ShortMessage, int TimeOut=0, bool WordWrap=false)

@@ -363,10 +363,13 @@ namespace u_Grabber
                 {
                     lbl_Info.Text = "Bitte die Senderliste aufrufen und einen Sender wählen";
                     // In radio mode only elementary-stream recording is offered, and the box is
-                    // forced to PES switching.
+                    // forced to PES switching; in TV mode those options are offered again.
                     if (My.MyProject.Forms.MainForm.HttpD.GetMode(dud_DBoxIP.Text) != BoxOption.Mode.radio)
                     {
                         rb_TV.Checked = true;
+                        rb_RecordPES.Enabled = true;
+                        rb_RecordTS.Enabled = true;
+                        cb_SwitchBoxToPES.Enabled = true;
                         return;
                     }
                     rb_Radio.Checked = true;
@@ -425,6 +428,7 @@ namespace u_Grabber
             {
                 lbl_Info.Text = "Kann Senderliste nicht laden";
             }
+            tmp.Dispose();
         }
 
         private string[] AktuelleSender
