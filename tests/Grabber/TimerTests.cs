@@ -175,6 +175,8 @@ namespace GrabberTests
             var setData = F<CheckBox>("chk_Energie_SetData");
             bool was = GrabberApp.Ui(() => setData.Checked);
             GrabberApp.Ui(() => setData.Checked = true);
+            Action clear = () => { foreach (DataRow r in f.Dt_StartUp.Select("Ident LIKE '*" + Ip + "'")) f.Dt_StartUp.Rows.Remove(r); };
+            GrabberApp.Ui(clear);
             try
             {
                 New(Save("g45-Wecken", t0, 30));
@@ -184,7 +186,7 @@ namespace GrabberTests
                     Select(F<DataGridView>("dgv_Timer"), r => r == row);
                     Run(() => f.Btn_TimerBearbeitenClick(null, EventArgs.Empty), Save("g45-Wecken", t0.AddHours(hours), 30));
                 }
-                var wake = GrabberApp.Ui(() => f.Dt_StartUp.Select("Ident LIKE '*" + ChId + Ip + "'"));
+                var wake = GrabberApp.Ui(() => f.Dt_StartUp.Select("Ident = '" + (t0.AddHours(2) + ChId + Ip).Replace(" ", "") + "'"));
                 decimal ahead = GrabberApp.Ui(() => F<NumericUpDown>("nud_Energie_Aufwachzeit").Value);
                 Assert.Equal(t0.AddHours(2).AddMinutes(-(double)ahead), (DateTime)wake.Single()["Start"]);
             }
@@ -193,7 +195,7 @@ namespace GrabberTests
                 GrabberApp.Ui(() =>
                 {
                     setData.Checked = was;
-                    foreach (DataRow r in f.Dt_StartUp.Select("Ident LIKE '*" + Ip + "'")) f.Dt_StartUp.Rows.Remove(r);
+                    clear();
                 });
             }
         }
