@@ -49,7 +49,8 @@ namespace u_Grabber
             ini.Write("Optionen", "SofortaufnahmeTimerLaenge", nud_Sofortaufnahme_Timer.Value.ToString());
             ini.Write("Optionen", "ÜbersichtTage", nud_GantChart.Value.ToString());
             ini.Write("Optionen", "FTPUser", tb_ftp_user.Text);
-            ini.Write("Optionen", "FTPPasswort", tb_ftp_pw.Text);
+            // Stored encoded like the power-options password; LoadOptionen decodes it.
+            ini.Write("Optionen", "FTPPasswort", tb_ftp_pw.Text.Length > 0 ? FileOperation.EncodeString(tb_ftp_pw.Text, FileOperation.GetText()) : string.Empty);
 
             //Tools/Optionen
             foreach (dynamic loopCtrl in gb_ugrabber_gui.Controls)

@@ -95,6 +95,8 @@ namespace u_Grabber
 			mainForm.nud_Sofortaufnahme_Timer.Value = mainForm.config.ReadInteger("Optionen", "SofortaufnahmeTimerLaenge", Convert.ToInt32(nud_Sofortaufnahme_Timer.Value));
 			mainForm.tb_ftp_user.Text = mainForm.config.ReadString("Optionen", "FTPUser", tb_ftp_user.Text);
 			mainForm.tb_ftp_pw.Text = mainForm.config.ReadString("Optionen", "FTPPasswort", tb_ftp_pw.Text);
+			// An encoded password is decoded; a clear one from an older INI stays as read.
+			try { mainForm.tb_ftp_pw.Text = FileOperation.DecodeString(mainForm.tb_ftp_pw.Text, FileOperation.GetText()); } catch (Exception) { }
 			// The saved int is cast straight to FormWindowState, so the stored numbers must follow
 			// that enum's values.
 			mainForm.WindowState = (FormWindowState)mainForm.config.ReadInteger("UI", "WindowState", (int)WindowState);

@@ -90,6 +90,35 @@ namespace GrabberTests
             });
         }
 
+        // Issue 23 find 1: the FTP password is not written in clear text, comes back on load, and a
+        // clear one from an older INI still loads.
+        [Fact]
+        public void FtpPassword_IsStoredEncoded_AndAnOldClearOneStillLoads()
+        {
+            GrabberApp.Ui(() =>
+            {
+                var pw = F<TextBox>("tb_ftp_pw");
+                string orig = pw.Text;
+                try
+                {
+                    pw.Text = "ftp-geheim";
+                    Form.SaveOptionen();
+                    Assert.DoesNotContain("ftp-geheim", File.ReadAllText(Form.config.Filename));
+                    pw.Text = "";
+                    Form.LoadOptionen();
+                    Assert.Equal("ftp-geheim", pw.Text);
+                    Form.config.Write("Optionen", "FTPPasswort", "alt-klar");
+                    Form.LoadOptionen();
+                    Assert.Equal("alt-klar", pw.Text);
+                }
+                finally
+                {
+                    pw.Text = orig;
+                    Form.SaveOptionen();
+                }
+            });
+        }
+
         [Fact]
         public void ZipBackup_HoldsTheSettingsFiles()
         {
