@@ -79,6 +79,7 @@ internal abstract class AudioES
 
             audioFrame.Write(s, sortDts);
             s.IddWriter.Write(iddPos);
+            iddPos+=audioFrame.Length;
             sortDts+=audioFrame.Duration;
         }
     }
@@ -146,7 +147,7 @@ internal abstract class AudioES
                 LastFrame.PTS.Cycles=t.Cycles;
                 // On the first stamp, times are worked backward by taking away durations from the
                 // stamped frame.
-                for (int i = absWritePos-1; i >= startAbsWritePos; i--)
+                for (int i = absWritePos-2; i >= startAbsWritePos; i--)
                     GetFrame(i).PTS.Cycles = GetFrame(i+1).PTS.Cycles - GetFrame(i).Duration;
 
                 GetFrame(startAbsWritePos).IsResync = true;

@@ -203,8 +203,10 @@ internal class ESSplitWriter : ISplitWriter
 
     public void Split() 
     { 
-        // The index is closed before the isActive check, so an inactive stream's index ends too.
+        // The index and info files are closed before the isActive check, so an inactive stream's
+        // index ends too.
         iddFile.Close();
+        infoFile.Close();
         if (!isActive) return; 
         file.Flush(); 
         fileNames.Add(file.Name);

@@ -253,11 +253,14 @@ internal class ESSync
                     writerList.Split();
 
                     isPleaseSplit = true;
-                    formatChangeSkip = record.AudioFormatChangeSequenceSkip;
-                    if (formatChangeSkip<0)
-                        formatChangeSkip=0;
+                    // As with a video split, this sequence counts as the first one skipped; with
+                    // skip 0 it is written to the new files.
+                    formatChangeSkip = record.AudioFormatChangeSequenceSkip-1;
+                    if (formatChangeSkip>=0)
+                        continue;
+                    formatChangeSkip=0;
                 }
-                else 
+
                 {
                     // The first sequence after a split drops leading B frames, since they need a
                     // frame from before the cut.

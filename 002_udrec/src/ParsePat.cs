@@ -16,15 +16,29 @@ internal class ParsePat
         record.Log.Write("streaming PAT\n");
         TcpClient tcpClient = new TcpClient();
         tcpClient.Connect(record.DBoxIPAddress, 31338);
-        NetworkStream ns = tcpClient.GetStream();
-        byte[] byteTime = Encoding.ASCII.GetBytes("GET /0 HTTP/1.0\r\n\r\n");
-        ns.Write(byteTime, 0, byteTime.Length);
         Byte[] data = new Byte[1000];
-        // The first read takes the 42-byte HTTP reply header; the second reads the section into
-        // the start of the same buffer, overwriting it.
-        ns.Read(data, 0, 42);
-        ns.Read(data, 0, 256);
-        tcpClient.Close();
+        try
+        {
+            NetworkStream ns = tcpClient.GetStream();
+            byte[] byteTime = Encoding.ASCII.GetBytes("GET /0 HTTP/1.0\r\n\r\n");
+            ns.Write(byteTime, 0, byteTime.Length);
+            // A read may return fewer bytes than asked, so each part is read until it is complete
+            // or the stream ends.
+            void ReadAll(int offset, int count)
+            {
+                for (int read; count > 0 && (read = ns.Read(data, offset, count)) > 0; offset += read, count -= read) ;
+            }
+            // First the 42-byte HTTP reply header; then the pointer byte and the section's first
+            // 3 bytes into the start of the same buffer, overwriting it; then the rest of the
+            // section, whose length is in the low 12 bits of bytes 2 and 3.
+            ReadAll(0, 42);
+            ReadAll(0, 4);
+            ReadAll(4, Math.Min((data[2] & 0x0f) << 8 | data[3], data.Length - 4));
+        }
+        finally
+        {
+            tcpClient.Close();
+        }
         ProgramAssociationSection pat = new ProgramAssociationSection();
         // Offset 1 skips the pointer byte ahead of the section.
         int patOffset = pat.Read(data, 1);

@@ -117,7 +117,22 @@ class Record
         bool isPidHmsAck = false;
         for (;;)
         {
-            int read = TcpSocket.Receive(buffer);
+            int read;
+            try
+            {
+                read = TcpSocket.Receive(buffer);
+            }
+            catch (SocketException)
+            {
+                read = 0;
+            }
+            // A closed connection or no reply within the receive timeout ends the start.
+            if (read == 0)
+            {
+                Log.Write("Record.Start: no reply from DBox\n");
+                IsStopped = true;
+                return false;
+            }
             receiveMessage = System.Text.Encoding.ASCII.GetString(buffer, 0, read);
             bool isExitReceived = false;
             foreach (string line in receiveMessage.Split('\n'))

@@ -131,7 +131,8 @@ internal class Resend
 
     /// <summary>
     /// Marks a received packet and moves the write position; the last packet of a super packet
-    /// advances it so the sender may process the finished buffer.
+    /// advances it so the sender may process the finished buffer. A resent packet of an earlier
+    /// buffer (in the half of the ring just behind the write position) leaves the position alone.
     /// </summary>
     public void Acknowledge(UdpPacket packet)
     {
@@ -142,6 +143,10 @@ internal class Resend
                 // Index errors from a bad buffer number or position are caught below and only
                 // logged, so the packet is dropped from tracking.
                 this.bufTable[packet.SPktBuf][packet.PacketPos] = 'n';
+                if ((packet.SPktBuf - this.writeBuf + @record.SPktBufNum) % @record.SPktBufNum > @record.SPktBufNum / 2)
+                {
+                    return;
+                }
                 if (this.writeBuf != packet.SPktBuf)
                 {
                     this.writeBuf = packet.SPktBuf;

@@ -89,7 +89,7 @@ class VideoES : IEsStream
     public void Write(ESSplitWriter s)
     {
         sequence.PatchBitRateValue(9000000);
-        if (packetList.Record.IsRewriteGopTimeCodes)
+        if (packetList.Record.IsRewriteGopTimeCodes && groupOfPictures.Offset >= 0)
         {
             groupOfPictures.PatchTimeCode(sortDts - 8467200, sequence.PictureDuration);
         }
@@ -105,10 +105,14 @@ class VideoES : IEsStream
         s.InfoWriter.Write(System.Text.Encoding.UTF8.GetBytes(String.Format("<Seq adr=\"{0}\" ratio=\"{1}\" />",
                            iddPos, sequence.AspectRatioInformation)));
 
-        s.IddWriter.Write((byte)Index.Marker.GroupOfPictures);
-        s.IddWriter.Write(iddPos + groupOfPictures.Offset);
-        s.InfoWriter.Write(System.Text.Encoding.UTF8.GetBytes(String.Format("<GOP adr=\"{0}\" />",
-                           iddPos + groupOfPictures.Offset)));
+        // A sequence header without a group header (Offset -1) has no group to index.
+        if (groupOfPictures.Offset >= 0)
+        {
+            s.IddWriter.Write((byte)Index.Marker.GroupOfPictures);
+            s.IddWriter.Write(iddPos + groupOfPictures.Offset);
+            s.InfoWriter.Write(System.Text.Encoding.UTF8.GetBytes(String.Format("<GOP adr=\"{0}\" />",
+                               iddPos + groupOfPictures.Offset)));
+        }
 
         iddPos += sequence.Length;
 
@@ -181,7 +185,7 @@ class VideoES : IEsStream
             sequence.Length = pos;
             p = 0;
             bool isSequenceError = false;
-            while (!isSequenceError && pes.NextSync != Sequence.Sync)
+            while (!isSequenceError && pes.NextSync == Picture.Sync)
             {
                 while (pes.NextSync == Picture.Sync)
                 {
@@ -261,7 +265,7 @@ class VideoES : IEsStream
         for (int i = 0; i < p; i++)
         {
             pictures[i].PTS = new TimeStamp(
-                lastPtsCycles - sequence.PictureDuration * (pictures[i].TemporalReference - ref0));
+                lastPtsCycles + sequence.PictureDuration * (pictures[i].TemporalReference - ref0));
             pictures[i].SortDts = sortDts + i * sequence.PictureDuration;
         }
 
@@ -290,7 +294,8 @@ class VideoES : IEsStream
         sequence.PictureNum -= p;
         for (int i = 0; i < sequence.PictureNum; i++)
             pictures[i].PatchTemporalReference(-p);
-        groupOfPictures.PatchToClosedGop();
+        if (groupOfPictures.Offset >= 0)
+            groupOfPictures.PatchToClosedGop();
     }
     
     public bool IsFormatChange

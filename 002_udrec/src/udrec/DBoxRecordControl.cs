@@ -54,8 +54,10 @@ namespace udrec
 					timeout++;
 				}
 				
-				if (timeout >= 50)
+				if (timeout >= 50) {
+					s.Close();
 					continue;
+				}
 				
 				
 				int oldlength;
@@ -65,6 +67,7 @@ namespace udrec
 				} while (oldlength != s.Available);
 					
 				length = s.Receive(startMessage);
+				s.Close();
 				for (int i = 0; i < length; i++) {
 					if (startMessage[i] > 126 || (startMessage[i] < 32 && startMessage[i] != '\t' && startMessage[i] != '\n' && startMessage[i] != '\r'))
 						startMessage[i] = (byte)' ';
@@ -124,8 +127,10 @@ namespace udrec
 					timeout++;
 				}
 				
-				if (timeout >= 50)
+				if (timeout >= 50) {
+					s.Close();
 					continue;
+				}
 				
 				int oldlength;
 				do {
@@ -134,6 +139,7 @@ namespace udrec
 				} while (oldlength != s.Available);
 					
 				int length = s.Receive(stopMessage);
+				s.Close();
 				for (int i = 0; i < length; i++) {
 					if (stopMessage[i] > 126 || (stopMessage[i] < 32 && stopMessage[i] != '\t' && stopMessage[i] != '\n' && stopMessage[i] != '\r'))
 						stopMessage[i] = (byte)' ';

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Threading;
 
 namespace udrec {
@@ -27,6 +28,7 @@ namespace udrec {
 				readWriteDistance = record.SPktBufNum * smallReadWriteDistance;
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public UdpPacket Write(UdpPacket packet) {
 			if (IsActive == false)
 				return packet;
@@ -104,12 +106,15 @@ namespace udrec {
 				}
 			}
 			
-			UdpPacket tmpPacket = readPacket;
-			readPacket = readPacket.NextPacket;
-			tmpPacket.NextPacket = null;
+			UdpPacket tmpPacket;
+			lock (this) {
+				tmpPacket = readPacket;
+				readPacket = readPacket.NextPacket;
+				tmpPacket.NextPacket = null;
+			}
 			
-			int numPacketLoss = tmpPacket.StreamPacket - lastReadStreamPacket;
-			if (numPacketLoss != 1)
+			int numPacketLoss = tmpPacket.StreamPacket - lastReadStreamPacket - 1;
+			if (numPacketLoss != 0)
 				Record.Log.Write(string.Format("{0} packets lost\n", numPacketLoss));
 			lastReadStreamPacket = tmpPacket.StreamPacket;
 			
