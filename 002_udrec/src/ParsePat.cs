@@ -26,7 +26,12 @@ internal class ParsePat
             // or the stream ends.
             void ReadAll(int offset, int count)
             {
-                for (int read; count > 0 && (read = ns.Read(data, offset, count)) > 0; offset += read, count -= read) ;
+                int read;
+                while (count > 0 && (read = ns.Read(data, offset, count)) > 0)
+                {
+                    offset += read;
+                    count -= read;
+                }
             }
             // First the 42-byte HTTP reply header; then the pointer byte and the section's first
             // 3 bytes into the start of the same buffer, overwriting it; then the rest of the
