@@ -70,8 +70,9 @@ namespace u_Grabber
                             DoActionAfter(dr);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        ThreadLog("Exception in Timer10Tick-Aufnahmestopp: " + ex.Message + CRLF + ex.StackTrace);
                     }
                     // RecordAktiv is cleared last, so the row only drops out of this query
                     // after its after-action has run (or failed).

@@ -497,6 +497,8 @@ namespace u_Grabber
             }
             finally
             {
+                if (telnet != null)
+                    telnet.Close();
                 telnet = null;
             }
         }

@@ -101,6 +101,15 @@ namespace u_Grabber
             }
             catch (System.Exception ex)
             {
+                // The failure is logged, and an empty guide replaces the one of the channel left,
+                // which must neither be shown nor saved as this channel's guide.
+                ThreadLog("EPG: " + ex.Message);
+                m_dt_EPG = Settings.CreateEPGDataTable();
+                dv_EPG = new System.Data.DataView(m_dt_EPG);
+                dgv_EPGList.DataSource = dv_EPG;
+                btn_EPG_RecordStart.Enabled = false;
+                btn_Timer_Record.Enabled = false;
+                rtf_AktuellerEPG.Text = "";
                 {
                     var withBlock2 = this;
                     withBlock2.lbl_Info_Von.Text = string.Empty;

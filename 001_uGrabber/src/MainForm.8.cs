@@ -156,8 +156,12 @@ namespace u_Grabber
                     if (stream.CanRead)
                     {
                         byte[] BA = new byte[Client.ReceiveBufferSize - 1 + 1];
-                        stream.Read(BA, 0, Client.ReceiveBufferSize);
-                        string Command = Encoding.UTF8.GetString(BA);
+                        // The sender closes the connection after its message, which may arrive in
+                        // several parts; only the bytes read are decoded.
+                        int Count = 0, Read;
+                        while (Count < BA.Length && (Read = stream.Read(BA, Count, BA.Length - Count)) > 0)
+                            Count += Read;
+                        string Command = Encoding.UTF8.GetString(BA, 0, Count);
                         stream.Close();
                         if (Command.StartsWith("STOPP"))
                         {
@@ -417,7 +421,7 @@ namespace u_Grabber
             }
             LogString = null;
             udrec = null;
-            e.Result = e.Argument;
+            e.Result = new string[] { fileName, DBoxIP };
         }
     }
 }

@@ -21,7 +21,8 @@ namespace u_Grabber {
         /// <summary>
         /// Runs one recording on a worker thread. e.Argument must be "&lt;box IP&gt;|&lt;wget
         /// arguments&gt;"; the arguments must hold the target file path as the first double-quoted
-        /// part, or the splits below throw. e.Argument is passed through unchanged as the result.
+        /// part, or the splits below throw. The result is the file path without extension and the
+        /// box IP.
         /// </summary>
         public void Bgw_wget_RecordDoWork(object sender, System.ComponentModel.DoWorkEventArgs e) {
             string argument = e.Argument.ToString();
@@ -112,8 +113,8 @@ namespace u_Grabber {
                 }
             }
 
-            // These values are stored before wget is stopped. Bgw_RecordRunWorkerCompleted reads
-            // them to build the arguments for the after-recording programs.
+            // These values are stored before wget is stopped. The after-recording programs get this
+            // recording's file and box from the result instead, as another recording may change them.
             udrec.RecordInfo.LastStoppedRecordFileName = filepath;
             this.LastRecordFileName = filepath;
             this.LastRecordFromBox = DBoxIP;
@@ -236,16 +237,17 @@ namespace u_Grabber {
             }
             LogBuilder = null;
             process = null;
-            e.Result = RuntimeHelpers.GetObjectValue(e.Argument);
+            e.Result = new string[] { filepath, DBoxIP };
         }
 
 
         /// <summary>
         /// Runs after a recording worker finishes. It re-arms the standby check and starts the
-        /// programs marked RunAfterRec, with arguments built from the last recording's file and
-        /// box.
+        /// programs marked RunAfterRec, with arguments built from the finished recording's file and
+        /// box (the last recording's after a failed worker).
         /// </summary>
         public void Bgw_RecordRunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
+            string[] Record = e.Error == null ? (string[])e.Result : new string[] { this.LastRecordFileName, this.LastRecordFromBox };
 
             this.t_AfterRecord.Enabled = this.chk_Energie_Standby.Checked;
             if ((this.cb_ShowDebugLog.Checked && this.chk_Energie_Standby.Checked)) {
@@ -263,7 +265,7 @@ namespace u_Grabber {
 
                 // Variabel setzen falls erforderlich/gewuenscht
                 if ((!Information.IsDBNull(RuntimeHelpers.GetObjectValue(dr["Arguments"])))) {
-                    pd.SProgrammArguments = FileOperation.CreateArgumentsPE(Conversions.ToString(dr["Arguments"]), this.LastRecordFileName, this.LastRecordFromBox);
+                    pd.SProgrammArguments = FileOperation.CreateArgumentsPE(Conversions.ToString(dr["Arguments"]), Record[0], Record[1]);
                 }
                 if ((!Information.IsDBNull(RuntimeHelpers.GetObjectValue(dr["WorkingDir"])))) {
                     pd.SWorkingDirectory = Conversions.ToString(dr["WorkingDir"]);

@@ -1105,9 +1105,9 @@ namespace u_Grabber
                     if (Operators.CompareString(EnigmaEPGList, string.Empty, false) != 0)
                     {
                         XmlTextReader quickread = new XmlTextReader(new System.IO.StringReader(EnigmaEPGList.Replace("\0", "").Replace("\x5", "")));
-                        // Skips forward to the reference element; the following read positions on
-                        // its value.
-                        while (Operators.CompareString(quickread.Name, "reference", false) != 0)
+                        // Skips forward to the reference element, or to the end when there is none;
+                        // the following read positions on its value.
+                        while (Operators.CompareString(quickread.Name, "reference", false) != 0 && !quickread.EOF)
                         {
                             quickread.Read();
                         }
@@ -1125,22 +1125,23 @@ namespace u_Grabber
                     while (reader.Read())
                     {
                         // Only the event whose id attribute matches is expanded. The inner loops
-                        // assume description, genre and details follow it in that order.
+                        // assume description, genre and details follow it in that order, and stop
+                        // at the end of the text when one is missing.
                         if (reader.HasAttributes && (Operators.CompareString(reader.GetAttribute("id"), EventID, false) == 0))
                         {
-                            while (Operators.CompareString(reader.Name, "description", false) != 0)
+                            while (Operators.CompareString(reader.Name, "description", false) != 0 && !reader.EOF)
                             {
                                 reader.Read();
                             }
                             reader.Read();
                             str2 = reader.Value + "\n";
-                            while (Operators.CompareString(reader.Name, "genre", false) != 0)
+                            while (Operators.CompareString(reader.Name, "genre", false) != 0 && !reader.EOF)
                             {
                                 reader.Read();
                             }
                             reader.Read();
                             str2 = str2 + reader.Value + " \n";
-                            while (Operators.CompareString(reader.Name, "details", false) != 0)
+                            while (Operators.CompareString(reader.Name, "details", false) != 0 && !reader.EOF)
                             {
                                 reader.Read();
                             }
@@ -2374,7 +2375,7 @@ namespace u_Grabber
                     {
                         Mode = BoxOption.Mode.tv;
                     }
-                    else if (Strings.InStr(boxmode, "<mode>0</mode>") != 0)
+                    else if (Strings.InStr(boxmode, "<mode>1</mode>") != 0)
                     {
                         Mode = BoxOption.Mode.radio;
                     }
@@ -2820,9 +2821,9 @@ namespace u_Grabber
             {
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    // The raw text is turned back into default code page bytes and decoded as
-                    // UTF-8, independent of the NeutrinoHD conversion in GetHTTPFile.
-                    string s = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Default.GetBytes(GetHTTPFile(BoxIP + "control/getbouquetsxml")));
+                    // The XML is decoded as UTF-8 once, on a NeutrinoHD as on the other boxes
+                    // (GetHTTPFile alone would decode it only for a NeutrinoHD).
+                    string s = InetReadFile(BoxIP + "control/getbouquetsxml", this.HTTPGetTimeOut, true, true);
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)

@@ -37,10 +37,11 @@ public class clsStreamingServer
      
         // Any failure, such as nothing listening on the port, ends in the catch, which logs the
         // message and returns false without stopping the listener.
+        TcpClient tcpclnt = null;
         try
         {
             // Man muß sich einmal selbst anrufen und dabei die Stoppmeldung übermitteln. 
-            TcpClient tcpclnt = new TcpClient("localhost", Convert.ToInt32(My.MyProject.Forms.MainForm.nud_TCP_Port.Value));
+            tcpclnt = new TcpClient("localhost", Convert.ToInt32(My.MyProject.Forms.MainForm.nud_TCP_Port.Value));
             NetworkStream stm = tcpclnt.GetStream();
 
             if(stm.CanWrite)
@@ -70,6 +71,14 @@ public class clsStreamingServer
                 WriteLogEvent(ex.Message);
             }
             return false;
+        }
+        finally
+        {
+            // The connection is closed on every path, also when writing fails.
+            if (tcpclnt != null)
+            {
+                tcpclnt.Close();
+            }
         }
     }
     

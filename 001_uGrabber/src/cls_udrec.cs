@@ -755,7 +755,7 @@ namespace u_Grabber
                 {
                     if (dirinfo.GetFiles(System.IO.Path.GetFileNameWithoutExtension(StreamingServerInfo.FileName) + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00") + "*").Length == 0)
                     {
-                        StreamingServerInfo.FileName = System.IO.Path.Combine(Folder.Name, My.MyProject.Forms.MainForm.Settings.GetValidFileName(My.MyProject.Forms.MainForm.tb_RecordFileName.Text, System.DateTime.Now, StreamingServerInfo.Titel, StreamingServerInfo.Kanal, RemoteIP, StreamingServerInfo.Info1)) + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00");
+                        StreamingServerInfo.FileName = StreamingServerInfo.FileName + "-" + Microsoft.VisualBasic.Strings.Format(Num, "00");
                         break;
                     }
 
@@ -934,8 +934,9 @@ namespace u_Grabber
                     if ((!System.IO.File.Exists(StreamingServerInfo.FileName + ".xml")))
                     {
                         System.IO.StreamWriter file = new System.IO.StreamWriter(StreamingServerInfo.FileName + ".xml", false);
-                        // Writes the received XML, cutting it at a line break near its end.
-                        file.Write(RecordXML.Remove(RecordXML.LastIndexOf('\n', unchecked(RecordXML.Length - RecordXML.LastIndexOf('\n')))));
+                        // Writes the received XML without what follows its last line break; an XML
+                        // without a line break is written whole.
+                        file.Write(RecordXML.LastIndexOf('\n') < 0 ? RecordXML : RecordXML.Remove(RecordXML.LastIndexOf('\n'), unchecked(RecordXML.Length - RecordXML.LastIndexOf('\n'))));
                         file.Flush();
                         file.Close();
 

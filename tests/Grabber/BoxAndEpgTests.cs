@@ -91,6 +91,50 @@ namespace GrabberTests
         }
 
         [Fact]
+        public void AnEnigmaBoxReportsRadioMode_AndAGuideWithoutReferenceEndsTheDetailLookup()
+        {
+            WithBox("127.0.0.62", true, box =>
+            {
+                Assert.True(GrabberApp.WaitFor(() => Form.tsbtn_CheckBoxGui.ToolTipText.EndsWith("Enigma")));
+                Assert.Equal(BoxOption.Mode.tv, Form.HttpD.GetMode("127.0.0.62"));
+                // The stand-in offers no Enigma call to switch modes, so its mode is set directly.
+                typeof(BoxStandIn.Box).GetField("RadioMode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(box, true);
+                Assert.Equal(BoxOption.Mode.radio, Form.HttpD.GetMode("127.0.0.62"));
+                // An unknown service gives a guide without a reference element, which the detail lookup reads.
+                Form.HttpD.GetEPGListFromChannelID("127.0.0.62", "1:0:1:0:0:0:0:0:0:0:");
+                Assert.True(Task.Run(() => Form.HttpD.GetDetailedEPGbyEventID("127.0.0.62", "1000")).Wait(20000));
+            });
+        }
+
+        [Fact]
+        public void AChannelWhoseSelectionFailsDoesNotShowThePreviousGuide()
+        {
+            WithBox("127.0.0.61", false, box =>
+            {
+                Assert.True(GrabberApp.WaitFor(() => F<DataGridView>("dgv_EPGList").Rows.Count > 0));
+                // A logo file that is no image makes the selection of its channel fail part way.
+                string logo = System.IO.Path.Combine(GrabberApp.Ui(() => Form.Settings.DataBaseLogoDir), GrabberApp.Ui(() => Channel("Filmkanal").Tag) + ".jpg");
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(logo));
+                System.IO.File.WriteAllText(logo, "kein Bild");
+                bool showLogo = GrabberApp.Ui(() => F<CheckBox>("cb_ShowLogo").Checked);
+                try
+                {
+                    GrabberApp.Ui(() =>
+                    {
+                        F<CheckBox>("cb_ShowLogo").Checked = true;
+                        Form.tv_Sender.SelectedNode = Channel("Filmkanal");
+                    });
+                    Assert.Same(GrabberApp.Ui(() => Form.Dt_EPG), GrabberApp.Ui(() => ((DataView)F<DataGridView>("dgv_EPGList").DataSource).Table));
+                }
+                finally
+                {
+                    GrabberApp.Ui(() => F<CheckBox>("cb_ShowLogo").Checked = showLogo);
+                    System.IO.File.Delete(logo);
+                }
+            });
+        }
+
+        [Fact]
         public void ADuplicateOrNonNumericBoxRowIsRefused()
         {
             WithBox("127.0.0.61", false, box =>

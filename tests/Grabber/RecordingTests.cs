@@ -171,6 +171,7 @@ namespace GrabberTests
             Assert.True(new FileInfo(vpes).Length > 100000);
             string baseName = vpes.Substring(0, vpes.Length - "_00.vpes".Length);
             Assert.Contains("<channelname>", File.ReadAllText(baseName + ".xml"));
+            Assert.EndsWith("</neutrino>", File.ReadAllText(baseName + ".xml"));
             Assert.True(File.Exists(baseName + ".txt"));
             Assert.Contains("Streamingserver-Aufnahme", File.ReadAllText(baseName + ".log"));
             Assert.True(GrabberApp.Ui(() => f.Dt_DB.Rows.Count == dbRows + 1 && (string)f.Dt_DB.Rows[dbRows]["Datei"] == baseName));
@@ -202,6 +203,16 @@ namespace GrabberTests
                 f.chk_Energie_Standby.Checked = false;
             });
             Assert.True(GrabberApp.WaitFor(() => File.Exists(marker + "-resume"), 5000));
+        }
+
+        [Fact]
+        public void RunProgramm_AProgramThatCannotStart_IsOnlyLogged()
+        {
+            string file = Path.Combine(dir, "nicht-ausfuehrbar");
+            File.WriteAllText(file, "kein Programm");
+            string before = GrabberApp.Ui(() => f.timerp_log);
+            GrabberApp.Ui(() => f.RunProgramm(new MainForm.cProgrammExecuteData(file, "")));
+            Assert.NotEqual(before, GrabberApp.Ui(() => f.timerp_log));
         }
 
         [Fact]
