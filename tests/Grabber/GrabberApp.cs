@@ -36,6 +36,10 @@ namespace GrabberTests
             AppData = Path.Combine(Path.GetTempPath(), "ugrabber-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(AppData);
             Environment.SetEnvironmentVariable("APPDATA", AppData);
+            // Mono now and then leaves a request to a box unanswered until its timeout, and holds its
+            // connection on; with the default two connections a host, every later request to that box
+            // then times out as well.
+            System.Net.ServicePointManager.DefaultConnectionLimit = 100;
             Exception failed = null;
             var ready = new ManualResetEvent(false);
             var ui = new Thread(() =>
