@@ -113,6 +113,7 @@ namespace GrabberTests
             {
                 // As soon as the open dialog shows, the file name is typed in and Open is clicked (Mono's dialog).
                 var ofd = F<OpenFileDialog>("ofd_UnixEdit");
+                ofd.InitialDirectory = GrabberApp.AppData; // Mono's dialog would start in ~/Desktop, which a new machine lacks
                 var answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += (s, e) =>
                 {
