@@ -44,7 +44,7 @@ namespace UdrecTests
             public override string ReadLine() { Go.WaitOne(); return "q"; }
         }
 
-        static string Dir(string name)
+        internal static string Dir(string name)
         {
             string d = Path.Combine(Path.GetTempPath(), "udrec-tests", name);
             if (Directory.Exists(d))

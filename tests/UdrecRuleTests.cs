@@ -116,15 +116,6 @@ namespace UdrecTests
         // a loopback address of its own for the sockets below
         const string Ip = "127.0.0.22";
 
-        static string Dir(string name)
-        {
-            string d = Path.Combine(Path.GetTempPath(), "udrec-rule-tests", name);
-            if (Directory.Exists(d))
-                Directory.Delete(d, true);
-            Directory.CreateDirectory(d);
-            return d;
-        }
-
         // a PES packet of the given stream id, with a PTS (in 90 kHz ticks) unless pts < 0
         static byte[] Pes(int id, long pts, byte[] payload)
         {
@@ -192,7 +183,7 @@ namespace UdrecTests
             Assert.Equal((90000 + 23 * 2160) * TimeStamp.PtsCycleFactor, audio.LastCycles);
 
             // audio only: written unsynced; each index entry is the byte position of its frame
-            string d = Dir("mp2");
+            string d = UdrecJobTests.Dir("mp2");
             File.WriteAllBytes(d + "/a.apes", stream.ToArray());
             FileMode(d + "/a.apes", d + "/es");
             var idd = File.ReadAllBytes(d + "/es_01_00.mp2.idd");
@@ -205,7 +196,7 @@ namespace UdrecTests
         public void FileMode_VideoWithoutSequenceOrGroupHeaders()
         {
             // sequence headers without group headers: with -gtc the sequence header stays intact
-            string d = Dir("video");
+            string d = UdrecJobTests.Dir("video");
             File.WriteAllBytes(d + "/s.vpes", Video(30, g => "s"));
             FileMode(d + "/s.vpes", d + "/s");
             Assert.Equal(new byte[] { 0, 0, 1, 0xb3, 0x2d, 0x02, 0x40, 0x23 }, File.ReadAllBytes(d + "/s_01_00.mpv").Take(8).ToArray());
@@ -222,7 +213,7 @@ namespace UdrecTests
         [Fact]
         public void SplitWriter_SplitClosesTheInfoFile()
         {
-            string d = Dir("split");
+            string d = UdrecJobTests.Dir("split");
             var writer = new ESSplitWriter(d + "/v", 0, PSPackList.Data.Video, true);
             writer.InfoWriter.Write(Encoding.UTF8.GetBytes("<SeqEnd adr=\"0\" /></IndexContainer>"));
             writer.Split();
