@@ -936,7 +936,8 @@ namespace u_Grabber
                         System.IO.StreamWriter file = new System.IO.StreamWriter(StreamingServerInfo.FileName + ".xml", false);
                         // Writes the received XML without what follows its last line break; an XML
                         // without a line break is written whole.
-                        file.Write(RecordXML.LastIndexOf('\n') < 0 ? RecordXML : RecordXML.Remove(RecordXML.LastIndexOf('\n'), unchecked(RecordXML.Length - RecordXML.LastIndexOf('\n'))));
+                        int Cut = RecordXML.LastIndexOf('\n');
+                        file.Write(Cut < 0 ? RecordXML : RecordXML.Remove(Cut));
                         file.Flush();
                         file.Close();
 
