@@ -303,8 +303,9 @@ namespace u_Grabber
         private void FTPDelete(object sender, DoWorkEventArgs e)
         {
             // Split at the last '|', which a remote name may contain.
-            string tRemoteFile = e.Argument.ToString().Substring(0, e.Argument.ToString().LastIndexOf('|'));
-            string tType = e.Argument.ToString().Substring(e.Argument.ToString().LastIndexOf('|') + 1);
+            int Cut = e.Argument.ToString().LastIndexOf('|');
+            string tRemoteFile = e.Argument.ToString().Substring(0, Cut);
+            string tType = e.Argument.ToString().Substring(Cut + 1);
 
             try
             {
@@ -352,8 +353,9 @@ namespace u_Grabber
         public void CHMODviaTelnet(object sender, DoWorkEventArgs e)
         {
             // Split at the last '|', which a remote name may contain.
-            string tRemoteFile = e.Argument.ToString().Substring(0, e.Argument.ToString().LastIndexOf('|'));
-            string tType = e.Argument.ToString().Substring(e.Argument.ToString().LastIndexOf('|') + 1);
+            int Cut = e.Argument.ToString().LastIndexOf('|');
+            string tRemoteFile = e.Argument.ToString().Substring(0, Cut);
+            string tType = e.Argument.ToString().Substring(Cut + 1);
 
             try
             {
