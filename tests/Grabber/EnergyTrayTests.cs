@@ -14,7 +14,7 @@ using Xunit;
 
 namespace GrabberTests
 {
-    // Issue 15: energy options, wake-up tasks, autostart and the tray menu (jobs G21 and G1's tray).
+    // Energy options, wake-up tasks, autostart and the tray menu.
     [Collection("program")]
     public class EnergyTrayTests
     {
@@ -58,7 +58,7 @@ namespace GrabberTests
             return r;
         }
 
-        // Job G21: create the wake-up task, rebuild the wake-up list from the box and local timers,
+        // Create the wake-up task, rebuild the wake-up list from the box and local timers,
         // plan the first wake-up, then delete the marked row, which disables the task.
         [Fact]
         public void PlanningTheFirstWakeUpSetsTheTaskToTheNextRecording()

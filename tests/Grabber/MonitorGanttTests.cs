@@ -12,7 +12,7 @@ using Xunit;
 
 namespace GrabberTests
 {
-    /// <summary>G17 COM port monitor, G18 recording-folder watcher, G19 live view, G20 timer Gantt chart.</summary>
+    /// <summary>COM port monitor, recording-folder watcher, live view, timer Gantt chart.</summary>
     [Collection("program")]
     public class MonitorGanttTests
     {

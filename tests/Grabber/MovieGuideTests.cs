@@ -17,7 +17,7 @@ using Xunit;
 
 namespace GrabberTests
 {
-    /// <summary>G9 movie guide and G10 recordings database, through the form's own handlers.</summary>
+    /// <summary>Movie guide and recordings database, through the form's own handlers.</summary>
     [Collection("program")]
     public class MovieGuideTests
     {
@@ -27,7 +27,7 @@ namespace GrabberTests
         static T F<T>(string name) => (T)typeof(MainForm).GetField(name, All).GetValue(Form);
         static readonly DateTime Now = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0);
 
-        /// <summary>One programme block as the ClickFinder import writes it (MainForm.16.cs).</summary>
+        /// <summary>One programme block as the ClickFinder import writes it (MainForm.MovieGuide.cs).</summary>
         static string Block(string sender, DateTime b, string titel, int minutes, string formate)
         {
             return string.Format(CultureInfo.InvariantCulture, "{0}: {1:dd.MM.}/{1:HH}:{1:mm}\r\nTitel: {2}\r\nEpisode:  - Genre: Krimi - Länge: {3:00}:{4:00} Stunden\r\n" +

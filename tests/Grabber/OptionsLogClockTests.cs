@@ -49,7 +49,7 @@ namespace GrabberTests
             }
         }
 
-        // Issue 5 and job G15: one option of each control kind on each options page goes through
+        // One option of each control kind on each options page goes through
         // SaveOptionen into the INI and comes back through LoadOptionen.
         [Fact]
         public void SaveAndLoadOptions_RoundTripEveryControlKind()
@@ -90,7 +90,7 @@ namespace GrabberTests
             });
         }
 
-        // Issue 23 find 1: the FTP password is not written in clear text, comes back on load, and a
+        // The FTP password is not written in clear text, comes back on load, and a
         // clear one from an older INI still loads.
         [Fact]
         public void FtpPassword_IsStoredEncoded_AndAnOldClearOneStillLoads()
@@ -194,7 +194,7 @@ namespace GrabberTests
             finally { File.Delete(log); }
         }
 
-        // Job G22: the countdown and the tooltip name the next recording; a recording already
+        // The countdown and the tooltip name the next recording; a recording already
         // running (row 0 in the past) is skipped.
         [Fact]
         public void Countdown_NamesTheNextRecording_AndTheClockOpensItsMenu()

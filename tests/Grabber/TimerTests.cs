@@ -168,7 +168,7 @@ namespace GrabberTests
             Assert.Equal(t0.AddHours(4).AddMinutes(45), (DateTime)FromFile().Select("[Sendung-Programm] = 'g45-Wandert'").Single()["Ende"]);
         }
 
-        // Issue 23 find 4: the wake-up entry follows each edit of the start, not only the first.
+        // The wake-up entry follows each edit of the start, not only the first.
         [Fact]
         public void EditedTwice_TheWakeUpEntryFollowsBothEdits()
         {
