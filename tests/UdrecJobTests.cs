@@ -94,9 +94,9 @@ namespace UdrecTests
         }
 
         [Fact]
-        public void U1_KeyboardRecording_WritesEsPesAndTs()
+        public void KeyboardRecording_WritesEsPesAndTs()
         {
-            string d = Dir("u1");
+            string d = Dir("keyboard");
             Keyboard(9, $"-host {Ip} -udp 31371 -es -idd -gtc -vp 1ff -ap 200 -o {d}/es",
                         $"-host {Ip} -udp 31372 -pes -gtc -vp 1ff -ap 200 -ap 201 -o {d}/pes");
             UdrecBox.PlayBack("spts");
@@ -124,9 +124,9 @@ namespace UdrecTests
         }
 
         [Fact]
-        public void U2_TimerRecording_StartsAndStopsOnTime()
+        public void TimerRecording_StartsAndStopsOnTime()
         {
-            string d = Dir("u2");
+            string d = Dir("timer");
             DateTime start = DateTime.Now.AddSeconds(3), end = start.AddSeconds(4);
             var run = Start($"-host {Ip} -udp 31374 -es -gtc -vp 1ff -ap 200 -start {start:s} -end {end:s} -tout -o {d}/timer");
             Thread.Sleep(1000);
@@ -139,9 +139,9 @@ namespace UdrecTests
         }
 
         [Fact]
-        public void U3_BoxTriggered_NewRecordingPerMessage()
+        public void BoxTriggered_NewRecordingPerMessage()
         {
-            string d = Dir("u3");
+            string d = Dir("dbox");
             for (int i = 0; i < 2; i++)
             {
                 var run = Start($"-dbox 4021 -udp 31375 -es -gtc -epg -o {d}/");
@@ -163,9 +163,9 @@ namespace UdrecTests
         }
 
         [Fact]
-        public void U4_FileMode_PesFilesToEs()
+        public void FileMode_PesFilesToEs()
         {
-            string d = Dir("u4");
+            string d = Dir("file");
             Keyboard(9, $"-host {Ip} -udp 31376 -pes -vp 1ff -ap 200 -o {d}/rec");
 
             // an AC3 stream (48 kHz, 384 kbit/s, 3/2) over the same time span, one frame per PES packet
