@@ -58,7 +58,7 @@ internal abstract class AudioES
             AudioFrame audioFrame = frameList[f % frameList.Length];
             if (audioFrame.IsResync) 
             {
-                br.Write((int)PtsIndicatorHash);
+                br.Write(PtsIndicatorHash);
                 br.Write(audioFrame.PTS.Cycles);
             }
             

@@ -41,12 +41,12 @@ class VideoES : IEsStream
     {
         if (isWritePts) // an "invalid" PTS value
         {
-            bw.Write(-1);
+            bw.Write(PtsIndicatorHash);
             bw.Write(lastPtsCycles);
             isWritePts = false;
         }
 
-        bw.Write(-2);
+        bw.Write(SequenceIndicatorHash);
         sequence.Write(bw);
         groupOfPictures.Write(bw);
         for (int i = 0; i < sequence.PictureNum; i++)
