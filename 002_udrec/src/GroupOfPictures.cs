@@ -42,9 +42,9 @@ class GroupOfPictures
         long m;
         long s;
 
-        long f = cycles % 17640000;
+        long f = cycles % TimeStamp.CyclesPerSecond;
         f /= pictureDuration;
-        h = cycles / 17640000;
+        h = cycles / TimeStamp.CyclesPerSecond;
         s = h % 60;
         h /= 60;
         m = h % 60;

@@ -65,7 +65,7 @@ namespace udrec
 		public override long Duration {
 			get {
 				const long length = 1536;
-				const long unit = 17640000;
+				const long unit = TimeStamp.CyclesPerSecond;
 				
 				return length * unit / sampleRate[sampleRateIndex];
 			}

@@ -97,7 +97,7 @@ namespace udrec
 		public override long Duration {
 			get {
 				const long length = 1152;
-				const long unit = 17640000;
+				const long unit = TimeStamp.CyclesPerSecond;
 				
 				return length * unit / sampleRate[sampleRateIndex];
 			}
