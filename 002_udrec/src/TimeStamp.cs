@@ -53,19 +53,18 @@ public class TimeStamp
     }
 
     /// <summary>
-    /// Shows h:m:s and the leftover cycles within the second, which are not milliseconds despite
-    /// the name.
+    /// Shows h:m:s and the leftover cycles within the second.
     /// </summary>
     public override string ToString()
     {
-        Int64 sec1, min1, h1;
-        Int64 millisec = this.Cycles % TimeStamp.CyclesPerSecond;
-        sec1 = this.Cycles / TimeStamp.CyclesPerSecond;
-        min1 = sec1 % 60;
-        sec1 /= 60;
-        h1 = sec1 % 60;
-        sec1 /= 60;
-        return String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D8}", sec1, h1, min1, millisec);
+        Int64 hours, minutes, seconds;
+        Int64 cyclesInSecond = this.Cycles % TimeStamp.CyclesPerSecond;
+        hours = this.Cycles / TimeStamp.CyclesPerSecond;
+        seconds = hours % 60;
+        hours /= 60;
+        minutes = hours % 60;
+        hours /= 60;
+        return String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D8}", hours, minutes, seconds, cyclesInSecond);
     }
 
     /// <summary>
@@ -74,14 +73,14 @@ public class TimeStamp
     /// </summary>
     public string ToString(Int64 frameCycles)
     {
-        Int64 sec1, min1, h1;
+        Int64 hours, minutes, seconds;
         Int64 frameIndex = (this.Cycles % TimeStamp.CyclesPerSecond) / frameCycles;
-        sec1 = this.Cycles / TimeStamp.CyclesPerSecond;
-        min1 = sec1 % 60;
-        sec1 /= 60;
-        h1 = sec1 % 60;
-        sec1 /= 60;
-        return String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D2}", sec1, h1, min1, frameIndex);
+        hours = this.Cycles / TimeStamp.CyclesPerSecond;
+        seconds = hours % 60;
+        hours /= 60;
+        minutes = hours % 60;
+        hours /= 60;
+        return String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D2}", hours, minutes, seconds, frameIndex);
     }
 
     /// <summary>
