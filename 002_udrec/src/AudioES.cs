@@ -51,18 +51,18 @@ internal abstract class AudioES
         Split();
     }
 
-    public void Write(BinaryWriter br)
+    public void Write(BinaryWriter bw)
     {
         for (int f=startAbsWritePos; f<absWritePos; f++)
         {
             AudioFrame audioFrame = frameList[f % frameList.Length];
             if (audioFrame.IsResync) 
             {
-                br.Write(PtsIndicatorHash);
-                br.Write(audioFrame.PTS.Cycles);
+                bw.Write(PtsIndicatorHash);
+                bw.Write(audioFrame.PTS.Cycles);
             }
             
-            br.Write(audioFrame.HashCode);
+            bw.Write(audioFrame.HashCode);
         }
     }
 
@@ -168,12 +168,12 @@ internal abstract class AudioES
         AudioFrame f = GetFrame(absReadPos++);
         // errorCycles carries last picture's over- or undershoot, so rounding to whole frames
         // doesn't drift.
-        long is90kHz = startCycles-errorCycles;
-        while (endCycles - is90kHz > 0)
+        long cursorCycles = startCycles-errorCycles;
+        while (endCycles - cursorCycles > 0)
         {
             // Skips frames whose middle is already before the cursor; otherwise it writes the
             // frame and moves on by its duration.
-            if ((is90kHz-f.PTS.Cycles)*2 > f.Duration)
+            if ((cursorCycles-f.PTS.Cycles)*2 > f.Duration)
                 f = GetFrame(absReadPos++);
             else
             {
@@ -181,12 +181,12 @@ internal abstract class AudioES
                 s.IddWriter.Write(iddPos);
                 iddPos+=f.Length;
                 
-                is90kHz += f.Duration;
+                cursorCycles += f.Duration;
                 sortDts += f.Duration;
             }
         }
         // A negative value means this span wrote past endCycles, and the next one starts that much
         // later.
-        errorCycles = endCycles-is90kHz;
+        errorCycles = endCycles-cursorCycles;
     }
 }

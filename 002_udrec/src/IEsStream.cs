@@ -7,7 +7,7 @@ using System.IO;
 internal interface IEsStream
 {
     Boolean Read();
-    void Write(BinaryWriter br);
+    void Write(BinaryWriter bw);
     void Write(ESSplitWriter s);
     Boolean IsFormatChange { get; }
     void WriteIddLast(ESSplitWriter s);
