@@ -20,8 +20,8 @@ internal class ParsePat
         try
         {
             NetworkStream ns = tcpClient.GetStream();
-            byte[] byteTime = Encoding.ASCII.GetBytes("GET /0 HTTP/1.0\r\n\r\n");
-            ns.Write(byteTime, 0, byteTime.Length);
+            byte[] request = Encoding.ASCII.GetBytes("GET /0 HTTP/1.0\r\n\r\n");
+            ns.Write(request, 0, request.Length);
             // A read may return fewer bytes than asked, so each part is read until it is complete
             // or the stream ends.
             void ReadAll(int offset, int count)

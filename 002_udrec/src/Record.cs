@@ -107,9 +107,9 @@ class Record
             return false;
         }
 
-        string reply = Args.ToString(UdpPort, SPktBufNum, StreamType == StreamTypes.TS);
-        Log.Write("to DBox: " + reply);
-        byte[] buffer = System.Text.Encoding.ASCII.GetBytes(reply);
+        string request = Args.ToString(UdpPort, SPktBufNum, StreamType == StreamTypes.TS);
+        Log.Write("to DBox: " + request);
+        byte[] buffer = System.Text.Encoding.ASCII.GetBytes(request);
         TcpSocket.Send(buffer, 0, buffer.Length, SocketFlags.None);
 
         buffer = new byte[1000];
