@@ -28,9 +28,9 @@ namespace udrec
 		
 		public bool Start() {
 			if (listenSocket == null) {
-				IPEndPoint ependPoint = new IPEndPoint(IPAddress.Any, tcpPort);
-				listenSocket = new Socket(ependPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-				listenSocket.Bind(ependPoint);
+				IPEndPoint endPoint = new IPEndPoint(IPAddress.Any, tcpPort);
+				listenSocket = new Socket(endPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+				listenSocket.Bind(endPoint);
 			}
 			
 			listenSocket.Listen(1);
@@ -83,22 +83,22 @@ namespace udrec
 			record.BaseFileName = string.Format("{0}{1:d2}{2:d2}{3:d2}_{4:d2}{5:d2}{6:d2}", record.BaseFileName, DateTime.Now.Year - 2000, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
 			
 			if (record.IsFileNameChannelEpgTitle == true) {
-				string tmp = string.Format("--{0}--{1}", record.ChannelName, record.EpgTitle);
-				tmp = tmp.Replace('/', '_');
-				tmp = tmp.Replace('\\', '_');
-				tmp = tmp.Replace(':', '_');
-				tmp = tmp.Replace('*', '_');
-				tmp = tmp.Replace('?', '_');
-				tmp = tmp.Replace('"', '_');
-				tmp = tmp.Replace('<', '_');
-				tmp = tmp.Replace('>', '_');
-				tmp = tmp.Replace('|', '_');
-				tmp = tmp.Replace(' ', '_');
-				tmp = tmp.Replace('&', '_');	/* for some hdd toolbars */
-				tmp = tmp.Replace('!', '_');	/* for some hdd toolbars */
-				if (tmp.Length > record.MaxFileNameLength)
-					tmp = tmp.Substring(0, record.MaxFileNameLength);
-				record.BaseFileName += tmp;
+				string nameSuffix = string.Format("--{0}--{1}", record.ChannelName, record.EpgTitle);
+				nameSuffix = nameSuffix.Replace('/', '_');
+				nameSuffix = nameSuffix.Replace('\\', '_');
+				nameSuffix = nameSuffix.Replace(':', '_');
+				nameSuffix = nameSuffix.Replace('*', '_');
+				nameSuffix = nameSuffix.Replace('?', '_');
+				nameSuffix = nameSuffix.Replace('"', '_');
+				nameSuffix = nameSuffix.Replace('<', '_');
+				nameSuffix = nameSuffix.Replace('>', '_');
+				nameSuffix = nameSuffix.Replace('|', '_');
+				nameSuffix = nameSuffix.Replace(' ', '_');
+				nameSuffix = nameSuffix.Replace('&', '_');	/* for some hdd toolbars */
+				nameSuffix = nameSuffix.Replace('!', '_');	/* for some hdd toolbars */
+				if (nameSuffix.Length > record.MaxFileNameLength)
+					nameSuffix = nameSuffix.Substring(0, record.MaxFileNameLength);
+				record.BaseFileName += nameSuffix;
 			}
 				
 			record.Log.FileName = record.BaseFileName + ".log";
