@@ -53,13 +53,13 @@ namespace udrec {
 				return new UdpPacket();
 			}
 			
-			for (UdpPacket tmpPacket = readPacket; tmpPacket.NextPacket != null; tmpPacket = tmpPacket.NextPacket) {
-				if (packet.StreamPacket == tmpPacket.NextPacket.StreamPacket)
+			for (UdpPacket queuedPacket = readPacket; queuedPacket.NextPacket != null; queuedPacket = queuedPacket.NextPacket) {
+				if (packet.StreamPacket == queuedPacket.NextPacket.StreamPacket)
 					return packet;
 				
-				if (packet.StreamPacket < tmpPacket.NextPacket.StreamPacket) {
-					packet.NextPacket = tmpPacket.NextPacket;
-					tmpPacket.NextPacket = packet;
+				if (packet.StreamPacket < queuedPacket.NextPacket.StreamPacket) {
+					packet.NextPacket = queuedPacket.NextPacket;
+					queuedPacket.NextPacket = packet;
 					
 					return new UdpPacket();
 				}
@@ -106,19 +106,19 @@ namespace udrec {
 				}
 			}
 			
-			UdpPacket tmpPacket;
+			UdpPacket packet;
 			lock (this) {
-				tmpPacket = readPacket;
+				packet = readPacket;
 				readPacket = readPacket.NextPacket;
-				tmpPacket.NextPacket = null;
+				packet.NextPacket = null;
 			}
 			
-			int numPacketLoss = tmpPacket.StreamPacket - lastReadStreamPacket - 1;
+			int numPacketLoss = packet.StreamPacket - lastReadStreamPacket - 1;
 			if (numPacketLoss != 0)
 				Record.Log.Write(string.Format("{0} packets lost\n", numPacketLoss));
-			lastReadStreamPacket = tmpPacket.StreamPacket;
+			lastReadStreamPacket = packet.StreamPacket;
 			
-			return tmpPacket;
+			return packet;
 		}
 	}
 }
