@@ -142,18 +142,18 @@ class VideoES : IEsStream
     public bool Read()
     {
         int pos;
-        int p;
+        int pictureCount;
         long pictureDuration;
         while (true)
         {
             int bytes = 0;
             lastPtsCycles = nextPtsCycles;
 
-            TimeStamp PTS;
+            TimeStamp sequencePts;
             do
             {
                 bytes = pes.Read(buffer, 0);
-                PTS = pes.GetPTS();
+                sequencePts = pes.GetPTS();
 
                 if (bytes == 0)
                     return false; //end of stream
@@ -161,14 +161,14 @@ class VideoES : IEsStream
 
             pos = bytes;
 
-            if (PTS != null)
+            if (sequencePts != null)
             {
-                if (isPtsValid && !PTS.IsNearlyEqual(lastPtsCycles) || !isPtsValid)
+                if (isPtsValid && !sequencePts.IsNearlyEqual(lastPtsCycles) || !isPtsValid)
                 {
                     isPtsValid = false;
-                    lastPtsCycles = PTS.Cycles;
+                    lastPtsCycles = sequencePts.Cycles;
                 }
-                this.PTS = PTS;
+                this.PTS = sequencePts;
             }
 
             if (pes.NextSync == GroupOfPictures.Sync)
@@ -183,7 +183,7 @@ class VideoES : IEsStream
                 groupOfPictures.Offset = -1;
 
             sequence.Length = pos;
-            p = 0;
+            pictureCount = 0;
             bool isSequenceError = false;
             while (!isSequenceError && pes.NextSync == Picture.Sync)
             {
@@ -192,15 +192,15 @@ class VideoES : IEsStream
                     bytes = pes.Read(buffer, pos);
                     if (bytes == 0)
                         return false; //end of stream
-                    if (pictures[p].Read(pos, bytes) == 0)
+                    if (pictures[pictureCount].Read(pos, bytes) == 0)
                     {
                         isSequenceError = true;
                         break;
                     }
                     pos += bytes;
-                    pictures[p].Length = bytes;
-                    pictures[p++].PTS = pes.GetPTS();
-                    if (p >= maxPicturesPerSequence - 1)
+                    pictures[pictureCount].Length = bytes;
+                    pictures[pictureCount++].PTS = pes.GetPTS();
+                    if (pictureCount >= maxPicturesPerSequence - 1)
                     {
                         isSequenceError = true;
                         break;
@@ -213,23 +213,23 @@ class VideoES : IEsStream
                 continue;
             }
 
-            if (p == 0)
+            if (pictureCount == 0)
                 continue;
             if (pictures[0].CodingType != Picture.Coding.I)
             {
                 isPtsValid = false;
                 continue;
             }
-            sequence.PictureNum = p;
+            sequence.PictureNum = pictureCount;
             
             // check pts variation
             pictureDuration = sequence.PictureDuration;
-            for (int i = 0; i < p; i++)
+            for (int i = 0; i < pictureCount; i++)
                 pictures[i].Used = false;
-            for (int i = 0; i < p && !isSequenceError; i++)
+            for (int i = 0; i < pictureCount && !isSequenceError; i++)
             {
                 int n = pictures[i].TemporalReference;
-                if (n >= p)
+                if (n >= pictureCount)
                 {
                     isSequenceError = true; // temporal reference error
                     break;
@@ -243,7 +243,7 @@ class VideoES : IEsStream
                         isSequenceError = true; // time code error
                 }
             }
-            for (int i = 0; i < p && !isSequenceError; i++)
+            for (int i = 0; i < pictureCount && !isSequenceError; i++)
                 if (!pictures[i].Used)
                     isSequenceError = true; // temporal reference error
 
@@ -262,7 +262,7 @@ class VideoES : IEsStream
             isPtsValid = true;
         }
         int ref0 = pictures[0].TemporalReference;
-        for (int i = 0; i < p; i++)
+        for (int i = 0; i < pictureCount; i++)
         {
             pictures[i].PTS = new TimeStamp(
                 lastPtsCycles + sequence.PictureDuration * (pictures[i].TemporalReference - ref0));
@@ -271,7 +271,7 @@ class VideoES : IEsStream
 
         sequence.SortDts = sortDts;
         sequence.PtsOffset = pictures[0].TemporalReference * sequence.PictureDuration;
-        nextPtsCycles = lastPtsCycles + p * pictureDuration;
+        nextPtsCycles = lastPtsCycles + pictureCount * pictureDuration;
         sequenceLength = pos;
 
         return true;
@@ -279,11 +279,11 @@ class VideoES : IEsStream
 
     public void RemoveTrailingBFrames()
     {
-        int p = pictures[0].TemporalReference;
-        if (p == 0)
+        int bFrameCount = pictures[0].TemporalReference;
+        if (bFrameCount == 0)
             return;
 
-        for (int i = 0; i < p; i++)
+        for (int i = 0; i < bFrameCount; i++)
         {
             Picture swap = pictures[1];
             sequenceLength -= swap.Length;
@@ -291,9 +291,9 @@ class VideoES : IEsStream
                 pictures[j] = pictures[j + 1];
             pictures[sequence.PictureNum - 1] = swap;
         }
-        sequence.PictureNum -= p;
+        sequence.PictureNum -= bFrameCount;
         for (int i = 0; i < sequence.PictureNum; i++)
-            pictures[i].PatchTemporalReference(-p);
+            pictures[i].PatchTemporalReference(-bFrameCount);
         if (groupOfPictures.Offset >= 0)
             groupOfPictures.PatchToClosedGop();
     }
