@@ -149,8 +149,8 @@ internal class ESSync
                 }
                 // Video is held back until audioStartCycles so every active audio stream has data
                 // from the start.
-                long l=audioEs.LastCycles;
-                if (l>audioStartCycles) audioStartCycles=l;
+                long firstCycles=audioEs.LastCycles;
+                if (firstCycles>audioStartCycles) audioStartCycles=firstCycles;
             }
         }
 
