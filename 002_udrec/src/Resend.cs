@@ -82,13 +82,13 @@ internal class Resend
     /// Both threads start here, so the record must already expose its buffer count, packet counter,
     /// log and TCP socket.
     /// </summary>
-    public Resend(Record @record)
+    public Resend(Record record)
     {
-        this.record = @record;
+        this.record = record;
 
         // reserve buffer space
-        this.bufTable = new char[@record.SPktBufNum][];
-        for (Int32 i = 0; i < @record.SPktBufNum; i++)
+        this.bufTable = new char[record.SPktBufNum][];
+        for (Int32 i = 0; i < record.SPktBufNum; i++)
         {
             // Every packet starts as missing, so anything not acknowledged before the reader
             // passes is requested again.
@@ -114,13 +114,13 @@ internal class Resend
     private Int32 NextBuf(Int32 bufPos)
     {
         Int32 nextBuffer = bufPos + 1;
-        if (nextBuffer == @record.SPktBufNum)
+        if (nextBuffer == record.SPktBufNum)
         {
             return 0;
         }
-        else if (nextBuffer > @record.SPktBufNum)
+        else if (nextBuffer > record.SPktBufNum)
         {
-            @record.Log.Write("Resend() - BufPos too large\n");
+            record.Log.Write("Resend() - BufPos too large\n");
             return 0;
         }
         else
@@ -143,7 +143,7 @@ internal class Resend
                 // Index errors from a bad buffer number or position are caught below and only
                 // logged, so the packet is dropped from tracking.
                 this.bufTable[packet.SPktBuf][packet.PacketPos] = 'n';
-                if ((packet.SPktBuf - this.writeBuf + @record.SPktBufNum) % @record.SPktBufNum > @record.SPktBufNum / 2)
+                if ((packet.SPktBuf - this.writeBuf + record.SPktBufNum) % record.SPktBufNum > record.SPktBufNum / 2)
                 {
                     return;
                 }
@@ -158,7 +158,7 @@ internal class Resend
             }
             catch (IndexOutOfRangeException)
             {
-                @record.Log.Write("Resend() - Acknowledege out of range\n");
+                record.Log.Write("Resend() - Acknowledege out of range\n");
             }
         }
     }
@@ -185,18 +185,18 @@ internal class Resend
                     Byte[] resendMessage = Encoding.ASCII.GetBytes(resendBuffer);
                     try
                     {
-                        @record.TcpSocket.Send(resendMessage, 0, resendMessage.Length, SocketFlags.None);
+                        record.TcpSocket.Send(resendMessage, 0, resendMessage.Length, SocketFlags.None);
                     }
                     catch (System.Net.Sockets.SocketException)
                     {
-                        @record.Log.Write("TcpSender: connection to dbox interrupted\n");
+                        record.Log.Write("TcpSender: connection to dbox interrupted\n");
                         // A broken connection ends the thread without sending STOP or the
                         // statistics.
                         return;
                     }
-                    if (@record.IsResendMessages)
+                    if (record.IsResendMessages)
                     {
-                        @record.Log.Write(String.Format("RESEND {0} packets\n", count));
+                        record.Log.Write(String.Format("RESEND {0} packets\n", count));
                     }
 
                     // for statistics: 
@@ -223,15 +223,15 @@ internal class Resend
 
                 // final Tcp stop
 
-                @record.Log.Write("to DBox: STOP\n");
+                record.Log.Write("to DBox: STOP\n");
                 Byte[] stopMessage = Encoding.ASCII.GetBytes("STOP\n");
                 try
                 {
-                    @record.TcpSocket.Send(stopMessage, 0, stopMessage.Length, SocketFlags.None);
+                    record.TcpSocket.Send(stopMessage, 0, stopMessage.Length, SocketFlags.None);
                 }
                 catch (System.Net.Sockets.SocketException)
                 {
-                    @record.Log.Write("TcpSender: connection to dbox interrupted\n");
+                    record.Log.Write("TcpSender: connection to dbox interrupted\n");
                     return;
                 }
 
@@ -239,16 +239,16 @@ internal class Resend
 
                 if (this.resendPacketCount == 0)
                 {
-                    @record.Log.Write(String.Format("network statistics:\n" +
+                    record.Log.Write(String.Format("network statistics:\n" +
                         "max:      {0:F1} Mbit/s total data rate\n" +
                         "average:  {1:F1} Mbit/s total data rate\n" +
                         "no resends\n",
                         dataRateFactor * this.dataRateMaxPacketsPerInterval,
-                        dataRateFactor * @record.PacketCount / (this.dataRateIntervalCount + 1)));
+                        dataRateFactor * record.PacketCount / (this.dataRateIntervalCount + 1)));
                 }
                 else
                 {
-                    @record.Log.Write(String.Format("network statistics:\n" +
+                    record.Log.Write(String.Format("network statistics:\n" +
                     "max:      {0:F1} Mbit/s total data rate\n" +
                     "average:  {1:F1} Mbit/s total data rate\n" +
                     "average:  {2:F3} Mbit/s resend data rate\n" +
@@ -257,10 +257,10 @@ internal class Resend
                     "max:      {5} packets per resend\n" +
                     "average:  {6:F1} packets per resend\n",
                         dataRateFactor * this.dataRateMaxPacketsPerInterval,
-                        dataRateFactor * @record.PacketCount / (this.dataRateIntervalCount + 1),
+                        dataRateFactor * record.PacketCount / (this.dataRateIntervalCount + 1),
                         dataRateFactor * this.resendPacketCount / (this.dataRateIntervalCount + 1),
                         this.resendPacketCount,
-                        (Double)@record.PacketCount / (Double)this.resendPacketCount,
+                        (Double)record.PacketCount / (Double)this.resendPacketCount,
                         this.maxPacketsPerResend,
                         (Double)this.resendPacketCount / (Double)this.resendCount));
                 }
@@ -277,7 +277,7 @@ internal class Resend
                 }
             }
         }
-        @record.Log.Write("TcpSender stopped\n");
+        record.Log.Write("TcpSender stopped\n");
     }
 
     /// <summary>
