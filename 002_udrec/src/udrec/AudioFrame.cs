@@ -43,11 +43,11 @@ namespace udrec
 			int frameState;
 			
 			do {
-				int ret = pes.Read(buffer, readLength);
-				if (ret == -1)
+				int bytes = pes.Read(buffer, readLength);
+				if (bytes == -1)
 					return 1;
 				
-				readLength += ret;
+				readLength += bytes;
 				frameState = ParseFrame(readLength);
 			} while (frameState > 0);
 			

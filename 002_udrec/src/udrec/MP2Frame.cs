@@ -66,9 +66,9 @@ namespace udrec
 			if (sampleRateIndex > 2)
 				return -4;
 			
-			int ret = Length - readLength;
-			if (ret != 0)
-				return ret;
+			int missingLength = Length - readLength;
+			if (missingLength != 0)
+				return missingLength;
 
 			return 0;
 		}
