@@ -81,8 +81,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception doExcep = ex;
-                Interaction.MsgBox("Fehler beim Ermitteln der Access-Tabellen!\r\n" + doExcep.Message, MsgBoxStyle.Exclamation, null);
+                Interaction.MsgBox("Fehler beim Ermitteln der Access-Tabellen!\r\n" + ex.Message, MsgBoxStyle.Exclamation, null);
                 ProjectData.ClearProjectError();
             }
             finally
@@ -121,8 +120,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception doExcep = ex;
-                Interaction.MsgBox("Fehler beim Ermitteln der Access-Tabellenfelder!\r\n" + doExcep.Message, MsgBoxStyle.Exclamation, null);
+                Interaction.MsgBox("Fehler beim Ermitteln der Access-Tabellenfelder!\r\n" + ex.Message, MsgBoxStyle.Exclamation, null);
                 ProjectData.ClearProjectError();
             }
 

@@ -375,7 +375,6 @@ namespace u_Grabber
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception exception1 = ex;
                     row["GUI"] = "unknown";
                     st = BoxOption.BoxGui.unknown;
                     ProjectData.ClearProjectError();
@@ -404,14 +403,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: zapto gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 zapTo = "error";
                 ProjectData.ClearProjectError();
@@ -479,7 +477,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: zapto gescheitert");
@@ -488,7 +485,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -506,14 +503,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: zapto '" + ChannelID + "' gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 zapTo = "error";
                 ProjectData.ClearProjectError();
@@ -564,7 +560,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: zapto '" + ChannelID + "' gescheitert");
@@ -573,7 +568,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -591,14 +586,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Kanalliste laden gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 channelList = "error";
                 ProjectData.ClearProjectError();
@@ -670,7 +664,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Kanalliste laden gescheitert");
@@ -679,7 +672,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -759,7 +752,6 @@ namespace u_Grabber
             catch (Exception ex) 
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (this.WriteLogEvent != null)
                 {
                     this.WriteLogEvent("Error: Kanalliste laden gescheitert");
@@ -768,7 +760,7 @@ namespace u_Grabber
                 {
                     if (this.WriteLogEvent != null)
                     {
-                        this.WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        this.WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -789,14 +781,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (this.WriteLogEvent != null)
                 {
                     this.WriteLogEvent("Error: EPG laden für ChannelID " + ChannelID + " gescheitert");
                 }
                 if (this.WriteLogEvent != null)
                 {
-                    this.WriteLogEvent("Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                    this.WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 EpgListFromChannelID = "error";
                 ProjectData.ClearProjectError();
@@ -900,7 +891,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: EPG laden für ChannelID " + ChannelID + " gescheitert");
@@ -909,7 +899,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -927,14 +917,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: EPG laden gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 epgList = "error";
                 ProjectData.ClearProjectError();
@@ -1039,7 +1028,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: EPG laden gescheitert");
@@ -1048,7 +1036,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                          WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                          WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -1160,14 +1148,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: EPG laden für EventID " + EventID + " gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 ProjectData.ClearProjectError();
             }
@@ -1186,7 +1173,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetAllPids gescheitert");
@@ -1255,7 +1241,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetAllPids gescheitert");
@@ -1264,7 +1249,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -1298,7 +1283,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetAllPids gescheitert");
@@ -1307,7 +1291,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -1528,7 +1512,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetStreaminfo gescheitert");
@@ -1537,7 +1520,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -1661,7 +1644,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetRecordMode - gescheitert");
@@ -1670,7 +1652,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -1716,7 +1698,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SetRecordMode - gescheitert");
@@ -1725,7 +1706,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -1743,14 +1724,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetTimerList - gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 ProjectData.ClearProjectError();
             }
@@ -1888,7 +1868,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetTimerList gescheitert");
@@ -1897,7 +1876,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2011,7 +1990,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetTimerList gescheitert");
@@ -2020,7 +1998,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2041,7 +2019,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: RemoveTimer gescheitert");
@@ -2076,7 +2053,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: RemoveTimer gescheitert");
@@ -2085,7 +2061,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2106,7 +2082,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SetTimer gescheitert");
@@ -2141,7 +2116,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SetTimer gescheitert");
@@ -2150,7 +2124,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2169,7 +2143,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetPlayBackMode gescheitert");
@@ -2206,7 +2179,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetPlayBackMode gescheitert");
@@ -2215,7 +2187,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2233,7 +2205,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SetPlayBackMode gescheitert");
@@ -2304,7 +2275,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SetPlayBackMode gescheitert");
@@ -2313,7 +2283,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2331,7 +2301,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetMode gescheitert");
@@ -2406,7 +2375,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetMode gescheitert");
@@ -2415,7 +2383,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2433,7 +2401,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetMode gescheitert");
@@ -2475,7 +2442,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SetMode gescheitert");
@@ -2484,7 +2450,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2502,7 +2468,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GenericControl gescheitert");
@@ -2550,7 +2515,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GenericControl gescheitert");
@@ -2559,7 +2523,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2577,7 +2541,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SendMessage gescheitert");
@@ -2610,7 +2573,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 ProjectData.ClearProjectError();
                 return false;
             }
@@ -2690,7 +2652,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: SendMessage gescheitert");
@@ -2699,7 +2660,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2717,7 +2678,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: RemoteControl gescheitert");
@@ -2772,7 +2732,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: RemoteControl gescheitert");
@@ -2781,7 +2740,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2800,7 +2759,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: GetBouquetXML gescheitert");
@@ -2846,7 +2804,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (this.WriteLogEvent != null)
                 {
                     this.WriteLogEvent("Error: GetBouquetXML gescheitert");
@@ -2855,7 +2812,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -2999,14 +2956,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Bouquetliste laden gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 bouquetList = "error";
                 ProjectData.ClearProjectError();
@@ -3047,7 +3003,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Bouquetliste laden gescheitert");
@@ -3056,7 +3011,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -3074,14 +3029,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Bouquet laden gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 bouquet = "error";
                 ProjectData.ClearProjectError();
@@ -3099,14 +3053,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Bouquet laden gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 bouquet = "error";
                 ProjectData.ClearProjectError();
@@ -3124,14 +3077,13 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Bouquet laden gescheitert");
                 }
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Meldung: " + exception.Message + this.CRLF + exception.StackTrace);
+                    WriteLogEvent("Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                 }
                 bouquet = "error";
                 ProjectData.ClearProjectError();
@@ -3175,7 +3127,6 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception1 = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent("Error: Bouquet laden gescheitert");
@@ -3184,7 +3135,7 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + exception1.Message + this.CRLF + exception1.StackTrace);
+                        WriteLogEvent("Server: " + BoxIP + " Meldung: " + ex.Message + this.CRLF + ex.StackTrace);
                     }
                 }
                 ProjectData.ClearProjectError();
@@ -3338,7 +3289,6 @@ namespace u_Grabber
             catch  (TimeoutException ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 if (WriteLogEvent != null)
                 {
                     WriteLogEvent(string.Format("GetHTTPFile: TimeOut bei Anfrage von {0}", request.RequestUri.Host));
@@ -3357,10 +3307,9 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception2 = ex;
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent(string.Format("Fehler bei Zugriff auf: {0}, Meldung: {1}", request.RequestUri.Host, RuntimeHelpers.GetObjectValue(Interaction.IIf(ShowDebugLog, exception2.Message + "\n" + exception2.StackTrace, exception2.Message))));
+                    WriteLogEvent(string.Format("Fehler bei Zugriff auf: {0}, Meldung: {1}", request.RequestUri.Host, RuntimeHelpers.GetObjectValue(Interaction.IIf(ShowDebugLog, ex.Message + "\n" + ex.StackTrace, ex.Message))));
                 }
                 if (ShowDebugLog)
                 {
