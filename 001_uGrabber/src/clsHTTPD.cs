@@ -656,8 +656,7 @@ namespace u_Grabber
                     }
                     // The filtered list is converted from default code page bytes to UTF-8 only
                     // after filtering.
-                    str = this.GetStringFromUTF8(str2);
-                    return str;
+                    return this.GetStringFromUTF8(str2);
                 }
                 return "error";
             }
@@ -704,8 +703,7 @@ namespace u_Grabber
                             WriteLogEvent("ChannelList: Kanalliste geladen");
                         }
                     }
-                    DataTable dt_ChannelList = new DataTable();
-                    dt_ChannelList = CreateSenderTable(ChannelList);
+                    DataTable dt_ChannelList = CreateSenderTable(ChannelList);
                     TreeNode tvn = TreeViewNode.Nodes.Add("Alle Sender");
                     // The marker "uG-All" identifies this all-channels node among other nodes.
                     tvn.Tag = "uG-All" ;
@@ -1046,8 +1044,7 @@ namespace u_Grabber
 
         public string GetDetailedEPGbyEventID(string EventID)
         {
-            string DetailedEPGbyEventID = this.GetDetailedEPGbyEventID(AktuellerHTTP, EventID);
-            return DetailedEPGbyEventID;
+            return this.GetDetailedEPGbyEventID(AktuellerHTTP, EventID);
         }
 
         /// <summary>
@@ -1718,8 +1715,7 @@ namespace u_Grabber
         {
             try
             {
-                DataTable dt_BoxTimer = this.GetTimerList(AktuellerHTTP);
-                return dt_BoxTimer;
+                return this.GetTimerList(AktuellerHTTP);
             }
             catch (Exception ex)
             {
@@ -2013,8 +2009,7 @@ namespace u_Grabber
         {
             try
             {
-                string RemoveTimer = this.RemoveTimer(AktuellerHTTP, EventId);
-                return RemoveTimer;
+                return this.RemoveTimer(AktuellerHTTP, EventId);
             }
             catch (Exception ex)
             {
@@ -2827,7 +2822,6 @@ namespace u_Grabber
         /// </summary>
         public string CreateBoxTimer(DataRow Timer, TimerConst.TimerType TimerTyp)
         {
-            string str2 = string.Empty;
             StringBuilder builder = new StringBuilder();
             DateTime dateTime = DateTime.Now;
             builder.Append(Operators.ConcatenateObject(Operators.ConcatenateObject("http://", Timer["DBoxIP"]), "/"));
@@ -2871,8 +2865,7 @@ namespace u_Grabber
                 builder.Append("&channel_id=");
                 builder.Append(Timer["ChannelID"]);
             }
-            string s = builder.ToString();
-            return s;
+            return builder.ToString();
         }
 
         /// <summary>
@@ -2889,7 +2882,6 @@ namespace u_Grabber
             }
             else
             {
-                string s = string.Empty;
                 StringBuilder builder = new StringBuilder();
                 DateTime dateTime = DateTime.Now;
                 builder.Append(Operators.ConcatenateObject(Operators.ConcatenateObject("http://", Timer["DBoxIP"]), "/"));
@@ -3235,20 +3227,17 @@ namespace u_Grabber
 
         public string GetHTTPFile(string sURL)
         {
-            string text2 = this.InetReadFile(sURL, this.HTTPGetTimeOut, true, this.IsNeutrinoHD);
-            return text2;
+            return this.InetReadFile(sURL, this.HTTPGetTimeOut, true, this.IsNeutrinoHD);
         }
 
         public string GetHTTPFile(string sURL, int tOut)
         {
-            string text2 = this.InetReadFile(sURL, tOut, true, this.IsNeutrinoHD);
-            return text2;
+            return this.InetReadFile(sURL, tOut, true, this.IsNeutrinoHD);
         }
 
         public string GetHTTPFile(string sURL, int tOut, bool UseProxy)
         {
-            string text2 = this.InetReadFile(sURL, tOut, UseProxy, this.IsNeutrinoHD);
-            return text2;
+            return this.InetReadFile(sURL, tOut, UseProxy, this.IsNeutrinoHD);
         }
 
         /// <summary>
@@ -3283,8 +3272,7 @@ namespace u_Grabber
                 {
                     str2 = this.GetStringFromUTF8(str2);
                 }
-                string HTTPFile = str2;
-                return HTTPFile;
+                return str2;
             }
             catch  (TimeoutException ex)
             {
@@ -3331,8 +3319,7 @@ namespace u_Grabber
         public string GetStringFromUTF8(string strUTF8)
         {
             string Base64 = Convert.ToBase64String(Encoding.Default.GetBytes(strUTF8));
-            string StringFromUTF8 = Encoding.UTF8.GetString(Convert.FromBase64String(Base64));
-            return StringFromUTF8;
+            return Encoding.UTF8.GetString(Convert.FromBase64String(Base64));
         }
 
         #endregion
