@@ -1338,15 +1338,13 @@ namespace u_Grabber
             string ChannelList = GetChannelList();
             // Fallback name used when the channel ID is not found in the list. For example,
             // "Unbekannt ChID: 12ab".
-            string ChannelID = "Unbekannt ChID: " + Conversions.ToString(Info[7]).Replace("ChannelID:", "");
-            string s = null;
+            string KanalName = "Unbekannt ChID: " + Conversions.ToString(Info[7]).Replace("ChannelID:", "");
             try
             {
                 //.....EventID vom eingetunten Sender holen...........
                 if (Operators.CompareString(EventID, null, false) == 0)
                 {
-                    int num10 = EPGArray.Length - 1;
-                    for (int i = 0; i <= num10; i++)
+                    for (int i = 0; i <= EPGArray.Length - 1; i++)
                     {
                         if (((Conversions.ToString(Info[7]).Split(':').Length > 0) & EPGArray[i].StartsWith(Conversions.ToString(Info[7]).Replace("ChannelID:", ""))) && (EPGArray[i].Split(' ').Length > 1))
                         {
@@ -1361,18 +1359,17 @@ namespace u_Grabber
                     Info[8] = Operators.ConcatenateObject(Info[8], EventID);
                 }
                 //......End EventID.........
-                int num11 = ChannelList.Split('\n').Length - 1;
-                for (int i = 0; i <= num11; i++)
+                for (int i = 0; i <= ChannelList.Split('\n').Length - 1; i++)
                 {
                     if (Operators.ConditionalCompareObjectEqual(ChannelList.Split('\n')[i].Split(' ')[0], Conversions.ToString(Info[7]).Replace("ChannelID:", ""), false))
                     {
                         // Takes everything after the first space of the matching "id name" line,
                         // so names that contain spaces stay whole.
-                        ChannelID = Strings.Right(ChannelList.Split('\n')[i], ChannelList.Split('\n')[i].Length - ChannelList.Split('\n')[i].IndexOf(" ") - 1);
+                        KanalName = Strings.Right(ChannelList.Split('\n')[i], ChannelList.Split('\n')[i].Length - ChannelList.Split('\n')[i].IndexOf(" ") - 1);
                         break;
                     }
                 }
-                Info[15] = Operators.ConcatenateObject(Info[15], ChannelID);
+                Info[15] = Operators.ConcatenateObject(Info[15], KanalName);
                 //Weitere Details......     
                 if (BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
@@ -1437,10 +1434,8 @@ namespace u_Grabber
                 {
                     Info[0] = Operators.ConcatenateObject(Info[0], PidArray[0].Split(' ')[0]);
                     int i = 1;
-                    int loopTo12 = PidArray.Length - 2;
-                    for (int i1 = 1; i1 <= loopTo12; i1++)
+                    for (int i1 = 1; i1 <= PidArray.Length - 2; i1++)
                     {
-                        s += PidArray[i1].Split(' ')[0] + "|";
                         if (Strings.InStr(PidArray[i1], "vtxt", CompareMethod.Binary) != 0)
                         {
                             Info[2] = Operators.ConcatenateObject(Info[2], PidArray[i1].Split(' ')[0]);
@@ -1470,7 +1465,7 @@ namespace u_Grabber
                 if (Operators.CompareString(EventID, string.Empty, false) != 0)
                 {
                     WaitM(50);
-                    string str6 = GetDetailedEPGbyEventID(BoxIP, EventID);
+                    string epgDetails = GetDetailedEPGbyEventID(BoxIP, EventID);
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -1480,26 +1475,25 @@ namespace u_Grabber
                     }
                     // Character 0x8A from the box text is treated as a line break marker and
                     // turned into '|' before splitting.
-                    str6 = str6.Replace(Conversions.ToString(Strings.Chr(0x8a)), "|");
-                    string[] strArray3 = str6.Split('\n');
-                    int num16 = strArray3.Length - 1;
-                    for (int i = 0; i <= num16; i++)
+                    epgDetails = epgDetails.Replace(Conversions.ToString(Strings.Chr(0x8a)), "|");
+                    string[] epgLines = epgDetails.Split('\n');
+                    for (int i = 0; i <= epgLines.Length - 1; i++)
                     {
                         switch (i)
                         {
                             case 0:
-                                Info[4] = Operators.ConcatenateObject(Info[4], strArray3[i].Replace("\r", ""));
+                                Info[4] = Operators.ConcatenateObject(Info[4], epgLines[i].Replace("\r", ""));
                                 break;
 
                             case 1:
-                                Info[5] = Operators.ConcatenateObject(Info[5], strArray3[i].Replace("\r", ""));
+                                Info[5] = Operators.ConcatenateObject(Info[5], epgLines[i].Replace("\r", ""));
                                 break;
 
                             default:
                                 // Line 0 is the title and line 1 the first info line. All later
                                 // lines are gathered into position 6 with '|' and converted to
                                 // "\n" afterwards.
-                                Info[6] = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Info[6], "|"), strArray3[i].Replace("\r", " "))).TrimStart(new char[] { ' ' });
+                                Info[6] = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Info[6], "|"), epgLines[i].Replace("\r", " "))).TrimStart(new char[] { ' ' });
                                 break;
                         }
                     }
