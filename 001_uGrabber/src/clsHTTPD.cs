@@ -1190,8 +1190,7 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string s = null;
-            string str2 = null;
+            string pids = null;
             try
             {
                 string HTTPFile = this.GetHTTPFile(BoxIP + "control/zapto?getallpids");
@@ -1207,22 +1206,20 @@ namespace u_Grabber
                 // element after the trailing newline. The loop stops before that last element.
                 if (strArray.Length > 2)
                 {
-                    str2 = str2 + strArray[0].Split(new char[] { ' ' })[0] + "|";
-                    int num2 = strArray.Length - 2;
-                    for (int i = 1; i <= num2; i++)
+                    pids = pids + strArray[0].Split(new char[] { ' ' })[0] + "|";
+                    for (int i = 1; i <= strArray.Length - 2; i++)
                     {
-                        s = s + strArray[i].Split(new char[] { ' ' })[0] + "|";
                         if (Strings.InStr(strArray[i], "vtxt", CompareMethod.Binary) != 0)
                         {
                             continue;
                         }
                         if (Strings.InStr(strArray[i], "pmt", CompareMethod.Binary) != 0)
                         {
-                            str2 = str2 + strArray[i].Split(new char[] { ' ' })[0] + "|";
+                            pids = pids + strArray[i].Split(new char[] { ' ' })[0] + "|";
                         }
                         else
                         {
-                            str2 = str2 + strArray[i].Split(new char[] { ' ' })[0] + "|";
+                            pids = pids + strArray[i].Split(new char[] { ' ' })[0] + "|";
                         }
                     }
                 }
@@ -1230,10 +1227,10 @@ namespace u_Grabber
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent(str2.TrimEnd(new char[] { '|' }));
+                        WriteLogEvent(pids.TrimEnd(new char[] { '|' }));
                     }
                 }
-                return str2.TrimEnd(new char[] { '|' });
+                return pids.TrimEnd(new char[] { '|' });
             }
             catch (Exception ex)
             {
@@ -1264,7 +1261,6 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string s = null;
             try
             {
                 string HTTPFile = this.GetHTTPFile(BoxIP + "control/zapto?getallpids");
