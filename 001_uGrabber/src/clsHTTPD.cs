@@ -639,8 +639,7 @@ namespace u_Grabber
                     }
                     string[] strArray = str.Split('\n');
                     string str2 = string.Empty;
-                    int num4 = strArray.Length - 1;
-                    for (int i = 0; i <= num4; i++)
+                    for (int i = 0; i <= strArray.Length - 1; i++)
                     {
                         string[] strArray2 = strArray[i].Split(';');
                         // Lines without a ';' separator are skipped. In the Enigma reference the
@@ -730,8 +729,7 @@ namespace u_Grabber
                     }
                     string[] strArray4 =str3.Split('\n');
                     string str2 = string.Empty;
-                    int num4 = strArray4.Length - 1;
-                    for (int i = 0; i <= num4; i++)
+                    for (int i = 0; i <= strArray4.Length - 1; i++)
                     {
                         string[] strArray2 =strArray4[i].Split(';');
                         if (strArray2.Length > 1)
@@ -1732,9 +1730,7 @@ namespace u_Grabber
         {
             DataTable dt_BoxTimer = new DataTable("BoxTimer");
             string[] strFieldList = new string[] { "EventID", "EventType", "EventRepeat", "RepeatCount", "AnnounceTime", "AlarmTime", "StopTime", "Data" };
-            int lb1 = 0;
-            int lb2 = strFieldList.Length - 1;
-            for (int i1 = lb1; i1 <= lb2; i1++)
+            for (int i1 = 0; i1 <= strFieldList.Length - 1; i1++)
             {
                 
                     dt_BoxTimer.Columns.Add(strFieldList[i1], Type.GetType("System.String"));
@@ -1755,9 +1751,7 @@ namespace u_Grabber
             }
             DataTable dt_BoxTimer = new DataTable("BoxTimer");
             string[] strFieldList = new string[] { "EventID", "EventType", "EventRepeat", "RepeatCount"};
-            int lb1 = 0;
-            int lb2 = strFieldList.Length - 1;
-            for (int i1 = lb1; i1 <= lb2; i1++)
+            for (int i1 = 0; i1 <= strFieldList.Length - 1; i1++)
             {
                 
                 
@@ -1765,9 +1759,7 @@ namespace u_Grabber
                 
             }
             strFieldList = new string[] { "AnnounceTime", "AlarmTime", "StopTime"};
-            lb1 = 0;
-            lb2 = strFieldList.Length - 1;
-            for (int i2 = lb1; i2 <= lb2; i2++)
+            for (int i2 = 0; i2 <= strFieldList.Length - 1; i2++)
             {
                  
                     dt_BoxTimer.Columns.Add(strFieldList[i2], Type.GetType("System.DateTime"));
@@ -1791,16 +1783,13 @@ namespace u_Grabber
                     }
                     // The last split element is skipped because it is the empty text after the
                     // final newline.
-                    int loopTo = strArray.Length - 2;
-                    for (int i = 0; i <= loopTo; i++)
+                    for (int i = 0; i <= strArray.Length - 2; i++)
                     {
                         DataRow row = dt_BoxTimer.NewRow();
                         // A line has the form "id type repeat count announce alarm stop data...",
                         // separated by spaces.
                         string[] strArray2 = strArray[i].Split(' ');
-                        int lb3 = 0;
-                        int lb4 = strArray2.Length - 1;
-                        for (int i3 = lb3; i3 <= lb4; i3++)
+                        for (int i3 = 0; i3 <= strArray2.Length - 1; i3++)
                         {
                             if (i3 < 7)
                             {
@@ -1880,9 +1869,7 @@ namespace u_Grabber
             string BoxIP = string.Empty;
             DataTable dt_BoxTimer = new DataTable("BoxTimer");
             string[] strFieldList = new string[] { "EventID", "EventType", "EventRepeat", "RepeatCount", "AnnounceTime", "AlarmTime", "StopTime", "Data", "DBoxIP" };
-            int lb1 = 0;
-            int lb2 = strFieldList.Length - 1;
-            for (int i1 = lb1; i1 <= lb2; i1++)
+            for (int i1 = 0; i1 <= strFieldList.Length - 1; i1++)
             {
                 
                 if (strFieldList[i1].Contains("Time"))
@@ -1918,14 +1905,11 @@ namespace u_Grabber
                                 WriteLogEvent("GetTimerList: " + (strArray.Length - 1));
                             }
                         }
-                        int loopTo = strArray.Length - 2;
-                        for (int i = 0; i <= loopTo; i++)
+                        for (int i = 0; i <= strArray.Length - 2; i++)
                         {
                             DataRow row = dt_BoxTimer.NewRow();
                             string[] strArray2 = strArray[i].Split(' ');
-                            int lb3 = 0;
-                            int lb4 = strArray2.Length - 1;
-                            for (int i3 = lb3; i3 <= lb4; i3++)
+                            for (int i3 = 0; i3 <= strArray2.Length - 1; i3++)
                             {
                                 if (i3 < 7)
                                 {
