@@ -224,12 +224,9 @@ namespace u_Grabber
             string ss = string.Empty;
             BoxOption.BoxGui st = BoxOption.BoxGui.unknown;
             string s;
-            char[] chars2;
             if (BoxIP.StartsWith("http://"))
             {
-                string replace1 =  BoxIP.Replace("http://", "");
-                chars2 = new char[] { '/' };
-                s = replace1.TrimEnd(chars2);
+                s = BoxIP.Replace("http://", "").TrimEnd('/');
             }
             else
             {
@@ -2137,11 +2134,11 @@ namespace u_Grabber
                     {
                         return BoxOption.PlayBackMode.spts;
                     }
-                    string RecMode = GetHTTPFile(BoxIP + "control/system?getAViAExtPlayBack");
+                    string reply = GetHTTPFile(BoxIP + "control/system?getAViAExtPlayBack");
 
                     // The box replies with the numeric enum value. A non-numeric reply throws and
                     // ends as unknown.
-                    return (BoxOption.PlayBackMode)Conversions.ToInteger(RecMode);
+                    return (BoxOption.PlayBackMode)Conversions.ToInteger(reply);
                 }
                 return BoxOption.PlayBackMode.unknown;
             }
@@ -2192,7 +2189,7 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string RecMode = Conversions.ToString((int)PlayBackMode);
+            string modeText = Conversions.ToString((int)PlayBackMode);
             try
             {
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
@@ -2212,10 +2209,10 @@ namespace u_Grabber
                             }
                             // The enum name is sent, not its number, and the request counts as
                             // successful when the reply contains "ok".
-                            RecMode = GetHTTPFile(BoxIP + "control/system?setAViAExtPlayBack=" + Convert.ToString(PlayBackMode));
-                            if (RecMode.Contains("ok"))
+                            modeText = GetHTTPFile(BoxIP + "control/system?setAViAExtPlayBack=" + Convert.ToString(PlayBackMode));
+                            if (modeText.Contains("ok"))
                             {
-                                RecMode = Conversions.ToString((int)PlayBackMode);
+                                modeText = Conversions.ToString((int)PlayBackMode);
                             }
                             else
                             {
@@ -2239,7 +2236,7 @@ namespace u_Grabber
                 {
                     return BoxOption.PlayBackMode.unknown;
                 }
-                return (BoxOption.PlayBackMode)Conversions.ToInteger(RecMode);
+                return (BoxOption.PlayBackMode)Conversions.ToInteger(modeText);
             }
             catch (Exception ex)
             {
@@ -2291,12 +2288,12 @@ namespace u_Grabber
                 BoxOption.Mode Mode;
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    string RecMode = GetHTTPFile(BoxIP + "control/getmode");
-                    if (RecMode.StartsWith("tv"))
+                    string reply = GetHTTPFile(BoxIP + "control/getmode");
+                    if (reply.StartsWith("tv"))
                     {
                         Mode = BoxOption.Mode.tv;
                     }
-                    else if (RecMode.StartsWith("radio"))
+                    else if (reply.StartsWith("radio"))
                     {
                         Mode = BoxOption.Mode.radio;
                     }
@@ -3122,20 +3119,19 @@ namespace u_Grabber
             // line without one is not matched.
             Regex regex = new Regex("(?<Number>[A-Z0-9]*)\\s(?<Name>.*)\\n", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             BoxOption.Mode Mode = GetMode();
-            int num = 0;
-            int num2 = 0;
-            num = regex.Matches(bouquetList).Count;
+            int bouquetCount = regex.Matches(bouquetList).Count;
+            int duplicates = 0;
             foreach (Match match in regex.Matches(bouquetList))
             {
                 if (tv.Nodes.Find(match.Groups["Name"].Value, false).Length <= 0)
                 {
-                    string str2 = GetBouquet(match.Groups["Number"].Value, false, Mode);
+                    string bouquet = GetBouquet(match.Groups["Number"].Value, false, Mode);
                     Regex regex2 = new Regex("(?<Number>[A-Z0-9]*)\\s(?<ChId>[A-Z0-9]*)\\s(?<Name>.*)\\n", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-                    if (regex2.Matches(str2).Count > 0)
+                    if (regex2.Matches(bouquet).Count > 0)
                     {
                         TreeNode node = tv.Nodes.Add(match.Groups["Name"].Value);
                         node.Name = node.Text;
-                        foreach (Match match2 in regex2.Matches(str2))
+                        foreach (Match match2 in regex2.Matches(bouquet))
                         {
                             TreeNode node2 = node.Nodes.Add(match2.Groups["Name"].Value);
                             node2.Name = node2.Text;
@@ -3145,14 +3141,14 @@ namespace u_Grabber
                 }
                 else
                 {
-                    num2 = checked(num2 + 1);
+                    duplicates = checked(duplicates + 1);
                 }
             }
             if (ShowDebugLog)
             {
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent(string.Format("GetTreeFromBouquet: {0} Bouquet gesamt, {1} Verdopplungen übersprungen", num, num2));
+                    WriteLogEvent(string.Format("GetTreeFromBouquet: {0} Bouquet gesamt, {1} Verdopplungen übersprungen", bouquetCount, duplicates));
                 }
             }
             return tv;
@@ -3373,22 +3369,22 @@ namespace u_Grabber
 
         private void Wait(int Sekunden)
         {
-            // 0x3e8 is 1000 ms per second. The checked multiplication throws on overflow.
-            this.WaitM(checked(Sekunden * 0x3e8));
+            // The checked multiplication throws on overflow.
+            this.WaitM(checked(Sekunden * 1000));
         }
 
         /// <summary>
         /// Waits while pumping the Windows message loop so the UI stays responsive. The wait is
-        /// capped at 10 s (0x2710). Waits of 100 ms or less loop without sleeping.
+        /// capped at 10 s. Waits of 100 ms or less loop without sleeping.
         /// </summary>
         private void WaitM(int MilliSekunden)
         {
-            if (MilliSekunden > 0x2710)
+            if (MilliSekunden > 10000)
             {
-                MilliSekunden = 0x2710;
+                MilliSekunden = 10000;
             }
             DateTime StartTime = DateTime.Now;
-            DateTime EndTime = StartTime.AddMilliseconds((double)MilliSekunden);
+            DateTime EndTime = StartTime.AddMilliseconds(MilliSekunden);
             while (DateTime.Compare(EndTime, DateTime.Now) > 0)
             {
                 Application.DoEvents();
