@@ -222,15 +222,15 @@ namespace u_Grabber
             // inherits the flag from the previous box.
             this.m_IsNeutrinoHD = false;
             string ss = string.Empty;
-            BoxOption.BoxGui st = BoxOption.BoxGui.unknown;
-            string s;
+            BoxOption.BoxGui gui = BoxOption.BoxGui.unknown;
+            string host;
             if (BoxIP.StartsWith("http://"))
             {
-                s = BoxIP.Replace("http://", "").TrimEnd('/');
+                host = BoxIP.Replace("http://", "").TrimEnd('/');
             }
             else
             {
-                s = BoxIP;
+                host = BoxIP;
             }
             if (!BoxIP.StartsWith("http://"))
             {
@@ -238,9 +238,9 @@ namespace u_Grabber
             }
             // Single quotes are doubled because the value is embedded in a DataTable filter
             // expression. An IP that has no row returns unknown without any network access.
-            if (this.Dt_dbox.Select("IP = '" + s.Replace("'", "''") + "'").Length != 0)
+            if (this.Dt_dbox.Select("IP = '" + host.Replace("'", "''") + "'").Length != 0)
             {
-                DataRow row = this.Dt_dbox.Select("IP = '" + s.Replace("'", "''") + "'")[0];
+                DataRow row = this.Dt_dbox.Select("IP = '" + host.Replace("'", "''") + "'")[0];
                 try
                 {
                     // An empty GUI cell means the box was never probed. A slow first request (15
@@ -250,13 +250,13 @@ namespace u_Grabber
                         // A 50 ms ping avoids a long HTTP timeout for a box that is switched off.
                         // If the ping fails, ss stays empty and no marker matches, so the result
                         // is unknown.
-                        if (My.MyProject.Computer.Network.Ping(s, 50))
+                        if (My.MyProject.Computer.Network.Ping(host, 50))
                         {
                             ss = this.GetHTTPFile(BoxIP, 15000);
                         }
                         else if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("GUI-Ermittlung: IP " + s + " nicht erreichbar");
+                            WriteLogEvent("GUI-Ermittlung: IP " + host + " nicht erreichbar");
                         }
                         // Neutrino start pages are recognised by "yweb" or "neutrino". The
                         // control/info reply then decides between Neutrino and NeutrinoHD,
@@ -266,7 +266,7 @@ namespace u_Grabber
                             ss = this.GetHTTPFile(BoxIP + "control/info");
                             if (ss.Contains("Neutrino"))
                             {
-                                st = BoxOption.BoxGui.Neutrino;
+                                gui = BoxOption.BoxGui.Neutrino;
                                 if (ss.ToLower().Replace(" ", "").Contains("neutrinohd"))
                                 {
                                     this.m_IsNeutrinoHD = true;
@@ -283,7 +283,7 @@ namespace u_Grabber
                             {
                                 row["GUI"] = "unknown";
                                 row["IsNeutrinoHD"] = false;
-                                st = BoxOption.BoxGui.unknown;
+                                gui = BoxOption.BoxGui.unknown;
                             }
                         }
                         else if (Strings.InStr(ss.ToLower(), "enigma", CompareMethod.Binary) != 0)
@@ -293,32 +293,32 @@ namespace u_Grabber
                             {
                                 row["GUI"] = "Enigma";
                                 row["IsNeutrinoHD"] = false;
-                                st = BoxOption.BoxGui.Enigma;
+                                gui = BoxOption.BoxGui.Enigma;
                             }
                             else
                             {
                                 row["GUI"] = "unknown";
                                 row["IsNeutrinoHD"] = false;
-                                st = BoxOption.BoxGui.unknown;
+                                gui = BoxOption.BoxGui.unknown;
                             }
                         }
                     }
                     else if (Operators.ConditionalCompareObjectEqual(row["GUI"], "unknown", false))
                     {
-                        if (My.MyProject.Computer.Network.Ping(s, 50))
+                        if (My.MyProject.Computer.Network.Ping(host, 50))
                         {
                             ss = this.GetHTTPFile(BoxIP);
                         }
                         else if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("GUI-Ermittlung: IP " + s + " nicht erreichbar");
+                            WriteLogEvent("GUI-Ermittlung: IP " + host + " nicht erreichbar");
                         }
                         if (Strings.InStr(ss.ToLower(), "yweb", CompareMethod.Binary) != 0)
                         {
                             ss = this.GetHTTPFile(BoxIP + "control/info");
                             if (ss.Contains("Neutrino"))
                             {
-                                st = BoxOption.BoxGui.Neutrino;
+                                gui = BoxOption.BoxGui.Neutrino;
                                 if (ss.ToLower().Replace(" ", "").Contains("neutrinohd"))
                                 {
                                     this.m_IsNeutrinoHD = true;
@@ -335,7 +335,7 @@ namespace u_Grabber
                             {
                                 row["GUI"] = "unknown";
                                 row["IsNeutrinoHD"] = false;
-                                st = BoxOption.BoxGui.unknown;
+                                gui = BoxOption.BoxGui.unknown;
                             }
                         }
                         else if (Strings.InStr(ss.ToLower(), "enigma", CompareMethod.Binary) != 0)
@@ -345,35 +345,35 @@ namespace u_Grabber
                             {
                                 row["GUI"] = "Enigma";
                                 row["IsNeutrinoHD"] = false;
-                                st = BoxOption.BoxGui.Enigma;
+                                gui = BoxOption.BoxGui.Enigma;
                             }
                             else
                             {
                                 row["GUI"] = "unknown";
                                 row["IsNeutrinoHD"] = false;
-                                st = BoxOption.BoxGui.unknown;
+                                gui = BoxOption.BoxGui.unknown;
                             }
                         }
                     }
                     else if (Operators.ConditionalCompareObjectEqual(row["GUI"], "Neutrino", false))
                     {
-                        st = BoxOption.BoxGui.Neutrino;
+                        gui = BoxOption.BoxGui.Neutrino;
                     }
                     else if (Operators.ConditionalCompareObjectEqual(row["GUI"], "NeutrinoHD", false))
                     {
-                        st = BoxOption.BoxGui.Neutrino;
+                        gui = BoxOption.BoxGui.Neutrino;
                         this.m_IsNeutrinoHD = true;
                     }
                     else if (Operators.ConditionalCompareObjectEqual(row["GUI"], "Enigma", false))
                     {
-                        st = BoxOption.BoxGui.Enigma;
+                        gui = BoxOption.BoxGui.Enigma;
                     }
                 }
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
                     row["GUI"] = "unknown";
-                    st = BoxOption.BoxGui.unknown;
+                    gui = BoxOption.BoxGui.unknown;
                     ProjectData.ClearProjectError();
                 }
             }
@@ -381,9 +381,9 @@ namespace u_Grabber
             // notifications with an unchanged value.
             if (this.BoxGuiChangedEvent != null)
             {
-                this.BoxGuiChangedEvent("aktuelle DBox-GUI: " + st, st);
+                this.BoxGuiChangedEvent("aktuelle DBox-GUI: " + gui, gui);
             }
-            return st;
+            return gui;
         }
 
         /// <summary>
@@ -634,25 +634,25 @@ namespace u_Grabber
                             WriteLogEvent("ChannelList: Kanalliste geladen");
                         }
                     }
-                    string[] strArray = str.Split('\n');
-                    string str2 = string.Empty;
-                    for (int i = 0; i <= strArray.Length - 1; i++)
+                    string[] lines = str.Split('\n');
+                    string filtered = string.Empty;
+                    for (int i = 0; i <= lines.Length - 1; i++)
                     {
-                        string[] strArray2 = strArray[i].Split(';');
+                        string[] fields = lines[i].Split(';');
                         // Lines without a ';' separator are skipped. In the Enigma reference the
                         // second ':' field must be "0" and the third "1" or "2" for the service to
                         // be kept. For example, "1:0:1:..." is kept and "1:0:4:..." is dropped.
-                        if (strArray2.Length > 1)
+                        if (fields.Length > 1)
                         {
-                            if (((Operators.CompareString(strArray2[0].Split(':')[2], "1", false) == 0) | (Operators.CompareString(strArray2[0].Split(':')[2], "2", false) == 0)) & (Operators.CompareString(strArray2[0].Split(':')[1], "0", false) == 0))
+                            if (((Operators.CompareString(fields[0].Split(':')[2], "1", false) == 0) | (Operators.CompareString(fields[0].Split(':')[2], "2", false) == 0)) & (Operators.CompareString(fields[0].Split(':')[1], "0", false) == 0))
                             {
-                                str2 = str2 + strArray2[0] + " " + strArray2[1] + "\n";
+                                filtered = filtered + fields[0] + " " + fields[1] + "\n";
                             }
                         }
                     }
                     // The filtered list is converted from default code page bytes to UTF-8 only
                     // after filtering.
-                    return this.GetStringFromUTF8(str2);
+                    return this.GetStringFromUTF8(filtered);
                 }
                 return "error";
             }
@@ -724,20 +724,20 @@ namespace u_Grabber
                             WriteLogEvent("ChannelList: Kanalliste geladen");
                         }
                     }
-                    string[] strArray4 =str3.Split('\n');
-                    string str2 = string.Empty;
-                    for (int i = 0; i <= strArray4.Length - 1; i++)
+                    string[] lines =str3.Split('\n');
+                    string filtered = string.Empty;
+                    for (int i = 0; i <= lines.Length - 1; i++)
                     {
-                        string[] strArray2 =strArray4[i].Split(';');
-                        if (strArray2.Length > 1)
+                        string[] fields =lines[i].Split(';');
+                        if (fields.Length > 1)
                         {
-                            if (((Operators.CompareString(strArray2[0].Split(':')[2], "1", false) == 0) | (Operators.CompareString(strArray2[0].Split(':')[2], "2", false) == 0)) & (Operators.CompareString(strArray2[0].Split(':')[1], "0", false) == 0))
+                            if (((Operators.CompareString(fields[0].Split(':')[2], "1", false) == 0) | (Operators.CompareString(fields[0].Split(':')[2], "2", false) == 0)) & (Operators.CompareString(fields[0].Split(':')[1], "0", false) == 0))
                             {
-                                str2 = str2 + strArray2[0] + " " + strArray2[1] + "\n";
+                                filtered = filtered + fields[0] + " " + fields[1] + "\n";
                             }
                         }
                     }
-                    str3 = GetStringFromUTF8(str2);
+                    str3 = GetStringFromUTF8(filtered);
                     return null;
                 }
                 return null;
