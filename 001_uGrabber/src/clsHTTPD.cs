@@ -1597,8 +1597,8 @@ namespace u_Grabber
                 }
                 else if (BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
-                    string str8 = GetStringFromUTF8(GetHTTPFile(BoxIP + "xml/boxstatus"));
-                    if ((Strings.InStr(str8.ToLower(), "<recording>off</recording>", CompareMethod.Binary) | Strings.InStr(str8.ToLower(), "<recording>0</recording>", CompareMethod.Binary)) != 0)
+                    string boxstatus = GetStringFromUTF8(GetHTTPFile(BoxIP + "xml/boxstatus"));
+                    if ((Strings.InStr(boxstatus.ToLower(), "<recording>off</recording>", CompareMethod.Binary) | Strings.InStr(boxstatus.ToLower(), "<recording>0</recording>", CompareMethod.Binary)) != 0)
                     {
                         if (ShowDebugLog)
                         {
@@ -1656,7 +1656,7 @@ namespace u_Grabber
             {
                 if (BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                   string  str = GetHTTPFile(BoxIP + "control/setmode?record=" + RecMode).Replace("\n", "").Replace("\r", "");
+                   string  reply = GetHTTPFile(BoxIP + "control/setmode?record=" + RecMode).Replace("\n", "").Replace("\r", "");
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -1664,7 +1664,7 @@ namespace u_Grabber
                             WriteLogEvent("SetRecordMode: " + RecMode);
                         }
                     }
-                    if (Strings.InStr(str.ToLower(), "ok", CompareMethod.Binary) != 0)
+                    if (Strings.InStr(reply.ToLower(), "ok", CompareMethod.Binary) != 0)
                     {
                         return true;
                     }
@@ -3231,7 +3231,7 @@ namespace u_Grabber
                 request.Timeout = tOut;
                 System.Net.WebResponse Response = request.GetResponse();
                 System.IO.StreamReader sr1 = new System.IO.StreamReader(Response.GetResponseStream(), Encode);
-                string str2 = sr1.ReadToEnd();
+                string text = sr1.ReadToEnd();
                 sr1.Close();
                 Response.Close();
                 request = null;
@@ -3240,9 +3240,9 @@ namespace u_Grabber
                 sr1 = null;
                 if (ReturnUTF8)
                 {
-                    str2 = this.GetStringFromUTF8(str2);
+                    text = this.GetStringFromUTF8(text);
                 }
-                return str2;
+                return text;
             }
             catch  (TimeoutException ex)
             {
