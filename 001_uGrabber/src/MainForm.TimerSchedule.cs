@@ -30,11 +30,11 @@ namespace u_Grabber
             DateTime dtNow = DateTime.Now;
             // The early-action window opens nud_ActionBevoreTime seconds ahead; with a value of 60
             // at 20:00:00 it reaches 20:01:00, and the reboot window below reaches 20:03:00.
-            DateTime dtStartau = dtNow.AddSeconds(Convert.ToDouble(nud_ActionBevoreTime.Value));
+            DateTime dtActionBevore = dtNow.AddSeconds(Convert.ToDouble(nud_ActionBevoreTime.Value));
             dtNow = DateTime.Now;
             // Reboot checks look 120 seconds further ahead than the early action, so a box is
             // rebooted before its preparation starts and has time to come back up.
-            DateTime dtStartbZ = dtNow.AddSeconds(Convert.ToDouble(nud_ActionBevoreTime.Value + 120));
+            DateTime dtRebootBevore = dtNow.AddSeconds(Convert.ToDouble(nud_ActionBevoreTime.Value + 120));
             bool bListeRefresh = true;
             CheckTimerButton();
 
@@ -43,11 +43,11 @@ namespace u_Grabber
                 string IP = string.Empty;
                 // Recordings whose end lies less than one second ahead are stopped now, because
                 // the next tick comes ten seconds later and would overrun the end.
-                DataRow[] drS = m_dt_Timer.Select(
+                DataRow[] drsStop = m_dt_Timer.Select(
                     "Ende < #" + GetDBDate(System.DateTime.Now.AddSeconds(1)) + "# AND RecordAktiv = True AND (TimerType='RO' OR TimerType='RR')");
-                for (int i = 0; i < drS.Length; i++)
+                for (int i = 0; i < drsStop.Length; i++)
                 {
-                    DataRow dr = drS[i];
+                    DataRow dr = drsStop[i];
                     try
                     {
                         // Only a box still flagged as recording is stopped and gets the actions
@@ -83,13 +83,13 @@ namespace u_Grabber
                 // Reboots are limited to timers starting between one minute before the
                 // early-action point and 120 seconds after it, so a timer that has already passed
                 // the window is never rebooted for.
-                DataRow[] drR = m_dt_Timer.Select(
-                    "Start <= #" + GetDBDate(dtStartbZ) + "# AND Start > #" + GetDBDate(dtStartau.AddMinutes(-1))
-                    + "# AND RecordAktiv = False AND Ende > #" + GetDBDate(dtStartau) + "# AND ActionBevoreDone = False"
+                DataRow[] drsReboot = m_dt_Timer.Select(
+                    "Start <= #" + GetDBDate(dtRebootBevore) + "# AND Start > #" + GetDBDate(dtActionBevore.AddMinutes(-1))
+                    + "# AND RecordAktiv = False AND Ende > #" + GetDBDate(dtActionBevore) + "# AND ActionBevoreDone = False"
                     + " AND (TimerType='RO' OR TimerType='RR') AND TimerAktiv = True AND DBoxReboot=True");
-                for (int i = 0; i < drR.Length; i++)
+                for (int i = 0; i < drsReboot.Length; i++)
                 {
-                    DataRow dr = drR[i];
+                    DataRow dr = drsReboot[i];
                     DataRow[] dr_Dbox = m_dt_Dbox.Select(
                         "IP = '" + dr["DBoxIP"] + "' AND Record = False");
                     IP = Convert.ToString(dr["DBoxIP"]);
@@ -108,7 +108,7 @@ namespace u_Grabber
 
                 // RecordTimer ActionBevore antriggern
                 DataRow[] drsActionBevore = m_dt_Timer.Select(
-                    "Start <= #" + GetDBDate(dtStartau) + "# AND RecordAktiv = False AND Ende > #" + GetDBDate(dtStartau) + 
+                    "Start <= #" + GetDBDate(dtActionBevore) + "# AND RecordAktiv = False AND Ende > #" + GetDBDate(dtActionBevore) + 
                     "# AND ActionBevoreDone = False AND (TimerType='RO' OR TimerType='RR') AND TimerAktiv = True");
                 for (Int32 i = 0; i < drsActionBevore.Length; i++)
                 {
@@ -178,13 +178,13 @@ namespace u_Grabber
                 IP = string.Empty;
                 // The start check looks one second ahead for the same reason as the stop check:
                 // the tick interval is ten seconds.
-                DataRow[] drSS = m_dt_Timer.Select(
+                DataRow[] drsStart = m_dt_Timer.Select(
                     "Start <= #" + GetDBDate(System.DateTime.Now.AddSeconds(1))
                     + "# AND RecordAktiv = False AND Record = False AND Ende > #"
                     + GetDBDate(System.DateTime.Now) + "# AND (TimerType='RO' OR TimerType='RR') AND TimerAktiv = True");
-                for (int i = 0; i < drSS.Length; i++)
+                for (int i = 0; i < drsStart.Length; i++)
                 {
-                    var dr = drSS[i];
+                    var dr = drsStart[i];
                     DataRow[] dr_Dbox = m_dt_Dbox.Select(
                         "IP = '" + dr["DBoxIP"] + "' AND Record = False");
                     IP = Convert.ToString(dr["DBoxIP"]);
@@ -257,13 +257,13 @@ namespace u_Grabber
                 }
 
                 IP = string.Empty;
-                DataRow[] drSP = m_dt_Timer.Select(
+                DataRow[] drsProgram = m_dt_Timer.Select(
                     "Start < #" + GetDBDate(System.DateTime.Now.AddSeconds(1))
                     + "# AND RecordAktiv = False AND Record = False AND Ende > #"
                     + GetDBDate(System.DateTime.Now) + "# AND TimerType='PE' AND TimerAktiv = True");
-                for (int i = 0; i < drSP.Length; i++)
+                for (int i = 0; i < drsProgram.Length; i++)
                 {
-                    var dr = drSP[i];
+                    var dr = drsProgram[i];
                     string sArgs = string.Empty;
                     // Argumente aus Timer übernehmen
                     if (Convert.ToString(dr["internalFileName"]) != string.Empty)
@@ -292,12 +292,12 @@ namespace u_Grabber
                     RunProgramm(ProgData);
                 }
 
-                DataRow[] drSF = m_dt_Timer.Select(
+                DataRow[] drsFunction = m_dt_Timer.Select(
                     "Start < #" + GetDBDate(System.DateTime.Now.AddSeconds(1))
                     + "# AND RecordAktiv = False AND Record = False AND TimerType='FI'");
-                for (int i = 0; i < drSF.Length; i++)
+                for (int i = 0; i < drsFunction.Length; i++)
                 {
-                    var dr = drSF[i];
+                    var dr = drsFunction[i];
                     // While the movie-guide worker is busy, function timers wait and expired-timer
                     // deletion is held back this tick, so a row is not removed while its function
                     // may still be pending.
