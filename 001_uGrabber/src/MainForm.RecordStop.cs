@@ -91,7 +91,7 @@ namespace u_Grabber {
             int icount = 0;
             // Loops while the box row's "Record" is still true and wget is running. RecordStop
             // clears "Record" to end a recording. Select(...)[0] throws if no row has this IP.
-            while (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(m_dt_Dbox.Select((string)("IP = '" + DBoxIP + "'"))[0]["Record"], true, false), !process.HasExited))) {
+            while (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(m_dt_Dbox.Select("IP = '" + DBoxIP + "'")[0]["Record"], true, false), !process.HasExited))) {
                 System.Threading.Thread.Sleep(500);
 
                 if ((RunProgramm != string.Empty)) {
@@ -135,8 +135,8 @@ namespace u_Grabber {
                     // right now, its end is moved 10 s into the past, so the timer is seen as
                     // finished instead of keeping the recording marked as running. Otherwise the
                     // box flag is cleared directly.
-                    if ((m_dt_Timer.Select((string)("DBoxIP = \'" + (DBoxIP + ("\' AND Start < #" + (this.GetDBDate(DateTime.Now) + ("# AND Ende > #" + (this.GetDBDate(DateTime.Now) + "# And RecordAktiv = True And (TimerType=\'RO\' OR TimerType=\'RR\')"))))))).Length > 0)) {
-                        System.Data.DataRow[] rows = m_dt_Timer.Select((string)("DBoxIP = \'" + (DBoxIP + ("\' AND Start < #" + (this.GetDBDate(DateTime.Now) + ("# AND Ende > #" + (this.GetDBDate(DateTime.Now) + "# And RecordAktiv = True And (TimerType=\'RO\' OR TimerType=\'RR\')")))))));
+                    if ((m_dt_Timer.Select("DBoxIP = \'" + (DBoxIP + ("\' AND Start < #" + (this.GetDBDate(DateTime.Now) + ("# AND Ende > #" + (this.GetDBDate(DateTime.Now) + "# And RecordAktiv = True And (TimerType=\'RO\' OR TimerType=\'RR\')")))))).Length > 0)) {
+                        System.Data.DataRow[] rows = m_dt_Timer.Select("DBoxIP = \'" + (DBoxIP + ("\' AND Start < #" + (this.GetDBDate(DateTime.Now) + ("# AND Ende > #" + (this.GetDBDate(DateTime.Now) + "# And RecordAktiv = True And (TimerType=\'RO\' OR TimerType=\'RR\')"))))));
                         for (
                         int J = 0;
                         (J < rows.Length);
@@ -145,7 +145,7 @@ namespace u_Grabber {
                             dr["Ende"] = Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Second, -10.0, DateTime.Now);
                         }
                     } else {
-                        m_dt_Dbox.Select((string)("IP = \'" + (DBoxIP + "\'")))[0]["Record"] = false;
+                        m_dt_Dbox.Select("IP = \'" + (DBoxIP + "\'"))[0]["Record"] = false;
                     }
                 } catch (Exception ex) {
                     ProjectData.SetProjectError(ex);
@@ -199,12 +199,11 @@ namespace u_Grabber {
             // udrec_log lines end in Environment.NewLine. Splitting on its first character leaves
             // a leading '\n' on Windows, which is trimmed below before the prefix test.
             string[] LogEntry = this.udrec_log.ToString().Split(Environment.NewLine[0]);
-            int icount1 = 0;
-            int I = icount1;
+            int I = 0;
             for (
             ; (I <= (LogEntry.Length - 1)); 
             I++) {
-                LogEntry[I] = LogEntry[I].TrimStart((char)('\n'));
+                LogEntry[I] = LogEntry[I].TrimStart('\n');
                 // Only lines tagged for this box are moved into the file log, without their tag,
                 // and each one is removed from udrec_log. That way lines are not collected twice
                 // and other boxes' lines stay in place.
@@ -231,7 +230,7 @@ namespace u_Grabber {
                     Log.Close();
                 } finally {
                     if ((Log != null)) {
-                        ((System.IDisposable)(Log)).Dispose();
+                        Log.Dispose();
                     }
                 }
             }
@@ -379,7 +378,7 @@ namespace u_Grabber {
 
         public void RecordStop(string DBoxIP) {
             try {
-                ((System.Data.DataRow)(m_dt_Dbox.Select((string)("IP = \'" + (DBoxIP + "\'")))[0]))["Record"] = false;
+                m_dt_Dbox.Select("IP = \'" + (DBoxIP + "\'"))[0]["Record"] = false;
                 if (cb_TrayMessage.Checked) {
                     notifyIcon1.ShowBalloonTip(1500, "Information", ("Aufnahme wird von " + (DBoxIP + " beendet")), System.Windows.Forms.ToolTipIcon.Info);
                 }
@@ -516,19 +515,19 @@ namespace u_Grabber {
         /// </summary>
         private bool StartFunction(string FunctionName) {
             bool result;
-            System.ComponentModel.BackgroundWorker bgw_ShutdownRunWorker;
+            System.ComponentModel.BackgroundWorker worker;
             if ((string.CompareOrdinal(FunctionName, "Download Movieguide") == 0)) {
                 this.Btn_MG_DownloadClick(null, null);
                 result = true;
             } else if ((string.CompareOrdinal(FunctionName, "Updateprüfung") == 0)) {
-                bgw_ShutdownRunWorker = new System.ComponentModel.BackgroundWorker();
-                bgw_ShutdownRunWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(bgw_UpdateRunWorker);
-                bgw_ShutdownRunWorker.RunWorkerAsync();
+                worker = new System.ComponentModel.BackgroundWorker();
+                worker.DoWork += new System.ComponentModel.DoWorkEventHandler(bgw_UpdateRunWorker);
+                worker.RunWorkerAsync();
                 result = true;
             } else if ((FunctionName == "Einstellungen ZIP-packen")) {
-                bgw_ShutdownRunWorker = new System.ComponentModel.BackgroundWorker();
-                bgw_ShutdownRunWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(bgw_SaveSettingsRunWorker);
-                bgw_ShutdownRunWorker.RunWorkerAsync();
+                worker = new System.ComponentModel.BackgroundWorker();
+                worker.DoWork += new System.ComponentModel.DoWorkEventHandler(bgw_SaveSettingsRunWorker);
+                worker.RunWorkerAsync();
                 result = true;
             } else if ((FunctionName.StartsWith("PC"))) {
                 MainForm.sPowerstate pwrsettings = new MainForm.sPowerstate();
@@ -548,12 +547,12 @@ namespace u_Grabber {
                     this.ThreadLog("Funktion \'{0}\' konnte nicht ausgeführt werden", FunctionName);
                     return false;
                 }
-                bgw_ShutdownRunWorker = new System.ComponentModel.BackgroundWorker();
-                bgw_ShutdownRunWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(bgw_setpowerstateRunWorker);
+                worker = new System.ComponentModel.BackgroundWorker();
+                worker.DoWork += new System.ComponentModel.DoWorkEventHandler(bgw_setpowerstateRunWorker);
                 // The power change is queued through a worker that marshals back to the UI thread
                 // through Invoke. The worker passes the struct on as a boxed copy, so the later
                 // reset does not change it.
-                bgw_ShutdownRunWorker.RunWorkerAsync(pwrsettings);
+                worker.RunWorkerAsync(pwrsettings);
                 pwrsettings = new MainForm.sPowerstate();
                 result = true;
             } else {
