@@ -19,19 +19,19 @@ namespace u_Grabber
         {
             string RemoteIP = StreamingServer.RemoteIP;
             string Arguments = StreamingServer.RecordMessage;
-            string DB = null;
+            string udrecArguments = null;
             if (StreamingServer.RecordCommand)
             {
                 StreamingServer.RecordCommand = false;
                 if (m_dt_Dbox.Select("IP = '" + RemoteIP + "'").Length > 0)
                 {
-                    DataRow[] R = m_dt_Dbox.Select("IP = '" + RemoteIP + "' AND VLCisRunning");
-                    if (R.Length > 0)
+                    DataRow[] runningVLC = m_dt_Dbox.Select("IP = '" + RemoteIP + "' AND VLCisRunning");
+                    if (runningVLC.Length > 0)
                     {
-                        R[0]["VLCisRunning"] = false;
+                        runningVLC[0]["VLCisRunning"] = false;
                         FileOperation.WaitM(600);
                     }
-                    DB = udrec.SteamingServerRecordStart(Arguments, RemoteIP);
+                    udrecArguments = udrec.SteamingServerRecordStart(Arguments, RemoteIP);
                     if (cb_ShowLogWindow.Checked)
                     {
                         tc_Control.SelectedIndex = 5;
@@ -44,13 +44,11 @@ namespace u_Grabber
                         {
                             DataRow Row = Rows[i];
                             cProgrammExecuteData PE = new cProgrammExecuteData(Conversions.ToString(Row["Execute"]), "");
-                            object value = Row["Arguments"];
-                            if (!Information.IsDBNull(value))
+                            if (!Information.IsDBNull(Row["Arguments"]))
                             {
                                 PE.SProgrammArguments = FileOperation.CreateArgumentsPE(Conversions.ToString(Row["Arguments"]), LastRecordFileName, RemoteIP);
                             }
-                            object value2 = Row["WorkingDir"];
-                            if (!Information.IsDBNull(value2))
+                            if (!Information.IsDBNull(Row["WorkingDir"]))
                             {
                                 PE.SWorkingDirectory = Conversions.ToString(Row["WorkingDir"]);
                             }
@@ -67,9 +65,9 @@ namespace u_Grabber
                         ProjectData.ClearProjectError();
                     }
                     ThreadLog("Aufnahme wird gestartet");
-                    if (Operators.CompareString(DB, "", false) != 0)
+                    if (Operators.CompareString(udrecArguments, "", false) != 0)
                     {
-                        RecordStart(RemoteIP, DB, Arguments, DB.Split('"')[1]);
+                        RecordStart(RemoteIP, udrecArguments, Arguments, udrecArguments.Split('"')[1]);
                     }
                     else
                     {
@@ -249,24 +247,24 @@ namespace u_Grabber
             var DBoxIP = e.Argument.ToString().Split('|')[0];
             var arguments = e.Argument.ToString().Split('|')[1];
             var fileName = arguments.Split('"')[1];
-            Process udrec = new Process();
+            Process udrecProcess = new Process();
             string exePath = string.Empty;
             int Tick = 600;
             bool isSaveLog = false;
             StringBuilder LogString = new StringBuilder();
-            udrec.StartInfo.UseShellExecute = false;
-            udrec.StartInfo.CreateNoWindow = true;
-            udrec.StartInfo.RedirectStandardInput = true;
-            udrec.StartInfo.RedirectStandardError = true;
-            udrec.StartInfo.RedirectStandardOutput = true;
-            udrec.StartInfo.Arguments = arguments;
-            udrec.StartInfo.FileName = Path.Combine(Application.StartupPath, "udrec.exe");
-            udrec.EnableRaisingEvents = true;
-            ThreadLog("udrec: |{0}|udrec" + udrec.StartInfo.Arguments, DBoxIP);
-            udrec.Start();
+            udrecProcess.StartInfo.UseShellExecute = false;
+            udrecProcess.StartInfo.CreateNoWindow = true;
+            udrecProcess.StartInfo.RedirectStandardInput = true;
+            udrecProcess.StartInfo.RedirectStandardError = true;
+            udrecProcess.StartInfo.RedirectStandardOutput = true;
+            udrecProcess.StartInfo.Arguments = arguments;
+            udrecProcess.StartInfo.FileName = Path.Combine(Application.StartupPath, "udrec.exe");
+            udrecProcess.EnableRaisingEvents = true;
+            ThreadLog("udrec: |{0}|udrec" + udrecProcess.StartInfo.Arguments, DBoxIP);
+            udrecProcess.Start();
             try
             {
-                udrec.PriorityClass = (ProcessPriorityClass)(Conversions.ToInteger(udrecPriority));
+                udrecProcess.PriorityClass = (ProcessPriorityClass)(Conversions.ToInteger(udrecPriority));
                 ThreadLog("udrec: |{0}|udrec-Priorität: " + udrecPriority.ToString(), DBoxIP);
                 exePath = config.ReadString("Extra", "Programm", string.Empty);
                 Tick = config.ReadInteger("Extra", "Minuten", 5) * 120;
@@ -278,14 +276,14 @@ namespace u_Grabber
                 ThreadLog("udrec: |{0}|udrec-Priorität: Fehler: " + ERR.Message, DBoxIP);
                 ProjectData.ClearProjectError();
             }
-            BackgroundWorker R = new System.ComponentModel.BackgroundWorker();
-            R.DoWork += bgw_ReadPout_DoWork;
-            R.WorkerReportsProgress = true;
-            R.RunWorkerAsync(udrec);
+            BackgroundWorker outputReader = new System.ComponentModel.BackgroundWorker();
+            outputReader.DoWork += bgw_ReadPout_DoWork;
+            outputReader.WorkerReportsProgress = true;
+            outputReader.RunWorkerAsync(udrecProcess);
             ThreadLog("udrec: |{0}|-----udrec-Info-----", DBoxIP);
-            var SW = udrec.StandardInput;
+            var udrecInput = udrecProcess.StandardInput;
             int Counter = 0;
-            while (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(m_dt_Dbox.Select("IP = '" + DBoxIP + "'")[0]["Record"], true, false), !udrec.HasExited)))
+            while (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(m_dt_Dbox.Select("IP = '" + DBoxIP + "'")[0]["Record"], true, false), !udrecProcess.HasExited)))
             {
                 System.Threading.Thread.Sleep(500);
                 if (Operators.CompareString(exePath, string.Empty, false) != 0)
@@ -314,15 +312,15 @@ namespace u_Grabber
             this.udrec.RecordInfo.LastStoppedRecordFileName = fileName;
             LastRecordFileName = fileName;
             LastRecordFromBox = DBoxIP;
-            if (!udrec.HasExited)
+            if (!udrecProcess.HasExited)
             {
-                SW.WriteLine("q");
-                SW.Flush();
+                udrecInput.WriteLine("q");
+                udrecInput.Flush();
                 ThreadLog("Aufnahme wird beendet.");
-                if (!udrec.WaitForExit(20000))
+                if (!udrecProcess.WaitForExit(20000))
                 {
                     ThreadLog("udrec: |" + DBoxIP + "|Prozess 'udrec' wurde nicht beendet, beende udrec via 'kill'");
-                    udrec.Kill();
+                    udrecProcess.Kill();
                 }
             }
             else
@@ -332,8 +330,8 @@ namespace u_Grabber
                 {
                     if (m_dt_Timer.Select("DBoxIP = '" + DBoxIP + "' AND Start < #" + GetDBDate(DateTime.Now) + "# AND Ende > #" + GetDBDate(DateTime.Now) + "# And RecordAktiv = True And (TimerType='RO' OR TimerType='RR')").Length > 0)
                     {
-                        var sql = m_dt_Timer.Select("DBoxIP = '" + DBoxIP + "' AND Start < #" + GetDBDate(DateTime.Now) + "# AND Ende > #" + GetDBDate(DateTime.Now) + "# And RecordAktiv = True And (TimerType='RO' OR TimerType='RR')");
-                        foreach (DataRow row in sql)
+                        var runningTimers = m_dt_Timer.Select("DBoxIP = '" + DBoxIP + "' AND Start < #" + GetDBDate(DateTime.Now) + "# AND Ende > #" + GetDBDate(DateTime.Now) + "# And RecordAktiv = True And (TimerType='RO' OR TimerType='RR')");
+                        foreach (DataRow row in runningTimers)
                         {
                             row["Ende"] = DateAndTime.DateAdd(DateInterval.Second, -10, DateTime.Now);
                         }
@@ -363,17 +361,17 @@ namespace u_Grabber
             ThreadLog("udrec: |{0}|----Aufnahmeinfo----", DBoxIP);
             try
             {
-                string fileNamePattern;
-                fileNamePattern = FileOperation.CreateArgumentsPE("%v%", fileName);
-                if (File.Exists(fileNamePattern.Replace("\"", "")))
+                string videoFile;
+                videoFile = FileOperation.CreateArgumentsPE("%v%", fileName);
+                if (File.Exists(videoFile.Replace("\"", "")))
                 {
-                    ThreadLog("udrec: |{0}|Videogrösse:    " + FileOperation.GetFileSize(fileNamePattern, FileSize.SizeAs.Dyn), DBoxIP);
+                    ThreadLog("udrec: |{0}|Videogrösse:    " + FileOperation.GetFileSize(videoFile, FileSize.SizeAs.Dyn), DBoxIP);
                 }
                 else
                 {
                     ThreadLog("udrec: |{0}|Videogrösse:    Datei wurde nicht erstellt", DBoxIP);
                 }
-                ThreadLog("udrec: |{0}|Videodatei:     " + fileNamePattern.Replace("\"", ""), DBoxIP);
+                ThreadLog("udrec: |{0}|Videodatei:     " + videoFile.Replace("\"", ""), DBoxIP);
             }
             catch (Exception ex)
             {
@@ -420,7 +418,7 @@ namespace u_Grabber
                 }
             }
             LogString = null;
-            udrec = null;
+            udrecProcess = null;
             e.Result = new string[] { fileName, DBoxIP };
         }
     }
