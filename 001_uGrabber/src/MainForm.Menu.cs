@@ -27,7 +27,7 @@ namespace u_Grabber
 			}
 			// Select returns the rows whose BoxName equals the selected item, and [0] takes the
 			// first.
-			DataRow dataRow = (DataRow) this.m_dt_Dbox.Select("BoxName = '" + Conversions.ToString(this.tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'")[0];
+			DataRow dataRow = this.m_dt_Dbox.Select("BoxName = '" + Conversions.ToString(this.tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'")[0];
 			HttpD.BoxGui(Conversions.ToString(dataRow["IP"]));
 			// The telnet kill is only sent when the row is not flagged IsNeutrinoHD. For
 			// NeutrinoHD boxes only the log line below is written.
@@ -55,7 +55,7 @@ namespace u_Grabber
 			{
 				return;
 			}
-			DataRow dataRow = (DataRow) this.m_dt_Dbox.Select("BoxName = '" + Conversions.ToString(this.tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'")[0];
+			DataRow dataRow = this.m_dt_Dbox.Select("BoxName = '" + Conversions.ToString(this.tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'")[0];
 			HttpD.BoxGui(Conversions.ToString(dataRow["IP"]));
 			if (Conversions.ToBoolean(Operators.NotObject(dataRow["IsNeutrinoHD"])))
 			{
@@ -83,21 +83,21 @@ namespace u_Grabber
 
 		public void InfoToolStripMenuItemClick(object sender, EventArgs e)
 		{
-			string str = string.Concat(new string[] { "Homepage: ", Environment.NewLine, "www.recorder-home.example mailto:support@recorder-home.example", Environment.NewLine, Environment.NewLine, "udrec Homepage:", Environment.NewLine, "www.udrec-home.example", Environment.NewLine, Environment.NewLine, "Jack the Grabber Homepage:", Environment.NewLine, "www.jackthegrabber.de", Environment.NewLine, Environment.NewLine, "#ZipLib ist integriert:", Environment.NewLine, "http://www.icsharpcode.net/OpenSource/SharpZipLib/", Environment.NewLine, Environment.NewLine, "Task Scheduler Library ist integriert:", Environment.NewLine, "http://www.codeproject.com/KB/cs/tsnewlib.aspx?fid=4062", Environment.NewLine, Environment.NewLine, "Simple Pop-up Control ist integriert:", Environment.NewLine, "http://www.codeproject.com/KB/miscctrl/simplepopup.aspx?fid=382337", Environment.NewLine, Environment.NewLine, "SplitButton Control ist integriert:", Environment.NewLine, "http://www.codeproject.com/KB/grid/SplitButton1.aspx", Environment.NewLine, Environment.NewLine, "BytesRoad.NetSuit(GPL) für .NET2 kompiliert und integriert,", Environment.NewLine, "Sourcecode angepasst und zum Download unter:", Environment.NewLine, "http://recorder-home.example/wp-content/plugins/download-monitor/download.php?id=5", Environment.NewLine });
-			str = str + Environment.NewLine + "Es werden Icons von folgenden Sammlungen verwendet:" + Environment.NewLine + "http://www.dezinerfolio.com/2007/02/25/free-aqua-gloss-icons/" + Environment.NewLine + "http://www.everaldo.com" + Environment.NewLine + "http://www.famfamfam.com/lab/icons/silk/";
+			string infoText = string.Concat(new string[] { "Homepage: ", Environment.NewLine, "www.recorder-home.example mailto:support@recorder-home.example", Environment.NewLine, Environment.NewLine, "udrec Homepage:", Environment.NewLine, "www.udrec-home.example", Environment.NewLine, Environment.NewLine, "Jack the Grabber Homepage:", Environment.NewLine, "www.jackthegrabber.de", Environment.NewLine, Environment.NewLine, "#ZipLib ist integriert:", Environment.NewLine, "http://www.icsharpcode.net/OpenSource/SharpZipLib/", Environment.NewLine, Environment.NewLine, "Task Scheduler Library ist integriert:", Environment.NewLine, "http://www.codeproject.com/KB/cs/tsnewlib.aspx?fid=4062", Environment.NewLine, Environment.NewLine, "Simple Pop-up Control ist integriert:", Environment.NewLine, "http://www.codeproject.com/KB/miscctrl/simplepopup.aspx?fid=382337", Environment.NewLine, Environment.NewLine, "SplitButton Control ist integriert:", Environment.NewLine, "http://www.codeproject.com/KB/grid/SplitButton1.aspx", Environment.NewLine, Environment.NewLine, "BytesRoad.NetSuit(GPL) für .NET2 kompiliert und integriert,", Environment.NewLine, "Sourcecode angepasst und zum Download unter:", Environment.NewLine, "http://recorder-home.example/wp-content/plugins/download-monitor/download.php?id=5", Environment.NewLine });
+			infoText = infoText + Environment.NewLine + "Es werden Icons von folgenden Sammlungen verwendet:" + Environment.NewLine + "http://www.dezinerfolio.com/2007/02/25/free-aqua-gloss-icons/" + Environment.NewLine + "http://www.everaldo.com" + Environment.NewLine + "http://www.famfamfam.com/lab/icons/silk/";
 			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append(str);
+			stringBuilder.Append(infoText);
 			stringBuilder.AppendLine();
 			stringBuilder.AppendLine();
 			stringBuilder.AppendLine("aktueller Variableninhalt:");
 			stringBuilder.AppendLine();
 			// One line per placeholder is listed, each paired with its value as expanded for the
 			// last recording and the box it came from.
-			string[] stringArrays = FileOperation.Platzhalter;
-			for (int i = 0; i < stringArrays.Length; i++)
+			string[] platzhalter = FileOperation.Platzhalter;
+			for (int i = 0; i < platzhalter.Length; i++)
 			{
-				string str1 = stringArrays[i];
-				stringBuilder.AppendFormat("{0}:\t{1}{2}", str1, FileOperation.CreateArgumentsPE(str1, this.LastRecordFileName, this.LastRecordFromBox), Environment.NewLine);
+				string variable = platzhalter[i];
+				stringBuilder.AppendFormat("{0}:\t{1}{2}", variable, FileOperation.CreateArgumentsPE(variable, this.LastRecordFileName, this.LastRecordFromBox), Environment.NewLine);
 			}
 			using (AboutBox aboutBox = new AboutBox())
 			{
@@ -172,18 +172,18 @@ namespace u_Grabber
 
 		public void StatusToolStripMenuItem1Click(object sender, EventArgs e)
 		{
-			BoxOption.Mode aktuellerHTTP = HttpD.GetMode(Settings.AktuellerHTTP);
-			MessageBox.Show(string.Concat("Die Box befindet sich im '", aktuellerHTTP.ToString(), "'-Mode"), "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			BoxOption.Mode mode = HttpD.GetMode(Settings.AktuellerHTTP);
+			MessageBox.Show(string.Concat("Die Box befindet sich im '", mode.ToString(), "'-Mode"), "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
 		public void StatusToolStripMenuItem2Click(object sender, EventArgs e)
 		{
-			string str = "nicht im 'Record";
+			string recordModeText = "nicht im 'Record";
 			if (HttpD.GetRecordMode(Settings.AktuellerHTTP))
 			{
-				str = "im 'Record";
+				recordModeText = "im 'Record";
 			}
-			MessageBox.Show(string.Concat("Die Box befindet sich ", str, "'-Mode"), "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show(string.Concat("Die Box befindet sich ", recordModeText, "'-Mode"), "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
 		public void NurAudioToolStripMenuItemClick(object sender, EventArgs e)
@@ -195,17 +195,16 @@ namespace u_Grabber
 		public void KomplettToolStripMenuItemClick(object sender, EventArgs e)
 		{
 			ArrayList streamInfo = HttpD.GetStreamInfo(Settings.AktuellerHTTP, null);
-			string str = "";
-			int num = 0;
+			string info = "";
 			int count = streamInfo.Count - 1;
 			// The checked increment runs from 0 to Count - 1. An empty list leaves the text empty
 			// and shows an empty dialog.
-			for (int i = num; i <= count; i = checked(i + 1))
+			for (int i = 0; i <= count; i = checked(i + 1))
 			{
 				this.ThreadLog(Conversions.ToString(streamInfo[i]), new object[] { });
-				str = Conversions.ToString(Operators.AddObject(str, Operators.ConcatenateObject(streamInfo[i], Environment.NewLine)));
+				info = Conversions.ToString(Operators.AddObject(info, Operators.ConcatenateObject(streamInfo[i], Environment.NewLine)));
 			}
-			this.InfoBox.ShowDialog("Ausführliche Information zur laufenden Sendung", "Ausführliche Information", str, InfoBoxIcons.InfoMessageIcon.Movie, 0, false);
+			this.InfoBox.ShowDialog("Ausführliche Information zur laufenden Sendung", "Ausführliche Information", info, InfoBoxIcons.InfoMessageIcon.Movie, 0, false);
 		}
 
 		public void StandardeinstellungenWiederherstellenToolStripMenuItemClick(object sender, EventArgs e)
@@ -301,11 +300,11 @@ namespace u_Grabber
 
 		public void OptionenItemClick(object sender, EventArgs e)
 		{
-			ToolStripItem str = (ToolStripItem) sender;
+			ToolStripItem menuItem = (ToolStripItem) sender;
 			// Tab index 4 is the options page. The clicked menu item's Name must match a node name
 			// in tv_Optionen, otherwise Find returns nothing and [0] throws.
 			this.tc_Control.SelectedIndex = 4;
-			this.tv_Optionen.SelectedNode = this.tv_Optionen.Nodes.Find(str.Name, true)[0];
+			this.tv_Optionen.SelectedNode = this.tv_Optionen.Nodes.Find(menuItem.Name, true)[0];
 			this.tv_Optionen.Focus();
 		}
 
@@ -362,9 +361,8 @@ namespace u_Grabber
 						else
 						{
 							this.Settings.AktuelleDBox = Conversions.ToString(this.m_dt_Dbox.Select("BoxName = '" + this.tscb_AktuellDBox.Text + "'")[0]["IP"]);
-							clsSettings str = this.Settings;
-							string[] environmentVariable = new string[] { Application.ProductName, "\\", Application.ProductName, "-", this.Settings.AktuelleDBox, "-Channel2ID.xml" };
-							str.DataBaseMGChannel2IDXML = Path.Combine(MyProject.Application.GetEnvironmentVariable("APPDATA"), string.Concat(environmentVariable));
+							string[] channel2IDFileParts = new string[] { Application.ProductName, "\\", Application.ProductName, "-", this.Settings.AktuelleDBox, "-Channel2ID.xml" };
+							this.Settings.DataBaseMGChannel2IDXML = Path.Combine(MyProject.Application.GetEnvironmentVariable("APPDATA"), string.Concat(channel2IDFileParts));
 							this.BindChannel2ID();
 						}
 						this.sl_Aktuelle_IP.Text = this.Settings.AktuelleDBox;
@@ -445,11 +443,9 @@ namespace u_Grabber
 
 		public void Dgv_dboxCellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
-			object[] length;
 			DataGridViewCell dataGridViewCell;
-			bool[] flag;
-			string str = string.Empty;
-			string str1 = string.Empty;
+			string notes = string.Empty;
+			string correctedValue = string.Empty;
 			if (!Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(this.dgv_dbox[e.ColumnIndex, e.RowIndex].Value)) & e.ColumnIndex == 4)
 			{
 				MessageBox.Show("Port muss integer sein!");
@@ -468,88 +464,78 @@ namespace u_Grabber
 			{
 				checked
 				{
-					string[] strArrays = (string[]) NewLateBinding.LateGet(this.dgv_dbox[e.ColumnIndex, e.RowIndex].Value, null, "split", new object[] { "." }, null, null, null);
-					int num = 0;
-					int length1 = unchecked(strArrays.Length - 1);
-					for (int i = num; i <= length1; i++)
+					string[] ipParts = (string[]) NewLateBinding.LateGet(this.dgv_dbox[e.ColumnIndex, e.RowIndex].Value, null, "split", new object[] { "." }, null, null, null);
+					int lastIndex = unchecked(ipParts.Length - 1);
+					for (int i = 0; i <= lastIndex; i++)
 					{
 						// A non-numeric part marks the whole value as a host name. The original
 						// text is kept, and the loop stops.
-						if (strArrays[i].Length != 0 && !Versioned.IsNumeric(strArrays[i]))
+						if (ipParts[i].Length != 0 && !Versioned.IsNumeric(ipParts[i]))
 						{
-							str1 = Conversions.ToString(this.dgv_dbox[e.ColumnIndex, e.RowIndex].Value);
+							correctedValue = Conversions.ToString(this.dgv_dbox[e.ColumnIndex, e.RowIndex].Value);
 							break;
 						}
-						if (strArrays[i].Length > 3 | strArrays[i].Length == 0)
+						if (ipParts[i].Length > 3 | ipParts[i].Length == 0)
 						{
-							string[] strArrays1 = new string[] { str, "IP-Adresse hat falsches Format an Position ", null, null, null };
-							int num1 = 2;
-							int num2 = i + 1;
-							strArrays1[num1] = num2.ToString();
+							string[] strArrays1 = new string[] { notes, "IP-Adresse hat falsches Format an Position ", null, null, null };
+							strArrays1[2] = (i + 1).ToString();
 							strArrays1[3] = " (max. 3 Ziffern, min. 1 Ziffer)";
 							strArrays1[4] = Environment.NewLine;
-							str = string.Concat(strArrays1);
+							notes = string.Concat(strArrays1);
 						}
 						// Leading zeros are stripped but at least one digit is always left, so
 						// "010" becomes "10" and "000" becomes "0".
-						if (strArrays[i].Length > 1 & strArrays[i].StartsWith("0"))
+						if (ipParts[i].Length > 1 & ipParts[i].StartsWith("0"))
 						{
-							while (strArrays[i].Length > 1 & strArrays[i].StartsWith("0"))
+							while (ipParts[i].Length > 1 & ipParts[i].StartsWith("0"))
 							{
-								strArrays[i] = strArrays[i].Remove(0, 1);
+								ipParts[i] = ipParts[i].Remove(0, 1);
 							}
-							string[] strArrays2 = new string[] { str, "Führende Nullen entfernt in Position ", null, null, null };
-							int num3 = 2;
-							int num4 = i + 1;
-							strArrays2[num3] = num4.ToString();
+							string[] strArrays2 = new string[] { notes, "Führende Nullen entfernt in Position ", null, null, null };
+							strArrays2[2] = (i + 1).ToString();
 							strArrays2[3] = " (keine führende Null im Block)";
 							strArrays2[4] = Environment.NewLine;
-							str = string.Concat(strArrays2);
+							notes = string.Concat(strArrays2);
 						}
 						// Values above 255 are reported but not corrected. The part is kept as
 						// entered.
-						if (Versioned.IsNumeric(strArrays[i]) && Conversions.ToDouble(strArrays[i]) > 255)
+						if (Versioned.IsNumeric(ipParts[i]) && Conversions.ToDouble(ipParts[i]) > 255)
 						{
-							string[] strArrays3 = new string[] { str, "Falsche Zahl im Block an Position ", null, null, null };
-							int num5 = 2;
-							int num6 = i + 1;
-							strArrays3[num5] = num6.ToString();
+							string[] strArrays3 = new string[] { notes, "Falsche Zahl im Block an Position ", null, null, null };
+							strArrays3[2] = (i + 1).ToString();
 							strArrays3[3] = " (max. 255, min. 0)";
 							strArrays3[4] = Environment.NewLine;
-							str = string.Concat(strArrays3);
+							notes = string.Concat(strArrays3);
 						}
-						str1 = string.Concat(str1, strArrays[i], ".");
+						correctedValue = string.Concat(correctedValue, ipParts[i], ".");
 					}
-					if (str.Length > 0)
+					if (notes.Length > 0)
 					{
 						object[] objArray = new object[] { "Folgendes wurde bei Eingabe einer IP-Adresse bemerkt", null, null, null };
 						dataGridViewCell = this.dgv_dbox[e.ColumnIndex, e.RowIndex];
 						objArray[1] = RuntimeHelpers.GetObjectValue(dataGridViewCell.Value);
-						objArray[2] = str;
+						objArray[2] = notes;
 						objArray[3] = InfoBoxIcons.InfoMessageIcon.Info;
-						length = objArray;
-						object[] objArray1 = length;
 						// The flags mark which arguments of the late-bound ShowDialog are passed
 						// by reference. Copy-back assigns the possibly changed arguments 1 and 2
 						// to the cell and the message.
-						flag = new bool[] { false, true, true, false };
-						bool[] flagArray = flag;
-						NewLateBinding.LateCall(this.InfoBox, null, "ShowDialog", objArray1, null, null, flag, true);
-						if (flagArray[1])
+						bool[] copyBack = new bool[] { false, true, true, false };
+						NewLateBinding.LateCall(this.InfoBox, null, "ShowDialog", objArray, null, null, copyBack, true);
+						if (copyBack[1])
 						{
-							dataGridViewCell.Value = RuntimeHelpers.GetObjectValue(length[1]);
+							dataGridViewCell.Value = RuntimeHelpers.GetObjectValue(objArray[1]);
 						}
-						if (flagArray[2])
+						if (copyBack[2])
 						{
-							str = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(length[2]), typeof(string));
+							notes = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(objArray[2]), typeof(string));
 						}
 					}
 					DataGridViewCell dataGridViewCell1 = this.dgv_dbox[e.ColumnIndex, e.RowIndex];
 					char[] chrArray = new char[1] { '.' };
 					// The parts were joined with a trailing dot, for example "192.168.0.1.", and
-					// TrimEnd removes it. In the host-name case str1 holds the original value and
+					// TrimEnd removes it. In the host-name case correctedValue holds the original value and
 					// is written back unchanged.
-					dataGridViewCell1.Value = str1.TrimEnd(chrArray);
+					dataGridViewCell1.Value = correctedValue.TrimEnd(chrArray);
 					return;
 				}
 			}
