@@ -109,13 +109,13 @@ namespace u_Grabber
             if ((m_dt_Dbox.Select("Record = True").Length != 0))
             {
                 // es sind noch Aufnahmen aktiv, Rückfrage!
-                var A_DataRow = m_dt_Dbox.Select("Record = True");
+                var recordingBoxes = m_dt_Dbox.Select("Record = True");
                 int i;
-                var loopTo = A_DataRow.Length - 1;
+                var loopTo = recordingBoxes.Length - 1;
                 for (i = 0; i <= loopTo; i++)
                 {
 
-                    var aktRow = A_DataRow[i];
+                    var aktRow = recordingBoxes[i];
 
                     var sb = new StringBuilder();
                     sb.Append("Aufnahme läft von");
@@ -139,11 +139,11 @@ namespace u_Grabber
                         // recording is stopped directly. The times are compared as
                         // culture-formatted strings, so the match depends on DataTable string
                         // comparison.
-                        var dubletten = m_dt_Timer.Select("DBoxIP = '" + aktRow["IP"] + "' AND Start < '" + DateTime.Now + "' AND Ende > '" + DateTime.Now + "' AND RecordAktiv = True AND (TimerType='RO' OR TimerType='RR')");
-                        if ((dubletten.Length > 0))
+                        var runningTimers = m_dt_Timer.Select("DBoxIP = '" + aktRow["IP"] + "' AND Start < '" + DateTime.Now + "' AND Ende > '" + DateTime.Now + "' AND RecordAktiv = True AND (TimerType='RO' OR TimerType='RR')");
+                        if ((runningTimers.Length > 0))
                         {
-                            ThreadLog("Timeraufnahme: " + dubletten[0]["Sendung-Programm"] + " wird abgebrochen!");
-                            dubletten[0]["Ende"] = DateTime.Now;
+                            ThreadLog("Timeraufnahme: " + runningTimers[0]["Sendung-Programm"] + " wird abgebrochen!");
+                            runningTimers[0]["Ende"] = DateTime.Now;
                             tsb_RecordStop.Enabled = false;
                         }
                         else
@@ -269,39 +269,39 @@ namespace u_Grabber
         {
             // ist dazu da, udrec.exe Log in einen extra Bereich abzulegen
             string msg;
-            string _udrec;
+            string logLine;
             try
             {
                 msg = vars.Length == 0 ? Message : string.Format(Message, vars);
-                _udrec = null;
+                logLine = null;
                 // Lines with a "udrec: " prefix are also collected in udrec_log, which the close
                 // handler searches for a box's IP; "timerp: " lines go to timerp_log. All lines
                 // then have the prefix and carriage returns removed before display.
                 if ((msg.StartsWith("udrec: ")))
                 {
-                    _udrec = msg.Replace("udrec: ", "").Replace("\r", "");
-                    udrec_log.Append(_udrec);
+                    logLine = msg.Replace("udrec: ", "").Replace("\r", "");
+                    udrec_log.Append(logLine);
                     udrec_log.Append(Environment.NewLine);
                 }
                 else if ((msg.StartsWith("timerp: ")))
                 {
-                    _udrec = msg.Replace("timerp: ", "").Replace("\r", "");
-                    timerp_log += _udrec + Environment.NewLine;
+                    logLine = msg.Replace("timerp: ", "").Replace("\r", "");
+                    timerp_log += logLine + Environment.NewLine;
                 }
                 else
                 {
-                    _udrec = msg.Replace("\r", "");
+                    logLine = msg.Replace("\r", "");
                 }
                 // Invoke marshals to the UI thread and blocks the caller until LOG has run. Before
                 // the handle exists, or after the form is disposed, it throws and the message is
                 // dropped.
-                Invoke(new delThreadLog(this.LOG), _udrec);
+                Invoke(new delThreadLog(this.LOG), logLine);
             }
             catch (Exception ex)
             {
             }
             msg = null;
-            _udrec = null;
+            logLine = null;
         }
 
         /// <summary>
@@ -462,15 +462,15 @@ namespace u_Grabber
                         if ((log.Length > MaxSize))
                         {
                             // log einlesen,
-                            byte[] data = System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u-Grabber.log"));
-                            byte[] Data = new byte[data.Length - (int)Math.Round(data.Length / 2d)];
+                            byte[] logBytes = System.IO.File.ReadAllBytes(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u-Grabber.log"));
+                            byte[] secondHalf = new byte[logBytes.Length - (int)Math.Round(logBytes.Length / 2d)];
                             // Keeps the second half of the file from the midpoint on. The cut can
                             // fall mid-line.
-                            Array.Copy(data, (int)Math.Round(data.Length / 2d), Data, 0, Data.Length);
-                            System.IO.File.WriteAllBytes(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u-Grabber.log"), Data);
-                            chkLogFile = Data.Length;
-                            Data = null;
-                            data = null;
+                            Array.Copy(logBytes, (int)Math.Round(logBytes.Length / 2d), secondHalf, 0, secondHalf.Length);
+                            System.IO.File.WriteAllBytes(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u-Grabber.log"), secondHalf);
+                            chkLogFile = secondHalf.Length;
+                            secondHalf = null;
+                            logBytes = null;
                         }
                         // Without a trim the caller gets the size as measured.
                         else chkLogFile = log.Length;
@@ -634,16 +634,14 @@ namespace u_Grabber
         {
             // Invariant culture gives a fixed format such as "06/15/2024 20:15:00", regardless of
             // the user's regional settings.
-            string DBDate = Datum.ToString(System.Globalization.CultureInfo.InvariantCulture);
-            return DBDate;
+            return Datum.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private string GetDBDate(string Datum)
         {
             // Parsing the input uses Visual Basic conversion rules with the current culture, so a
             // string the culture cannot read throws here.
-            string DBDate = GetDBDate(Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(Datum));
-            return DBDate;
+            return GetDBDate(Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(Datum));
         }
     }
 }
