@@ -46,10 +46,9 @@ namespace u_Grabber
 		
 		public void Btn_VariablenPEClick(object sender, System.EventArgs e)
 		{
-			Popup pop = default(Popup);
 			// While the popup is open, a double-click inserts into the arguments box; PopClosed3
 			// restores the normal handler.
-			pop = new Popup(this.lb_VariablenNachbearbeitung);
+			Popup pop = new Popup(this.lb_VariablenNachbearbeitung);
 			pop.AutoClose = true;
 			pop.Closed += PopClosed3;
 			pop.Show(this.btn_VariablenPE);

@@ -20,7 +20,6 @@ namespace u_Grabber
                 // Any failure, such as an index outside the list, falls back to the form's own
                 // icon. An empty list also returns the form's icon, so the caller always gets an
                 // icon.
-                int Mycount = il.Images.Count;
                 if (il.Images.Count > 0)
                 {
                     try
@@ -506,39 +505,39 @@ namespace u_Grabber
 
             public void Btn_PX_HelperClick(object sender, System.EventArgs e)
             {
-                frmPXWizard wizardSetStashName = new frmPXWizard();
-                if ((wizardSetStashName.ShowDialog() == System.Windows.Forms.DialogResult.OK))
+                frmPXWizard pxWizard = new frmPXWizard();
+                if ((pxWizard.ShowDialog() == System.Windows.Forms.DialogResult.OK))
                 {
-                    this.tb_NBPathProgram.Text = wizardSetStashName.textBox1.Text;
+                    this.tb_NBPathProgram.Text = pxWizard.textBox1.Text;
                     // Builds the post-processing arguments from the wizard fields. Empty fields
                     // are skipped. For example, the jar "a.jar", the ini "b.ini" and the extra
                     // text "-x" give: -jar "a.jar" -ini "b.ini" -x
                     System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                    if (wizardSetStashName.textBox2.Text.Length > 0)
+                    if (pxWizard.textBox2.Text.Length > 0)
                     {
-                        sb.AppendFormat("-jar \"{0}\"", System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(wizardSetStashName.textBox2.Text));
+                        sb.AppendFormat("-jar \"{0}\"", pxWizard.textBox2.Text);
                     }
 
                     // If no jar is given, the result starts with a space, for example: ' -ini
                     // "b.ini"'.
-                    if (wizardSetStashName.textBox3.Text.Length > 0)
+                    if (pxWizard.textBox3.Text.Length > 0)
                     {
-                        sb.AppendFormat(" -ini \"{0}\"", System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(wizardSetStashName.textBox3.Text));
+                        sb.AppendFormat(" -ini \"{0}\"", pxWizard.textBox3.Text);
                     }
 
-                    if (wizardSetStashName.textBox4.Text.Length > 0)
+                    if (pxWizard.textBox4.Text.Length > 0)
                     {
                         // Leading spaces of the extra text are trimmed, so the single separator
                         // space added here is the only one.
-                        sb.AppendFormat(" {0}", wizardSetStashName.textBox4.Text.TrimStart(' '));
+                        sb.AppendFormat(" {0}", pxWizard.textBox4.Text.TrimStart(' '));
                     }
 
                     this.tb_NBArguments.Text = sb.ToString();
                 }
 
                 // The wizard is disposed whether or not the dialog ended with OK.
-                wizardSetStashName.Dispose();
-                wizardSetStashName = null;
+                pxWizard.Dispose();
+                pxWizard = null;
             }
             #endregion
 
@@ -745,8 +744,7 @@ namespace u_Grabber
                 // out.
                 foreach (System.Data.DataRow Row in m_dt_Programs.Select("Execute <> ''"))
                 {
-                    object ToolBarButton = this.cms_Tray_ProgMenuItem.DropDownItems.Add(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(Row["Name"]));
-                    System.Windows.Forms.ToolStripItem ToolBarButtonNB = (System.Windows.Forms.ToolStripItem)ToolBarButton;
+                    System.Windows.Forms.ToolStripItem ToolBarButtonNB = this.cms_Tray_ProgMenuItem.DropDownItems.Add(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(Row["Name"]));
 
                     // ProgrammItemClick finds the programme through the ID stored in the Tag.
                     ToolBarButtonNB.Tag = Row["ID"];
