@@ -26,94 +26,92 @@ namespace u_Grabber
 		/// </summary>
 		public void LoadOptionen()
 		{
-			MainForm mainForm = this;
-			mainForm.tb_udrec_Optionen_Folder.Text = mainForm.config.ReadString("Optionen", "StreamingServerVerzeichnis", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-			mainForm.tb_udrec_Optionen_FolderFB.Text = mainForm.config.ReadString("Optionen", "StreamingServerVerzeichnis2", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-			mainForm.tb_Option_ParameterRegStart.Text = mainForm.config.ReadString("Optionen", "AutoStartParameter", mainForm.tb_Option_ParameterRegStart.Text);
-			mainForm.nud_GantChart.Value = mainForm.config.ReadInteger("Optionen", "ÜbersichtTage", Convert.ToInt32(mainForm.nud_GantChart.Value));
-			mainForm.tsmi_Time.Checked = mainForm.config.ReadBoolean("UI", "TimeState", mainForm.tsmi_Time.Checked);
+			tb_udrec_Optionen_Folder.Text = config.ReadString("Optionen", "StreamingServerVerzeichnis", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+			tb_udrec_Optionen_FolderFB.Text = config.ReadString("Optionen", "StreamingServerVerzeichnis2", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+			tb_Option_ParameterRegStart.Text = config.ReadString("Optionen", "AutoStartParameter", tb_Option_ParameterRegStart.Text);
+			nud_GantChart.Value = config.ReadInteger("Optionen", "ÜbersichtTage", Convert.ToInt32(nud_GantChart.Value));
+			tsmi_Time.Checked = config.ReadBoolean("UI", "TimeState", tsmi_Time.Checked);
 			// The two menu items act as a pair: exactly one of Time and Timer ends up checked.
-			mainForm.tsmi_Timer.Checked = !mainForm.tsmi_Time.Checked;
-			mainForm.DateFromTo.DaysSelected = mainForm.config.ReadInteger("Optionen", "VorschauTage", DateFromTo.DaysSelected);
+			tsmi_Timer.Checked = !tsmi_Time.Checked;
+			DateFromTo.DaysSelected = config.ReadInteger("Optionen", "VorschauTage", DateFromTo.DaysSelected);
 			// Generic pass: each child control is looked up under its own Name in the "Optionen"
 			// section. The prefix picks the property, so renaming a control orphans its saved
 			// value and a new prefix needs a new branch here.
-			foreach (dynamic item in mainForm.gb_ugrabber_gui.Controls)
+			foreach (dynamic item in gb_ugrabber_gui.Controls)
 			{
 				if (item.Name.StartsWith("cb"))
 				{
-					item.Checked = mainForm.config.ReadBoolean("Optionen", item.Name, item.Checked);;
+					item.Checked = config.ReadBoolean("Optionen", item.Name, item.Checked);
 				}
 				if (item.Name.StartsWith("nud"))
 				{
-					item.Value = mainForm.config.ReadInteger("Optionen", item.Name, Conversions.ToInteger(item.Value));
+					item.Value = config.ReadInteger("Optionen", item.Name, Conversions.ToInteger(item.Value));
 				}
 				if (item.Name.StartsWith("tb"))
 				{
-					item.Text = mainForm.config.ReadString("Optionen", item.Name, item.Text);
+					item.Text = config.ReadString("Optionen", item.Name, item.Text);
 				}
 			}
-			foreach (dynamic item in mainForm.gb_ComPort.Controls)
+			foreach (dynamic item in gb_ComPort.Controls)
 			{
 				if (item.Name.StartsWith("cb"))
 				{
-					item.Checked = mainForm.config.ReadBoolean("Optionen", item.Name, item.Checked);
+					item.Checked = config.ReadBoolean("Optionen", item.Name, item.Checked);
 				}
 				// Text also restores combo boxes, so a saved value that is not in the list is
 				// still shown as typed text.
 				if (item.Name.StartsWith("tb") || item.Name.StartsWith("cmb"))
 				{
-					item.Text = mainForm.config.ReadString("Optionen", item.Name, item.Text);
+					item.Text = config.ReadString("Optionen", item.Name, item.Text);
 				}
 			}
 			// The stored index is only applied when it does not exceed the last item. With an
 			// empty list the limit is -1, so only a missing key (-1) gets through and clears the
 			// selection. A larger saved index leaves the current selection alone.
-			if (mainForm.dud_ss_selectedbox.Items.Count - 1 >= mainForm.config.ReadInteger("Optionen", "StreamingServerDBox", -1))
+			if (dud_ss_selectedbox.Items.Count - 1 >= config.ReadInteger("Optionen", "StreamingServerDBox", -1))
 			{
-				mainForm.dud_ss_selectedbox.SelectedIndex = mainForm.config.ReadInteger("Optionen", "StreamingServerDBox", -1);
+				dud_ss_selectedbox.SelectedIndex = config.ReadInteger("Optionen", "StreamingServerDBox", -1);
 			}
 			
-			if (mainForm.tscb_AktuellDBox.Items.Count - 1 >= mainForm.config.ReadInteger("Optionen", "LetzteBox", -1))
+			if (tscb_AktuellDBox.Items.Count - 1 >= config.ReadInteger("Optionen", "LetzteBox", -1))
 			{
-				mainForm.tscb_AktuellDBox.SelectedIndex = mainForm.config.ReadInteger("Optionen", "LetzteBox", -1);
+				tscb_AktuellDBox.SelectedIndex = config.ReadInteger("Optionen", "LetzteBox", -1);
 			}
-			mainForm.TimerDebugLog = mainForm.config.ReadBoolean("Optionen", "TimerDebugLog", false);
-			mainForm.nud_TCP_Port.Value = mainForm.config.ReadInteger("Optionen", "StreamingServerPort", Convert.ToInt32(nud_TCP_Port.Value));
-			mainForm.cb_ss_udrec_log.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveLog", cb_ss_udrec_log.Checked);
-			mainForm.cb_ss_start.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerStart", cb_ss_start.Checked);
-			mainForm.tb_RecordFileName.Text = mainForm.config.ReadString("Optionen", "StreamingServerDateiname", tb_RecordFileName.Text);
-			mainForm.cb_ss_WriteXml.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveXML", cb_ss_WriteXml.Checked);
-			mainForm.cb_ss_WriteTxt.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveTXT", cb_ss_WriteTxt.Checked);
-			mainForm.cb_ss_WriteJpg.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveJPG", cb_ss_WriteJpg.Checked);
-			mainForm.cb_ss_AddToDB.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerAddToDB", cb_ss_AddToDB.Checked);
-			mainForm.cb_ss_WriteInfoIdd.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerSaveInfoIdd", cb_ss_WriteInfoIdd.Checked);
-			mainForm.rb_ss_FormatES.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerRecordES", rb_ss_FormatES.Checked);
-			mainForm.rb_ss_FormatPES.Checked = mainForm.config.ReadBoolean("Optionen", "StreamingServerRecordPES", rb_ss_FormatPES.Checked);
-			mainForm.cb_DateinameBoxKonform.Checked = mainForm.config.ReadBoolean("Optionen", "DateinameDBoxkonform", cb_DateinameBoxKonform.Checked);
-			mainForm.tb_Optionen_PfadVLC.Text = mainForm.config.ReadString("Optionen", "VLC-Pfad", tb_Optionen_PfadVLC.Text);
-			mainForm.nud_Sofortaufnahme_Timer.Value = mainForm.config.ReadInteger("Optionen", "SofortaufnahmeTimerLaenge", Convert.ToInt32(nud_Sofortaufnahme_Timer.Value));
-			mainForm.tb_ftp_user.Text = mainForm.config.ReadString("Optionen", "FTPUser", tb_ftp_user.Text);
-			mainForm.tb_ftp_pw.Text = mainForm.config.ReadString("Optionen", "FTPPasswort", tb_ftp_pw.Text);
+			TimerDebugLog = config.ReadBoolean("Optionen", "TimerDebugLog", false);
+			nud_TCP_Port.Value = config.ReadInteger("Optionen", "StreamingServerPort", Convert.ToInt32(nud_TCP_Port.Value));
+			cb_ss_udrec_log.Checked = config.ReadBoolean("Optionen", "StreamingServerSaveLog", cb_ss_udrec_log.Checked);
+			cb_ss_start.Checked = config.ReadBoolean("Optionen", "StreamingServerStart", cb_ss_start.Checked);
+			tb_RecordFileName.Text = config.ReadString("Optionen", "StreamingServerDateiname", tb_RecordFileName.Text);
+			cb_ss_WriteXml.Checked = config.ReadBoolean("Optionen", "StreamingServerSaveXML", cb_ss_WriteXml.Checked);
+			cb_ss_WriteTxt.Checked = config.ReadBoolean("Optionen", "StreamingServerSaveTXT", cb_ss_WriteTxt.Checked);
+			cb_ss_WriteJpg.Checked = config.ReadBoolean("Optionen", "StreamingServerSaveJPG", cb_ss_WriteJpg.Checked);
+			cb_ss_AddToDB.Checked = config.ReadBoolean("Optionen", "StreamingServerAddToDB", cb_ss_AddToDB.Checked);
+			cb_ss_WriteInfoIdd.Checked = config.ReadBoolean("Optionen", "StreamingServerSaveInfoIdd", cb_ss_WriteInfoIdd.Checked);
+			rb_ss_FormatES.Checked = config.ReadBoolean("Optionen", "StreamingServerRecordES", rb_ss_FormatES.Checked);
+			rb_ss_FormatPES.Checked = config.ReadBoolean("Optionen", "StreamingServerRecordPES", rb_ss_FormatPES.Checked);
+			cb_DateinameBoxKonform.Checked = config.ReadBoolean("Optionen", "DateinameDBoxkonform", cb_DateinameBoxKonform.Checked);
+			tb_Optionen_PfadVLC.Text = config.ReadString("Optionen", "VLC-Pfad", tb_Optionen_PfadVLC.Text);
+			nud_Sofortaufnahme_Timer.Value = config.ReadInteger("Optionen", "SofortaufnahmeTimerLaenge", Convert.ToInt32(nud_Sofortaufnahme_Timer.Value));
+			tb_ftp_user.Text = config.ReadString("Optionen", "FTPUser", tb_ftp_user.Text);
+			tb_ftp_pw.Text = config.ReadString("Optionen", "FTPPasswort", tb_ftp_pw.Text);
 			// An encoded password is decoded; a clear one from an older INI stays as read.
-			try { mainForm.tb_ftp_pw.Text = FileOperation.DecodeString(mainForm.tb_ftp_pw.Text, FileOperation.GetText()); } catch (Exception) { }
+			try { tb_ftp_pw.Text = FileOperation.DecodeString(tb_ftp_pw.Text, FileOperation.GetText()); } catch (Exception) { }
 			// The saved int is cast straight to FormWindowState, so the stored numbers must follow
 			// that enum's values.
-			mainForm.WindowState = (FormWindowState)mainForm.config.ReadInteger("UI", "WindowState", (int)WindowState);
-			Size size = new Size(mainForm.config.ReadInteger("UI", "WindowWidth", Size.Width), mainForm.config.ReadInteger("UI", "WindowHeight", Size.Height));
-			mainForm.Size = size;
+			WindowState = (FormWindowState)config.ReadInteger("UI", "WindowState", (int)WindowState);
+			Size size = new Size(config.ReadInteger("UI", "WindowWidth", Size.Width), config.ReadInteger("UI", "WindowHeight", Size.Height));
+			Size = size;
 			// The location is read into a Size and converted to Point: Width becomes X and Height
 			// becomes Y.
-			size = new Size(mainForm.config.ReadInteger("UI", "WindowLocationX", Location.X), mainForm.config.ReadInteger("UI", "WindowLocationY", Location.Y));
-			mainForm.Location = (Point)size;
+			size = new Size(config.ReadInteger("UI", "WindowLocationX", Location.X), config.ReadInteger("UI", "WindowLocationY", Location.Y));
+			Location = (Point)size;
 			// The splitter position is only restored when the window is not minimized.
-			if (mainForm.WindowState != FormWindowState.Minimized)
+			if (WindowState != FormWindowState.Minimized)
 			{
-				mainForm.sc_ProgrammTab.SplitterDistance = mainForm.config.ReadInteger("UI", "SplitterPosition", sc_ProgrammTab.SplitterDistance);
+				sc_ProgrammTab.SplitterDistance = config.ReadInteger("UI", "SplitterPosition", sc_ProgrammTab.SplitterDistance);
 			}
 			// With no "Extras" entry the maximum file name length is 240.
-			mainForm.Settings.MaxFileNameLength = config.ReadInteger("Extras", "MaxFileNameLength", 240);
-			mainForm = null;
+			Settings.MaxFileNameLength = config.ReadInteger("Extras", "MaxFileNameLength", 240);
 			// Colours are stored as ARGB integers. For example, the default MistyRose is saved as
 			// its ToArgb() value and turned back into a colour with Color.FromArgb.
 			btn_ColorTimerFull.BackColor = Color.FromArgb(config.ReadInteger("Optionen", "TimerFullColor", Color.MistyRose.ToArgb()));
