@@ -233,12 +233,12 @@ namespace u_Grabber
 			lb_RC_Sequence.Items.Clear();
 			// The sequence is stored as one string separated by '|'. Empty pieces from doubled or
 			// trailing separators are skipped; for example "A||B|" gives two entries, A and B.
-			string[] array = config.ReadString("Optionen", "StreamingServerRCSequence", "").Split("|".ToCharArray());
-			foreach (string text in array)
+			string[] rcKeys = config.ReadString("Optionen", "StreamingServerRCSequence", "").Split("|".ToCharArray());
+			foreach (string rcKey in rcKeys)
 			{
-				if (text.Length != 0)
+				if (rcKey.Length != 0)
 				{
-					this.lb_RC_Sequence.Items.Add(text);
+					this.lb_RC_Sequence.Items.Add(rcKey);
 				}
 			}
 			try

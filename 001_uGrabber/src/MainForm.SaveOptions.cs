@@ -218,20 +218,20 @@ namespace u_Grabber
                 }
             }
 
-            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            System.Text.StringBuilder rcSequence = new System.Text.StringBuilder();
 
             // Every item is followed by a separator, so items "A" and "B" give "A|B|" with a
             // trailing bar, and an empty list gives an empty string. A reader splitting on '|'
             // gets a final empty entry.
-            foreach (object loopCtrl in lb_RC_Sequence.Items)
+            foreach (object rcKey in lb_RC_Sequence.Items)
             {
                 //RC-SEQUENCE 
-                text.AppendFormat("{0}|", loopCtrl);
+                rcSequence.AppendFormat("{0}|", rcKey);
             }
 
-            config.Write("Optionen", "StreamingServerRCSequence", text.ToString()); //rc-sequence
+            config.Write("Optionen", "StreamingServerRCSequence", rcSequence.ToString()); //rc-sequence
 
-            text = null;
+            rcSequence = null;
 
             //Passwort energieverschlüsseln
             if (tebx_Energie_Password.Text.Length > 0)
