@@ -155,13 +155,13 @@ namespace u_Grabber
                         LocalWriteLog("Kanal OK");
                     }
 
-                    System.Collections.ArrayList e = null;
+                    System.Collections.ArrayList StreamInfo = null;
 
                     // A known EventID is used directly. Otherwise it is searched in the channel's
                     // EPG list, with a fallback to the currently running programme.
                     if (Convert.ToString(Options.GetValue(6)) != string.Empty)
                     {
-                        e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
+                        StreamInfo = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
                     }
                     else
                     {
@@ -192,7 +192,7 @@ namespace u_Grabber
                                 LocalWriteLog("EventID ermittelt: " + Convert.ToString(Options.GetValue(6)));
                             }
 
-                            e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
+                            StreamInfo = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), Convert.ToString(Options.GetValue(6)));
                             eventidfound = true;
                             break;
                         }
@@ -206,7 +206,7 @@ namespace u_Grabber
                             }
 
                             My.MyProject.Forms.MainForm.FileOperation.WaitM(50);
-                            e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), null);
+                            StreamInfo = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(Convert.ToString(Options.GetValue(4)), null);
                         }
                     }
 
@@ -230,21 +230,21 @@ namespace u_Grabber
                     }
 
                     RecordInfo.Kanal = Convert.ToString(Options.GetValue(3));
-                    RecordInfo.VideoPid = Convert.ToString(e[0]).Replace("VideoPid:", "");
-                    RecordInfo.PMTPid = Convert.ToString(e[1]).Replace("PMTPid:", "");
+                    RecordInfo.VideoPid = Convert.ToString(StreamInfo[0]).Replace("VideoPid:", "");
+                    RecordInfo.PMTPid = Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "");
                     // The stream info list is positional: 0 video PID, 1 PMT PID, 4 title, 5
                     // info1, 6 info2, 16 audio track count, and from index 17 on one "name:pid"
                     // entry per audio track. The array is sized from the count, and the loop below
                     // fills it from every entry after index 16, so the two must agree.
-                    RecordInfo.AudioPids = new string[Conversions.ToInteger(Convert.ToString(e[16]).Replace("AudioAnzahl:", ""))];
+                    RecordInfo.AudioPids = new string[Conversions.ToInteger(Convert.ToString(StreamInfo[16]).Replace("AudioAnzahl:", ""))];
 
 
                     int j = 17;
-                    int loopTo = e.Count - 1;
+                    int loopTo = StreamInfo.Count - 1;
                     for (int i = j; i <= loopTo; i++)
-                        RecordInfo.AudioPids[i - 17] = Convert.ToString(e[i]).Split(':')[1];
+                        RecordInfo.AudioPids[i - 17] = Convert.ToString(StreamInfo[i]).Split(':')[1];
 
-                    RecordInfo.Info1 = Convert.ToString(e[5]).Replace("EPG-Info1:", "");
+                    RecordInfo.Info1 = Convert.ToString(StreamInfo[5]).Replace("EPG-Info1:", "");
 
                     DateTime rStart = DateTime.Now;
 
@@ -384,13 +384,13 @@ namespace u_Grabber
                         LocalWriteLog("udrec: |" + Options.GetValue(4) + "|--SendungInformation--");
                     }
 
-                    int loopTo2 = e.Count - 1;
+                    int loopTo2 = StreamInfo.Count - 1;
                     for (int i = 0; i <= loopTo2; i++)
                     {
                         LocalWriteLog = WriteLogEvent;
                         if ((LocalWriteLog != null))
                         {
-                            LocalWriteLog("udrec: |" + Options.GetValue(4) + "|" + e[i]);
+                            LocalWriteLog("udrec: |" + Options.GetValue(4) + "|" + StreamInfo[i]);
                         }
                     }
 
@@ -455,9 +455,9 @@ namespace u_Grabber
                             // In TS mode the PMT PID and PID 0 (the PAT) are also requested, so
                             // the recorded transport stream carries its own program tables. This
                             // only happens when a PMT PID is known and Options[33] is "True".
-                            if (Conversions.ToBoolean(Operators.AndObject(Conversion.Val(Convert.ToString(e[1]).Replace("PMTPid:", "")) > 0, Operators.CompareObjectEqual(Options.GetValue(33), "True", false))))
+                            if (Conversions.ToBoolean(Operators.AndObject(Conversion.Val(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")) > 0, Operators.CompareObjectEqual(Options.GetValue(33), "True", false))))
                             {
-                                MyParams.AppendFormat(" -ap {0}", GetHex(Convert.ToString(e[1]).Replace("PMTPid:", "")));
+                                MyParams.AppendFormat(" -ap {0}", GetHex(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")));
                                 MyParams.AppendFormat(" -ap {0}", "0");
                             }
 
@@ -514,7 +514,7 @@ namespace u_Grabber
                     // name including the suffix.
                     if (Conversions.ToBoolean(Operators.CompareObjectEqual(Options.GetValue(19), "True", false)))
                     {
-                        My.MyProject.Forms.MainForm.AddInfoToDatabase(e, rStart, Dauer, RecordInfo.FileName);
+                        My.MyProject.Forms.MainForm.AddInfoToDatabase(StreamInfo, rStart, Dauer, RecordInfo.FileName);
                     }
 
                     // EPG side files are written only if text/image (21) or XML (22) is requested
@@ -526,9 +526,9 @@ namespace u_Grabber
                             System.IO.StreamWriter sw = new System.IO.StreamWriter(RecordInfo.FileName + ".txt", false, System.Text.Encoding.Default);
                             try
                             {
-                                sw.WriteLine(Convert.ToString(e[4]).Replace("EPG-Titel:", ""));
-                                sw.WriteLine(Convert.ToString(e[5]).Replace("EPG-Info1:", ""));
-                                sw.WriteLine(Convert.ToString(e[6]).Replace("EPG-Info2:", ""));
+                                sw.WriteLine(Convert.ToString(StreamInfo[4]).Replace("EPG-Titel:", ""));
+                                sw.WriteLine(Convert.ToString(StreamInfo[5]).Replace("EPG-Info1:", ""));
+                                sw.WriteLine(Convert.ToString(StreamInfo[6]).Replace("EPG-Info2:", ""));
                                 sw.Flush();
                                 // Close runs here and again in finally. A second Close on a
                                 // StreamWriter does nothing, so the finally only matters when
@@ -561,9 +561,9 @@ namespace u_Grabber
                                 StringBuilder sb = new StringBuilder();
                                 try
                                 {
-                                    sb.AppendLine(Convert.ToString(e[4]).Replace("EPG-Titel:", ""));
-                                    sb.AppendLine(Convert.ToString(e[5]).Replace("EPG-Info1:", ""));
-                                    sb.AppendLine(Convert.ToString(e[6]).Replace("EPG-Info2:", ""));
+                                    sb.AppendLine(Convert.ToString(StreamInfo[4]).Replace("EPG-Titel:", ""));
+                                    sb.AppendLine(Convert.ToString(StreamInfo[5]).Replace("EPG-Info1:", ""));
+                                    sb.AppendLine(Convert.ToString(StreamInfo[6]).Replace("EPG-Info2:", ""));
 
                                     img = CreateBitmapImage(sb.ToString(), 1024, 576, 10);
                                     // The image is written next to the recording with the same
@@ -595,7 +595,7 @@ namespace u_Grabber
                         {
                             // The last argument tells CreateEPGXML whether the wget path is in
                             // use.
-                            My.MyProject.Forms.MainForm.FileOperation.CreateEPGXML(e, RecordInfo.FileName + ".xml", Dauer.ToString(), !UseUdrec);
+                            My.MyProject.Forms.MainForm.FileOperation.CreateEPGXML(StreamInfo, RecordInfo.FileName + ".xml", Dauer.ToString(), !UseUdrec);
                             LocalWriteLog = WriteLogEvent;
                             if ((LocalWriteLog != null))
                             {
@@ -626,7 +626,7 @@ namespace u_Grabber
             System.Xml.XmlTextReader XmlReader = new System.Xml.XmlTextReader(new System.IO.StringReader(RecordXML.Replace("\0", "").Replace("\x5", "")));
             string EPGChannelID = string.Empty;
             string EventID = string.Empty;
-            System.Collections.ArrayList e = new System.Collections.ArrayList();
+            System.Collections.ArrayList StreamInfo = new System.Collections.ArrayList();
 
             try
             {
@@ -723,7 +723,7 @@ namespace u_Grabber
                 // The reader is closed before any file work, and stream info is requested for the
                 // box that sent the request.
                 XmlReader.Close();
-                e = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(RemoteIP, EventID);
+                StreamInfo = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(RemoteIP, EventID);
                 RecordFolder Folder = GetRecordFolder(My.MyProject.Forms.MainForm.tb_udrec_Optionen_Folder.Text, My.MyProject.Forms.MainForm.tb_udrec_Optionen_FolderFB.Text);
 
                 if ((Folder.IsAvaiable == false))
@@ -855,13 +855,13 @@ namespace u_Grabber
                 }
 
                 int j = 0;
-                int loopTo1 = e.Count - 1;
+                int loopTo1 = StreamInfo.Count - 1;
                 for (int n = j; n <= loopTo1; n++)
                 {
                     WriteLog = WriteLogEvent;
                     if ((WriteLog != null))
                     {
-                        WriteLog(Conversions.ToString(Operators.ConcatenateObject("udrec: |" + RemoteIP + "|", e[n])));
+                        WriteLog(Conversions.ToString(Operators.ConcatenateObject("udrec: |" + RemoteIP + "|", StreamInfo[n])));
                     }
                 }
 
@@ -919,9 +919,9 @@ namespace u_Grabber
 
                 // The PMT and PAT PIDs are added only for SPTS playback, mirroring the TS case of
                 // the timer recording.
-                if (Conversion.Val(Convert.ToString(e[1]).Replace("PMTPid:", "")) > 0 & playBackMode == BoxOption.PlayBackMode.spts)
+                if (Conversion.Val(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")) > 0 & playBackMode == BoxOption.PlayBackMode.spts)
                 {
-                    MyParams.AppendFormat(" -ap {0}", GetHex(Convert.ToString(e[1]).Replace("PMTPid:", "")));
+                    MyParams.AppendFormat(" -ap {0}", GetHex(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")));
                     MyParams.AppendFormat(" -ap {0}", "0");
                 }
 
@@ -1031,10 +1031,10 @@ namespace u_Grabber
                         // Entries 4 to 6 of the stream info are replaced with the values from the
                         // XML before the database write, so the stored EPG text matches the
                         // streamed programme.
-                        e[4] = "EPG-Titel:" + StreamingServerInfo.Titel;
-                        e[5] = "EPG-Info1:" + StreamingServerInfo.Info1;
-                        e[6] = "EPG-Info2:" + StreamingServerInfo.Info2;
-                        My.MyProject.Forms.MainForm.AddInfoToDatabase(e, System.DateTime.Now, 0, StreamingServerInfo.FileName);
+                        StreamInfo[4] = "EPG-Titel:" + StreamingServerInfo.Titel;
+                        StreamInfo[5] = "EPG-Info1:" + StreamingServerInfo.Info1;
+                        StreamInfo[6] = "EPG-Info2:" + StreamingServerInfo.Info2;
+                        My.MyProject.Forms.MainForm.AddInfoToDatabase(StreamInfo, System.DateTime.Now, 0, StreamingServerInfo.FileName);
                     }
                 }
                 catch (Exception excep)
