@@ -239,9 +239,7 @@ namespace u_Grabber
                     RecordInfo.AudioPids = new string[Conversions.ToInteger(Convert.ToString(StreamInfo[16]).Replace("AudioAnzahl:", ""))];
 
 
-                    int j = 17;
-                    int loopTo = StreamInfo.Count - 1;
-                    for (int i = j; i <= loopTo; i++)
+                    for (int i = 17; i < StreamInfo.Count; i++)
                         RecordInfo.AudioPids[i - 17] = Convert.ToString(StreamInfo[i]).Split(':')[1];
 
                     RecordInfo.Info1 = Convert.ToString(StreamInfo[5]).Replace("EPG-Info1:", "");
@@ -343,9 +341,7 @@ namespace u_Grabber
                         LocalWriteLog("udrec: |" + Options.GetValue(4) + "|VideoPID:       " + RecordInfo.VideoPid);
                     }
 
-                    int k = 0;
-                    int loopTo1 = unchecked(RecordInfo.AudioPids.Length - 1);
-                    for (int i = k; i <= loopTo1; i++)
+                    for (int i = 0; i < RecordInfo.AudioPids.Length; i++)
                     {
                         LocalWriteLog = WriteLogEvent;
                         if ((LocalWriteLog != null))
@@ -384,8 +380,7 @@ namespace u_Grabber
                         LocalWriteLog("udrec: |" + Options.GetValue(4) + "|--SendungInformation--");
                     }
 
-                    int loopTo2 = StreamInfo.Count - 1;
-                    for (int i = 0; i <= loopTo2; i++)
+                    for (int i = 0; i < StreamInfo.Count; i++)
                     {
                         LocalWriteLog = WriteLogEvent;
                         if ((LocalWriteLog != null))
@@ -437,9 +432,7 @@ namespace u_Grabber
                             MyParams.AppendFormat(" -vp {0}", GetHex(RecordInfo.VideoPid));
                         }
 
-                        int l = 0;
-                        int loopTo3 = unchecked(RecordInfo.AudioPids.Length - 1);
-                        for (int i = l; i <= loopTo3; i++)
+                        for (int i = 0; i < RecordInfo.AudioPids.Length; i++)
                         {
                             // Audio track i is selected by the flag at Options[29 + i]. Indices 32
                             // and 33 are also read below as the teletext and PMT flags, so a
@@ -495,9 +488,7 @@ namespace u_Grabber
 
                         }
 
-                        int m = 0;
-                        int loopTo4 = unchecked(RecordInfo.AudioPids.Length - 1);
-                        for (int i = m; i <= loopTo4; i++)
+                        for (int i = 0; i < RecordInfo.AudioPids.Length; i++)
                         {
                             if (Conversions.ToBoolean(Operators.CompareObjectEqual(Options.GetValue(29 + i), "True", false)))
                             {
@@ -819,9 +810,7 @@ namespace u_Grabber
                     WriteLog("udrec: |" + RemoteIP + "|VideoPID:       " + StreamingServerInfo.VideoPid);
                 }
 
-                int i = 0;
-                int loopTo = unchecked(StreamingServerInfo.AudioPids.Length - 1);
-                for (int n = i; n <= loopTo; n++)
+                for (int n = 0; n < StreamingServerInfo.AudioPids.Length; n++)
                 {
                     WriteLog = WriteLogEvent;
                     if ((WriteLog != null))
@@ -854,9 +843,7 @@ namespace u_Grabber
                     WriteLog("udrec: |" + RemoteIP + "|--SendungInformation--");
                 }
 
-                int j = 0;
-                int loopTo1 = StreamInfo.Count - 1;
-                for (int n = j; n <= loopTo1; n++)
+                for (int n = 0; n < StreamInfo.Count; n++)
                 {
                     WriteLog = WriteLogEvent;
                     if ((WriteLog != null))
@@ -910,9 +897,7 @@ namespace u_Grabber
                 MyParams.Append(" -gtc");
                 // Every audio PID from the XML is recorded, with no per-track selection.
                 MyParams.AppendFormat(" -vp {0}", GetHex(StreamingServerInfo.VideoPid));
-                int l = 0;
-                int loopTo2 = unchecked(StreamingServerInfo.AudioPids.Length - 1);
-                for (int n = l; n <= loopTo2; n++)
+                for (int n = 0; n < StreamingServerInfo.AudioPids.Length; n++)
                 {
                     MyParams.AppendFormat(" -ap {0}", GetHex(StreamingServerInfo.AudioPids[n]));
                 }
