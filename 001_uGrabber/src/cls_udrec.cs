@@ -451,7 +451,7 @@ namespace u_Grabber
                             if (Conversions.ToBoolean(Operators.AndObject(Conversion.Val(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")) > 0, Operators.CompareObjectEqual(Options.GetValue(33), "True", false))))
                             {
                                 MyParams.AppendFormat(" -ap {0}", GetHex(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")));
-                                MyParams.AppendFormat(" -ap {0}", "0");
+                                MyParams.AppendFormat(" -ap {0}", clsHTTPD.StreamInfo.PATPid);
                             }
 
 
@@ -907,7 +907,7 @@ namespace u_Grabber
                 if (Conversion.Val(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")) > 0 & playBackMode == BoxOption.PlayBackMode.spts)
                 {
                     MyParams.AppendFormat(" -ap {0}", GetHex(Convert.ToString(StreamInfo[1]).Replace("PMTPid:", "")));
-                    MyParams.AppendFormat(" -ap {0}", "0");
+                    MyParams.AppendFormat(" -ap {0}", clsHTTPD.StreamInfo.PATPid);
                 }
 
                 MyParams.AppendFormat(" -o {0}", "\"" + StreamingServerInfo.FileName + "\"");
@@ -1049,8 +1049,7 @@ namespace u_Grabber
             // Conversion.Val parses the leading number of the string, giving 0 for non-numeric
             // text. The result is lowercase hex with no prefix. For example, "255" gives "ff" and
             // "4096" gives "1000".
-            string hex = Convert.ToString(Convert.ToUInt32(Conversion.Val(dec)), 16);
-            return hex;
+            return Convert.ToString(Convert.ToUInt32(Conversion.Val(dec)), 16);
         }
 
         /// <summary>
@@ -1165,18 +1164,16 @@ namespace u_Grabber
         public System.Drawing.Bitmap CreateBitmapImage(string sImageText, int width = 720, int Height = 576, int Margin = 10)
         {
             System.Drawing.Bitmap objBmpImage = new System.Drawing.Bitmap(1, 1);
-            int intWidth = width;
-            int intHeight = Height;
             System.Drawing.Font objFont = new System.Drawing.Font("Arial", 28, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
 
             // Scales the 1x1 seed bitmap to the requested size. The text is wrapped inside the
             // margin, so 1024x576 with margin 10 gives a 1004x556 text area.
-            objBmpImage = new System.Drawing.Bitmap(objBmpImage, new System.Drawing.Size(intWidth, intHeight));
+            objBmpImage = new System.Drawing.Bitmap(objBmpImage, new System.Drawing.Size(width, Height));
             System.Drawing.Graphics objGraphics = System.Drawing.Graphics.FromImage(objBmpImage);
             objGraphics.Clear(System.Drawing.Color.DarkSlateBlue);
             objGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             objGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-            objGraphics.DrawString(sImageText, objFont, new System.Drawing.SolidBrush(System.Drawing.Color.AntiqueWhite), new System.Drawing.RectangleF(Margin, Margin, intWidth - Margin * 2, intHeight - Margin * 2), System.Drawing.StringFormat.GenericDefault);
+            objGraphics.DrawString(sImageText, objFont, new System.Drawing.SolidBrush(System.Drawing.Color.AntiqueWhite), new System.Drawing.RectangleF(Margin, Margin, width - Margin * 2, Height - Margin * 2), System.Drawing.StringFormat.GenericDefault);
             objGraphics.Flush();
 
             // The caller owns the returned bitmap and disposes it.
