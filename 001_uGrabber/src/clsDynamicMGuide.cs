@@ -301,7 +301,6 @@ namespace u_Grabber
                                 catch (Exception ex)
                                 {
                                     ProjectData.SetProjectError(ex);
-                                    Exception doExcep = ex;
                                     ProjectData.ClearProjectError();
                                 }
                             }
@@ -330,9 +329,7 @@ namespace u_Grabber
                         // rows.
                         string X1 = GetHTTPFile(Y, 500).Replace("[", "").Replace("]", "");
                         string[] X1_Split = X1.Split(',');
-                        int i = 0;
-                        int loopTo = checked(X1_Split.Length - 2);
-                        for (int i2 = i; i2 <= loopTo; i2 = checked(i2 + 2))
+                        for (int i2 = 0; i2 <= X1_Split.Length - 2; i2 = checked(i2 + 2))
                         {
                             DataRow newRow = dt_Genre.NewRow();
                             newRow["Code"] = X1_Split[i2];
@@ -353,9 +350,7 @@ namespace u_Grabber
                     {
                         string X1 = GetHTTPFile(Y, 500).Replace("[", "").Replace("]", "");
                         string[] X1_Split = X1.Split(',');
-                        int i = 0;
-                        int loopTo1 = checked(X1_Split.Length - 2);
-                        for (int i2 = i; i2 <= loopTo1; i2 = checked(i2 + 2))
+                        for (int i2 = 0; i2 <= X1_Split.Length - 2; i2 = checked(i2 + 2))
                         {
                             DataRow newRow = dt_Darsteller.NewRow();
                             newRow["Code"] = X1_Split[i2];
@@ -397,9 +392,7 @@ namespace u_Grabber
 
             xmlDoc = null;
             strDownload = null;
-            // The new table is replaced at once by dt; subscribers get the same instance that
-            // DTMovieGuide now returns.
-            m_DTMovieGuide = new DataTable();
+            // Subscribers get the same instance that DTMovieGuide now returns.
             m_DTMovieGuide = dt;
             DataChangedEventHandler dataChangedHandler = DataChangedEvent;
             if (dataChangedHandler != null) dataChangedHandler(dt);
@@ -434,7 +427,7 @@ namespace u_Grabber
                 }
             }
 
-            Regex dataRegEx = new Regex(m_DataPattern.ToString(), RegexOptions.Multiline | RegexOptions.Compiled);
+            Regex dataRegEx = new Regex(m_DataPattern, RegexOptions.Multiline | RegexOptions.Compiled);
             string strDownload = GetHTTPFile(Url, 500);
             if (Operators.CompareString(strDownload, string.Empty, false) == 0)
             {
@@ -484,14 +477,10 @@ namespace u_Grabber
                         string[] X2_Split = X2.Split('|');
                         StringBuilder sbDarsteller = new StringBuilder();
                         StringBuilder sbRegie = new StringBuilder();
-                        int i = 0;
-                        int loopTo = checked(X2_Split.Length - 1);
-                        for (int i2 = i; i2 <= loopTo; i2 = checked(i2 + 1))
+                        for (int i2 = 0; i2 < X2_Split.Length; i2 = checked(i2 + 1))
                         {
                             string[] X3_Split = X2_Split[i2].Split(',');
-                            int j = 0;
-                            int loopTo1 = checked(X3_Split.Length - 1);
-                            for (int j2 = j; j2 <= loopTo1; j2 = checked(j2 + 3))
+                            for (int j2 = 0; j2 < X3_Split.Length; j2 = checked(j2 + 3))
                             {
                                 // The code of the "Darsteller" role is looked up by its text in
                                 // the roles table, so the index must supply that label for cast to
@@ -532,7 +521,6 @@ namespace u_Grabber
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        Exception doExcep = ex;
                         ProjectData.ClearProjectError();
                         // An error in the cast or genre part abandons the rest of this listing;
                         // rows already added stay, including the one with no cast.
@@ -579,7 +567,6 @@ namespace u_Grabber
             catch (TimeoutException ex)
             {
                 ProjectData.SetProjectError(ex);
-                TimeoutException timeEx = ex;
                 WriteLogEventHandler logHandler = WriteLogEvent;
                 if (logHandler != null) logHandler(string.Format("GetHTTPFile: TimeOut bei Anfrage von {0}", request.RequestUri.Host));
                 if (ShowDebugLog)
@@ -594,9 +581,8 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception doExcep = ex;
                 WriteLogEventHandler logHandler = WriteLogEvent;
-                if (logHandler != null) logHandler(string.Format("Fehler bei Zugriff auf: {0}, Meldung: {1}", request.RequestUri.Host, RuntimeHelpers.GetObjectValue(Interaction.IIf(ShowDebugLog, doExcep.Message + "\n" + doExcep.StackTrace, doExcep.Message))));
+                if (logHandler != null) logHandler(string.Format("Fehler bei Zugriff auf: {0}, Meldung: {1}", request.RequestUri.Host, RuntimeHelpers.GetObjectValue(Interaction.IIf(ShowDebugLog, ex.Message + "\n" + ex.StackTrace, ex.Message))));
                 if (ShowDebugLog)
                 {
                     logHandler = WriteLogEvent;
@@ -616,8 +602,7 @@ namespace u_Grabber
         private string GetStringFromUTF8(string strUTF8)
         {
             string encoded = Convert.ToBase64String(Encoding.Default.GetBytes(strUTF8));
-            string decoded = Encoding.UTF8.GetString(Convert.FromBase64String(encoded));
-            return decoded;
+            return Encoding.UTF8.GetString(Convert.FromBase64String(encoded));
         }
 
     }
