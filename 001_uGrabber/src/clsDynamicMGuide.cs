@@ -269,9 +269,9 @@ namespace u_Grabber
                 }
             }
 
-            foreach (DownloadItem X in DLList)
+            foreach (DownloadItem Item in DLList)
             {
-                strDownload = GetHTTPFile(X.StrDownload, 500);
+                strDownload = GetHTTPFile(Item.StrDownload, 500);
                 if (Operators.CompareString(strDownload, string.Empty, false) != 0)
                 {
                     xmlDoc = new XmlDocument();
@@ -293,7 +293,7 @@ namespace u_Grabber
                                             // skipped by the catch below.
                                             if (xItem3.HasAttributes && Operators.CompareString(xItem3.Attributes["type"].Value, "application/x-shockwave-flash", false) == 0)
                                             {
-                                                X.StrDownloadList.Add(xItem3.Attributes["url"].Value);
+                                                Item.StrDownloadList.Add(xItem3.Attributes["url"].Value);
                                             }
                                         }
                                     }
@@ -311,72 +311,72 @@ namespace u_Grabber
 
             // Genre and role code tables must be filled before any channel listing is parsed,
             // since AddEPG looks codes up in them.
-            foreach (DownloadItem X in DLList)
+            foreach (DownloadItem Item in DLList)
             {
-                if (Operators.CompareString(X.StrSender, "-Genre-", false) == 0)
+                if (Operators.CompareString(Item.StrSender, "-Genre-", false) == 0)
                 {
                     if (ShowDebugLog)
                     {
                         WriteLogEventHandler logHandler = WriteLogEvent;
-                        if (logHandler != null) logHandler("DynMovieGuide: Download von " + X.StrSender + ": " + X.StrDownload);
+                        if (logHandler != null) logHandler("DynMovieGuide: Download von " + Item.StrSender + ": " + Item.StrDownload);
                     }
 
-                    foreach (string Y in X.StrDownloadList)
+                    foreach (string Url in Item.StrDownloadList)
                     {
                         // The payload is a flat list of code and text pairs once brackets are
                         // removed. For example [1,"Krimi",2,"Drama"] gives rows 1/Krimi and
                         // 2/Drama. Only whole pairs are read, so a failed download ("") gives no
                         // rows.
-                        string X1 = GetHTTPFile(Y, 500).Replace("[", "").Replace("]", "");
-                        string[] X1_Split = X1.Split(',');
-                        for (int i2 = 0; i2 <= X1_Split.Length - 2; i2 = checked(i2 + 2))
+                        string CodeList = GetHTTPFile(Url, 500).Replace("[", "").Replace("]", "");
+                        string[] CodeFields = CodeList.Split(',');
+                        for (int i2 = 0; i2 <= CodeFields.Length - 2; i2 = checked(i2 + 2))
                         {
                             DataRow newRow = dt_Genre.NewRow();
-                            newRow["Code"] = X1_Split[i2];
-                            newRow["Text"] = X1_Split[checked(i2 + 1)].Replace("\"", "");
+                            newRow["Code"] = CodeFields[i2];
+                            newRow["Text"] = CodeFields[checked(i2 + 1)].Replace("\"", "");
                             dt_Genre.Rows.Add(newRow);
                         }
                     }
                 }
-                else if (Operators.CompareString(X.StrSender, "-Darsteller-", false) == 0)
+                else if (Operators.CompareString(Item.StrSender, "-Darsteller-", false) == 0)
                 {
                     if (ShowDebugLog)
                     {
                         WriteLogEventHandler logHandler = WriteLogEvent;
-                        if (logHandler != null) logHandler("DynMovieGuide: Download von " + X.StrSender + ": " + X.StrDownload);
+                        if (logHandler != null) logHandler("DynMovieGuide: Download von " + Item.StrSender + ": " + Item.StrDownload);
                     }
 
-                    foreach (string Y in X.StrDownloadList)
+                    foreach (string Url in Item.StrDownloadList)
                     {
-                        string X1 = GetHTTPFile(Y, 500).Replace("[", "").Replace("]", "");
-                        string[] X1_Split = X1.Split(',');
-                        for (int i2 = 0; i2 <= X1_Split.Length - 2; i2 = checked(i2 + 2))
+                        string CodeList = GetHTTPFile(Url, 500).Replace("[", "").Replace("]", "");
+                        string[] CodeFields = CodeList.Split(',');
+                        for (int i2 = 0; i2 <= CodeFields.Length - 2; i2 = checked(i2 + 2))
                         {
                             DataRow newRow = dt_Darsteller.NewRow();
-                            newRow["Code"] = X1_Split[i2];
-                            newRow["Text"] = X1_Split[checked(i2 + 1)].Replace("\"", "");
+                            newRow["Code"] = CodeFields[i2];
+                            newRow["Text"] = CodeFields[checked(i2 + 1)].Replace("\"", "");
                             dt_Darsteller.Rows.Add(newRow);
                         }
                     }
                 }
             }
 
-            foreach (DownloadItem X in DLList)
+            foreach (DownloadItem Item in DLList)
             {
                 // DoNotImport holds sender titles exactly as given in the index.
-                if (!m_DoNotImport.Contains(X.StrSender))
+                if (!m_DoNotImport.Contains(Item.StrSender))
                 {
-                    if (!(Operators.CompareString(X.StrSender, "-Darsteller-", false) == 0 | Operators.CompareString(X.StrSender, "-Genre-", false) == 0))
+                    if (!(Operators.CompareString(Item.StrSender, "-Darsteller-", false) == 0 | Operators.CompareString(Item.StrSender, "-Genre-", false) == 0))
                     {
                         if (ShowDebugLog)
                         {
                             WriteLogEventHandler logHandler = WriteLogEvent;
-                            if (logHandler != null) logHandler("DynMovieGuide: Download von " + X.StrSender + ": " + X.StrDownload);
+                            if (logHandler != null) logHandler("DynMovieGuide: Download von " + Item.StrSender + ": " + Item.StrDownload);
                         }
 
-                        foreach (string Y in X.StrDownloadList)
+                        foreach (string Url in Item.StrDownloadList)
                         {
-                            AddEPG(Y, X.StrSender);
+                            AddEPG(Url, Item.StrSender);
                         }
                     }
                 }
@@ -385,7 +385,7 @@ namespace u_Grabber
                     if (ShowDebugLog)
                     {
                         WriteLogEventHandler logHandler = WriteLogEvent;
-                        if (logHandler != null) logHandler("DynMovieGuide: Überspringe " + X.StrSender);
+                        if (logHandler != null) logHandler("DynMovieGuide: Überspringe " + Item.StrSender);
                     }
                 }
             }
@@ -437,36 +437,36 @@ namespace u_Grabber
                 MatchCollection dataMatch = dataRegEx.Matches(strDownload);
                 foreach (Match Match in dataMatch)
                 {
-                    // Row count is read straight after Add so count addresses the row just added.
+                    // Row count is read straight after Add so RowIndex addresses the row just added.
                     dt.Rows.Add(dt.NewRow());
-                    int count = checked(dt.Rows.Count - 1);
-                    dt.Rows[count]["Sender"] = Sender;
-                    dt.Rows[count]["Titel"] = Match.Groups["Titel"].Value;
-                    dt.Rows[count]["ID"] = Match.Groups["ID"].Value;
+                    int RowIndex = checked(dt.Rows.Count - 1);
+                    dt.Rows[RowIndex]["Sender"] = Sender;
+                    dt.Rows[RowIndex]["Titel"] = Match.Groups["Titel"].Value;
+                    dt.Rows[RowIndex]["ID"] = Match.Groups["ID"].Value;
                     // Start minutes are counted in UTC from the base date and converted to local
                     // time. For example 1500 minutes from 1 January gives 2 January 01:00 UTC.
-                    dt.Rows[count]["Start"] = DateTime.SpecifyKind(Year1Jan.AddMinutes((double)Conversions.ToInteger(Match.Groups["Startminuten"].Value)), DateTimeKind.Utc).ToLocalTime();
-                    dt.Rows[count]["Land"] = Match.Groups["Land"].Value;
+                    dt.Rows[RowIndex]["Start"] = DateTime.SpecifyKind(Year1Jan.AddMinutes((double)Conversions.ToInteger(Match.Groups["Startminuten"].Value)), DateTimeKind.Utc).ToLocalTime();
+                    dt.Rows[RowIndex]["Land"] = Match.Groups["Land"].Value;
 
                     if (Match.Groups["Inhalt"].Value.Replace("\\", "").Length > 0)
                     {
-                        dt.Rows[count]["Inhalt"] = Match.Groups["Inhalt"].Value.Replace("\\", "");
+                        dt.Rows[RowIndex]["Inhalt"] = Match.Groups["Inhalt"].Value.Replace("\\", "");
                     }
                     else if (m_AllEPG)
                     {
                         DataRow[] Rows = dt.Select("Sender = '" + Sender.Replace("'", "''") + "' AND ID = '" + Match.Groups["ID"].Value.Replace("'", "''") + "' AND Inhalt <> ''");
                         if (Rows.Length > 0)
                         {
-                            dt.Rows[count]["Inhalt"] = Rows[0]["Inhalt"];
+                            dt.Rows[RowIndex]["Inhalt"] = Rows[0]["Inhalt"];
                         }
                     }
-                    dt.Rows[count]["FSK"] = Match.Groups["FSK"].Value;
-                    dt.Rows[count]["Genre"] = Match.Groups["Genre"].Value;
-                    dt.Rows[count]["OriginalTitel"] = Match.Groups["OriginalTitel"].Value;
-                    dt.Rows[count]["Land"] = Match.Groups["Land"].Value;
-                    dt.Rows[count]["Jahr"] = Match.Groups["Jahr"].Value;
-                    dt.Rows[count]["Laenge"] = Match.Groups["Laenge"].Value;
-                    dt.Rows[count]["Laufzeit"] = Match.Groups["Laufzeit"].Value;
+                    dt.Rows[RowIndex]["FSK"] = Match.Groups["FSK"].Value;
+                    dt.Rows[RowIndex]["Genre"] = Match.Groups["Genre"].Value;
+                    dt.Rows[RowIndex]["OriginalTitel"] = Match.Groups["OriginalTitel"].Value;
+                    dt.Rows[RowIndex]["Land"] = Match.Groups["Land"].Value;
+                    dt.Rows[RowIndex]["Jahr"] = Match.Groups["Jahr"].Value;
+                    dt.Rows[RowIndex]["Laenge"] = Match.Groups["Laenge"].Value;
+                    dt.Rows[RowIndex]["Laufzeit"] = Match.Groups["Laufzeit"].Value;
 
                     try
                     {
@@ -507,15 +507,15 @@ namespace u_Grabber
                             }
                         }
 
-                        dt.Rows[count]["Darsteller"] = sbDarsteller.ToString().TrimEnd(',', ' ');
-                        dt.Rows[count]["Regie"] = sbRegie.ToString().TrimEnd(',', ' ');
+                        dt.Rows[RowIndex]["Darsteller"] = sbDarsteller.ToString().TrimEnd(',', ' ');
+                        dt.Rows[RowIndex]["Regie"] = sbRegie.ToString().TrimEnd(',', ' ');
 
                         // When the genre code is not found, the raw code from the listing stays in
                         // the Genre column.
                         DataRow[] genreRows = dt_Genre.Select("Code = '" + Match.Groups["Genre"].Value.Replace("'", "''") + "'");
                         if (genreRows.Length > 0)
                         {
-                            dt.Rows[count]["Genre"] = genreRows[0]["Text"];
+                            dt.Rows[RowIndex]["Genre"] = genreRows[0]["Text"];
                         }
                     }
                     catch (Exception ex)
