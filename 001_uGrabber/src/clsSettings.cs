@@ -116,10 +116,6 @@ namespace u_Grabber
         public DataTable CreateEPGDataTable()
         {
             DataTable EPG = new DataTable("EPG");
-            DateTime StartZeit = DateTime.Now;
-
-            DateTime EndZeit = DateTime.Now;
-
             EPG.Columns.Add("EPGID", System.Type.GetType("System.String"));
             EPG.Columns.Add("StartZeitString", System.Type.GetType("System.String"));
             EPG.Columns.Add("StartZeit", System.Type.GetType("System.DateTime"));
@@ -168,16 +164,16 @@ namespace u_Grabber
                     {
                         EPG.Rows.Add(EPG.NewRow());
                         // The row just added is always the last, so its index is Count - 1.
-                        int e = EPG.Rows.Count - 1;
-                        EPG.Rows[e][0] = m.Groups["epg"].Value;
+                        int RowIndex = EPG.Rows.Count - 1;
+                        EPG.Rows[RowIndex][0] = m.Groups["epg"].Value;
                         // Day and weekday names follow the current culture.
-                        EPG.Rows[e][1] = Strings.Format(StartZeit, "dd.MM.(ddd) HH:mm");
-                        EPG.Rows[e][2] = StartZeit;
-                        EPG.Rows[e][3] = StartZeit.Date;
-                        EPG.Rows[e][4] = EndZeit;
-                        EPG.Rows[e][5] = GetMinutesFromTimeDiff(StartZeit, EndZeit);
-                        EPG.Rows[e][6] = m.Groups["Titel"].Value;
-                        EPG.Rows[e][7] = Strings.Format(StartZeit, "dddd");
+                        EPG.Rows[RowIndex][1] = Strings.Format(StartZeit, "dd.MM.(ddd) HH:mm");
+                        EPG.Rows[RowIndex][2] = StartZeit;
+                        EPG.Rows[RowIndex][3] = StartZeit.Date;
+                        EPG.Rows[RowIndex][4] = EndZeit;
+                        EPG.Rows[RowIndex][5] = GetMinutesFromTimeDiff(StartZeit, EndZeit);
+                        EPG.Rows[RowIndex][6] = m.Groups["Titel"].Value;
+                        EPG.Rows[RowIndex][7] = Strings.Format(StartZeit, "dddd");
                     }
                 }
             }
@@ -304,8 +300,7 @@ namespace u_Grabber
             TimeSpan diff;
             diff = EndDatum - StartDatum;
             // Whole minutes, days included: 25 h gives 1500. Seconds are cut off.
-            int minuten = (int)diff.TotalMinutes;
-            return minuten;
+            return (int)diff.TotalMinutes;
         }
 
         public string GetValidFileName(string FileName)
@@ -361,17 +356,17 @@ namespace u_Grabber
                 FileName = FileName.Replace(Conversions.ToString(ign), "");
             }
             // Ersetzte leere Ordnernamen
-            string sTmp2 = string.Empty;
+            string Pfad = string.Empty;
             // Drops path parts that are empty or only spaces, and trims spaces from the rest, so
             // no blank folder names are left.
             foreach (var s in FileName.Split('\\'))
             {
                 if (s.Replace(" ", "").Length > 0)
                 {
-                    sTmp2 = sTmp2 + @"\" + s.Trim(' ');
+                    Pfad = Pfad + @"\" + s.Trim(' ');
                 }
             }
-            FileName = sTmp2.Trim('\\');
+            FileName = Pfad.Trim('\\');
             if (My.MyProject.Forms.MainForm.cb_DateinameBoxKonform.Checked)
             {
 
