@@ -88,11 +88,9 @@ namespace u_Grabber
             {
                 // Turns the stored 1-based weekday list back into checklist positions; "0" or a
                 // non-number here would give an invalid index.
-                var tmpArray = WeekDays.Split(',');
-                int i = 0;
-                int loopTo = tmpArray.Length - 1;
-                for (i = 0; i <= loopTo; i++)
-                    clb_TimerRepeateCycle.SetItemChecked(Conversions.ToInteger(tmpArray[i]) - 1, true);
+                var Wochentage = WeekDays.Split(',');
+                for (int i = 0; i < Wochentage.Length; i++)
+                    clb_TimerRepeateCycle.SetItemChecked(Conversions.ToInteger(Wochentage[i]) - 1, true);
             }
             else if (Operators.CompareString(TimerType, "FI", false) == 0)
             {
@@ -100,11 +98,9 @@ namespace u_Grabber
                 tc_TimerWahl.SelectedIndex = 2;
                 if (Operators.CompareString(WeekDays, "0", false) != 0)
                 {
-                    var tmpArray = WeekDays.Split(',');
-                    int i = 0;
-                    int loopTo1 = tmpArray.Length - 1;
-                    for (i = 0; i <= loopTo1; i++)
-                        clb_IF_TimerRepeateCycle.SetItemChecked(Conversions.ToInteger(tmpArray[i]) - 1, true);
+                    var Wochentage = WeekDays.Split(',');
+                    for (int i = 0; i < Wochentage.Length; i++)
+                        clb_IF_TimerRepeateCycle.SetItemChecked(Conversions.ToInteger(Wochentage[i]) - 1, true);
                     // Called directly because setting checks in code does not fire the selection
                     // event, and the repeat/once radio buttons would otherwise stay out of step.
                     Clb_IF_TimerRepeateCycleSelectedIndexChanged(null, null);
@@ -127,8 +123,8 @@ namespace u_Grabber
                 // The first entry clears the program fields; the rest are names of saved program
                 // entries.
                 comboBox1.Items.Add("--Felder leeren--");
-                foreach (var tmp in utRows)
-                    comboBox1.Items.Add(RuntimeHelpers.GetObjectValue(tmp["Name"]));
+                foreach (var Row in utRows)
+                    comboBox1.Items.Add(RuntimeHelpers.GetObjectValue(Row["Name"]));
             }
         }
 
@@ -167,14 +163,11 @@ namespace u_Grabber
                     WeekDays = "0";
                     if (clb_TimerRepeateCycle.CheckedItems.Count != 0)
                     {
-                        foreach (var tmpo in clb_TimerRepeateCycle.CheckedItems)
+                        foreach (var Wochentag in clb_TimerRepeateCycle.CheckedItems)
                         {
-                            object tmp1 = RuntimeHelpers.GetObjectValue(tmpo);
-                            int l = 0;
-                            int loopTo = clb_TimerRepeateCycle.Items.Count - 1;
-                            for (l = 0; l <= loopTo; l++)
+                            for (int l = 0; l < clb_TimerRepeateCycle.Items.Count; l++)
                             {
-                                if (Operators.ConditionalCompareObjectEqual(clb_TimerRepeateCycle.Items[l], tmp1, false))
+                                if (Operators.ConditionalCompareObjectEqual(clb_TimerRepeateCycle.Items[l], Wochentag, false))
                                     WeekDays = WeekDays.Replace("0", "") + "," + (l + 1).ToString();
                             }
                         }
@@ -229,14 +222,11 @@ namespace u_Grabber
                 WeekDays = "0";
                 if (rb_IF_TimerRepeat.Checked && clb_IF_TimerRepeateCycle.CheckedItems.Count != 0)
                 {
-                    foreach (var tmpo in clb_IF_TimerRepeateCycle.CheckedItems)
+                    foreach (var Wochentag in clb_IF_TimerRepeateCycle.CheckedItems)
                     {
-                        object tmp1 = RuntimeHelpers.GetObjectValue(tmpo);
-                        int l = 0;
-                        int loopTo1 = clb_IF_TimerRepeateCycle.Items.Count - 1;
-                        for (l = 0; l <= loopTo1; l++)
+                        for (int l = 0; l < clb_IF_TimerRepeateCycle.Items.Count; l++)
                         {
-                            if (Operators.ConditionalCompareObjectEqual(clb_IF_TimerRepeateCycle.Items[l], tmp1, false))
+                            if (Operators.ConditionalCompareObjectEqual(clb_IF_TimerRepeateCycle.Items[l], Wochentag, false))
                                 WeekDays = WeekDays.Replace("0", "") + "," + (l + 1).ToString();
                         }
                     }
@@ -256,20 +246,18 @@ namespace u_Grabber
         {
             // Every other control in the PID group follows the "all" box: ticked and greyed out
             // when it is on.
-            foreach (var tmpo in gb_PidSelect.Controls)
+            foreach (var Steuerelement in gb_PidSelect.Controls)
             {
-                object tmp = RuntimeHelpers.GetObjectValue(tmpo);
-                if (Conversions.ToBoolean(Operators.NotObject(Operators.CompareObjectEqual(NewLateBinding.LateGet(tmp, null, "name", new object[0], null, null, null), chk_PidsAlle.Name, false))))
+                if (Conversions.ToBoolean(Operators.NotObject(Operators.CompareObjectEqual(NewLateBinding.LateGet(Steuerelement, null, "name", new object[0], null, null, null), chk_PidsAlle.Name, false))))
                 {
-                    NewLateBinding.LateSet(tmp, null, "enabled", new object[] { !chk_PidsAlle.Checked }, null, null);
-                    NewLateBinding.LateSet(tmp, null, "checked", new object[] { chk_PidsAlle.Checked }, null, null);
+                    NewLateBinding.LateSet(Steuerelement, null, "enabled", new object[] { !chk_PidsAlle.Checked }, null, null);
+                    NewLateBinding.LateSet(Steuerelement, null, "checked", new object[] { chk_PidsAlle.Checked }, null, null);
                 }
             }
         }
 
         public void Dtp_RecordStartValueChanged(object sender, EventArgs e)
         {
-            int m = 0;
             // Keeps the end time no earlier than the start; a 10-second gap then shows as a length
             // of 0 minutes.
             if (DateTime.Compare(dtp_RecordEnd.Value, dtp_RecordStart.Value) < 0)
@@ -277,9 +265,9 @@ namespace u_Grabber
                 dtp_RecordEnd.Value = dtp_RecordStart.Value.AddSeconds(10d);
             }
 
-            TimeSpan tmp = dtp_RecordEnd.Value - dtp_RecordStart.Value;
-            m = (int)Math.Round(tmp.TotalMinutes);
-            lLänge.Text = string.Format("Länge: {0} min.", m);
+            TimeSpan Dauer = dtp_RecordEnd.Value - dtp_RecordStart.Value;
+            int Minuten = (int)Math.Round(Dauer.TotalMinutes);
+            lLänge.Text = string.Format("Länge: {0} min.", Minuten);
         }
 
         /// <summary>
@@ -407,28 +395,28 @@ namespace u_Grabber
 
         public void Btn_SenderlisteClick(object sender, EventArgs e)
         {
-            var tmp = new frmSenderliste();
-            string inStr = My.MyProject.Forms.MainForm.HttpD.GetChannelList(dud_DBoxIP.Text);
+            var Auswahl = new frmSenderliste();
+            string Kanalliste = My.MyProject.Forms.MainForm.HttpD.GetChannelList(dud_DBoxIP.Text);
             // Assigning AktuelleSender fills both the name list and the ID list; a picked index in
             // the names list therefore maps to the same index in AktuelleChID.
-            AktuelleSender = inStr.Split('\n');
+            AktuelleSender = Kanalliste.Split('\n');
             // Split always returns at least one element, so this branch is taken even when the box
             // returns no text.
             if (AktuelleSender.Length > 0)
             {
-                tmp.lb_SenderName.Items.AddRange(AktuelleSender);
-                tmp.lb_SenderName.SelectedIndex = 0;
-                if (tmp.ShowDialog() == DialogResult.OK)
+                Auswahl.lb_SenderName.Items.AddRange(AktuelleSender);
+                Auswahl.lb_SenderName.SelectedIndex = 0;
+                if (Auswahl.ShowDialog() == DialogResult.OK)
                 {
-                    tb_channel.Text = AktuelleSender[tmp.lb_SenderName.SelectedIndex];
-                    tb_ChannelID.Text = AktuelleChID[tmp.lb_SenderName.SelectedIndex];
+                    tb_channel.Text = AktuelleSender[Auswahl.lb_SenderName.SelectedIndex];
+                    tb_ChannelID.Text = AktuelleChID[Auswahl.lb_SenderName.SelectedIndex];
                 }
             }
             else
             {
                 lbl_Info.Text = "Kann Senderliste nicht laden";
             }
-            tmp.Dispose();
+            Auswahl.Dispose();
         }
 
         private string[] AktuelleSender
@@ -453,19 +441,10 @@ namespace u_Grabber
         /// </summary>
         public string[] GetRightFromSpace(string[] Liste)
         {
-            // Liste.Length - 2 + 1 is Length - 1, so the final element, usually the empty string
-            // after the last '\n', is dropped.
-            var ret = new string[Liste.Length - 2 + 1];
-            int startValue = 0;
-            int LessNum = Liste.Length - 2;
-            {
-                var forToken = startValue;
-                while (forToken <= LessNum)
-                {
-                    ret.SetValue(Strings.Right(Liste[forToken], Liste[forToken].Length - Liste[forToken].IndexOf(" ") - 1), forToken);
-                    forToken += 1;
-                }
-            }
+            // The final element, usually the empty string after the last '\n', is dropped.
+            var ret = new string[Liste.Length - 1];
+            for (int i = 0; i < ret.Length; i++)
+                ret[i] = Strings.Right(Liste[i], Liste[i].Length - Liste[i].IndexOf(" ") - 1);
 
             return ret;
         }
@@ -488,17 +467,9 @@ namespace u_Grabber
         /// </summary>
         public string[] GetLeftFromSpace(string[] Liste)
         {
-            var ret = new string[Liste.Length - 2 + 1];
-            int startValue = 0;
-            int LessNum = Liste.Length - 2;
-            {
-                var forToken = startValue;
-                while (forToken <= LessNum)
-                {
-                    ret.SetValue(Strings.Left(Liste[forToken], Liste[forToken].IndexOf(" ")), forToken);
-                    forToken += 1;
-                }
-            }
+            var ret = new string[Liste.Length - 1];
+            for (int i = 0; i < ret.Length; i++)
+                ret[i] = Strings.Left(Liste[i], Liste[i].IndexOf(" "));
 
             return ret;
         }
@@ -556,23 +527,23 @@ namespace u_Grabber
             {
                 // All rows with a matching name are applied in order, so with duplicates the last
                 // one wins; DBNull arguments or working folders leave the previous text unchanged.
-                foreach (var tmp in utRows)
+                foreach (var Row in utRows)
                 {
-                    if (Operators.ConditionalCompareObjectEqual(tmp["Name"], comboBox1.Text, false))
+                    if (Operators.ConditionalCompareObjectEqual(Row["Name"], comboBox1.Text, false))
                     {
-                        tb_Program.Text = Conversions.ToString(tmp["Execute"]);
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(tmp["Arguments"])))
+                        tb_Program.Text = Conversions.ToString(Row["Execute"]);
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(Row["Arguments"])))
                         {
-                            tb_Arguments.Text = Conversions.ToString(tmp["Arguments"]);
+                            tb_Arguments.Text = Conversions.ToString(Row["Arguments"]);
                         }
 
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(tmp["WorkingDir"])))
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(Row["WorkingDir"])))
                         {
-                            tb_WorkingDir.Text = Conversions.ToString(tmp["WorkingDir"]);
+                            tb_WorkingDir.Text = Conversions.ToString(Row["WorkingDir"]);
                         }
 
-                        cb_OwnProcess.Checked = Conversions.ToBoolean(tmp["OwnProcess"]);
-                        cb_ReportEnd.Checked = Conversions.ToBoolean(tmp["ReportExit"]);
+                        cb_OwnProcess.Checked = Conversions.ToBoolean(Row["OwnProcess"]);
+                        cb_ReportEnd.Checked = Conversions.ToBoolean(Row["ReportExit"]);
                     }
                 }
             }
