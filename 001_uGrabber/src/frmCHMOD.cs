@@ -287,9 +287,9 @@ namespace u_Grabber
 		{
 			// Turns each letter into its octal weight, so "rwxr-x---" gives "421", "401" and
 			// "000".
-			string Besitzer = Rechte.Substring(0, 3).Replace("r", (4).ToString()).Replace("w", (2).ToString()).Replace("x", (1).ToString()).Replace("-", (0).ToString());
-			string Gruppe = Rechte.Substring(3, 3).Replace("r", (4).ToString()).Replace("w", (2).ToString()).Replace("x", (1).ToString()).Replace("-", (0).ToString());
-			string Alle = Rechte.Substring(6, 3).Replace("r", (4).ToString()).Replace("w", (2).ToString()).Replace("x", (1).ToString()).Replace("-", (0).ToString());
+			string Besitzer = Rechte.Substring(0, 3).Replace("r", "4").Replace("w", "2").Replace("x", "1").Replace("-", "0");
+			string Gruppe = Rechte.Substring(3, 3).Replace("r", "4").Replace("w", "2").Replace("x", "1").Replace("-", "0");
+			string Alle = Rechte.Substring(6, 3).Replace("r", "4").Replace("w", "2").Replace("x", "1").Replace("-", "0");
 			
 			// Only r, w, x and - were replaced, so s, S, t or T are still present here. ToLower
 			// lets one test catch both cases.
@@ -373,7 +373,7 @@ namespace u_Grabber
 		/// </summary>
 		public void BCheck()
 		{
-			label1.Text = (0).ToString();
+			label1.Text = "0";
 			
 			if (chk_Read_B.Checked)
 			{
@@ -390,7 +390,7 @@ namespace u_Grabber
 		}
 		public void GCheck()
 		{
-			label2.Text = (0).ToString();
+			label2.Text = "0";
 			
 			if (chk_Read_G.Checked)
 			{
@@ -407,7 +407,7 @@ namespace u_Grabber
 		}
 		public void ACheck()
 		{
-			label3.Text = (0).ToString();
+			label3.Text = "0";
 			
 			if (chk_Read_A.Checked)
 			{
