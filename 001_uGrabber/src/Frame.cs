@@ -65,19 +65,16 @@ namespace u_Grabber
             var brect = new Rectangle(crect.X, crect.Y + textHeight, crect.Width, crect.Height - textHeight);
 
             System.Windows.Forms.ControlPaint.DrawBorder3D(gr, brect, m_BorderStyle);
-            {
-                var withBlock = m_label;
-                withBlock.AutoSize = true;
-                withBlock.Text = Text;
-                withBlock.Padding = new System.Windows.Forms.Padding(1, 2, 1, 2);
-                withBlock.BackColor = BackColor;
-                // The label is set up on every paint, so changes to Text or BackColor show up on
-                // the next repaint.
-                withBlock.Location = new System.Drawing.Point(15, 0);
-                withBlock.CaptionStyle = m_BorderStyleCaption;
-                // The caption is hidden when the text is empty, so no empty framed box is drawn.
-                withBlock.Visible = Conversions.ToBoolean(Interaction.IIf(withBlock.Text == "", false, true));
-            }
+            m_label.AutoSize = true;
+            m_label.Text = Text;
+            m_label.Padding = new System.Windows.Forms.Padding(1, 2, 1, 2);
+            m_label.BackColor = BackColor;
+            // The label is set up on every paint, so changes to Text or BackColor show up on
+            // the next repaint.
+            m_label.Location = new System.Drawing.Point(15, 0);
+            m_label.CaptionStyle = m_BorderStyleCaption;
+            // The caption is hidden when the text is empty, so no empty framed box is drawn.
+            m_label.Visible = m_label.Text != "";
         }
 
         protected override void OnScroll(ScrollEventArgs se)
