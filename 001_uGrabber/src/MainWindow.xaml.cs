@@ -11,8 +11,7 @@ namespace u_Grabber
         {
             get
             {
-                string result = this.m_StrSender;
-                return result;
+                return this.m_StrSender;
             }
             set
             {
@@ -24,8 +23,7 @@ namespace u_Grabber
         {
             get
             {
-                string result = this.m_StrDownload;
-                return result;
+                return this.m_StrDownload;
             }
             set
             {

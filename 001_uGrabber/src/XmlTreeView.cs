@@ -109,7 +109,7 @@ namespace u_Grabber
                         // The key is tsid, onid and serviceID joined as text, with only the
                         // leading zeros of the whole string removed. For example, "0a" + "1" +
                         // "2b" gives "a12b".
-                        TheNewNode.Tag = Conversions.ToString(currentXChildNode.Attributes[NodeTSid].Value + currentXChildNode.Attributes[NodeONid].Value + currentXChildNode.Attributes[NodeServiceID].Value).TrimStart('0');
+                        TheNewNode.Tag = (currentXChildNode.Attributes[NodeTSid].Value + currentXChildNode.Attributes[NodeONid].Value + currentXChildNode.Attributes[NodeServiceID].Value).TrimStart('0');
                         // The key must be a whole channel id at the start of one of ChannelList's
                         // "id name" lines to keep the node. If tsid, onid or serviceID is missing,
                         // the exception skips this check and the node stays.
@@ -135,9 +135,9 @@ namespace u_Grabber
         /// </summary>
         public static void SaveToXml(string FileName, TreeView TheTreeView)
         {
-            XmlDocument tribe = new XmlDocument();
-            tribe.LoadXml("<Nodes></Nodes>");
-            tribe.Save(FileName);
+            XmlDocument Doc = new XmlDocument();
+            Doc.LoadXml("<Nodes></Nodes>");
+            Doc.Save(FileName);
         }
 
         /// <summary>

@@ -511,9 +511,9 @@ namespace u_Grabber
 		{
 		    if (value <= MaxDBox)
 		    {
-				DBoxList = (string[]) Utils.CopyArray((Array) DBoxList, new string[value + 1]);
-				DBoxNames = (string[]) Utils.CopyArray((Array) DBoxNames, new string[value + 1]);
-				DBoxIP = (string[]) Utils.CopyArray((Array) DBoxIP, new string[value + 1]);
+				DBoxList = (string[]) Utils.CopyArray(DBoxList, new string[value + 1]);
+				DBoxNames = (string[]) Utils.CopyArray(DBoxNames, new string[value + 1]);
+				DBoxIP = (string[]) Utils.CopyArray(DBoxIP, new string[value + 1]);
 		    }
 		}
 
