@@ -534,7 +534,7 @@ namespace u_Grabber
                 else
                 {
                     // Without resume, Create truncates any existing file, so the answer to the
-                    // overwrite question at 420 decides between appending and starting from zero.
+                    // overwrite question in Btn_FTP_DownloadClick decides between appending and starting from zero.
                     fp = File.Open(Target, FileMode.Create, FileAccess.Write, FileShare.Read);
                     this.uFTPClient.GetFile(FTPTimeOut, fp, Source);
                 }

@@ -341,12 +341,12 @@ namespace u_Grabber
             {
                 tp_OpenUI_10.Enabled = false;
                 FTPActionCancel.Visible = true;
-                System.ComponentModel.BackgroundWorker FTPDeleteWorker = new System.ComponentModel.BackgroundWorker();
+                System.ComponentModel.BackgroundWorker FTPChmodWorker = new System.ComponentModel.BackgroundWorker();
 
-                FTPDeleteWorker.DoWork += CHMODviaTelnet;
-                FTPDeleteWorker.RunWorkerCompleted += FTPActionDone;
+                FTPChmodWorker.DoWork += CHMODviaTelnet;
+                FTPChmodWorker.RunWorkerCompleted += FTPActionDone;
                 t_FTP_Ping.Tick -= T_FTP_PingTick;
-                FTPDeleteWorker.RunWorkerAsync(lv_FTPFileList.SelectedItems[0].SubItems[3].Text + "|" + CHMOD.label1.Text + CHMOD.label2.Text + CHMOD.label3.Text);
+                FTPChmodWorker.RunWorkerAsync(lv_FTPFileList.SelectedItems[0].SubItems[3].Text + "|" + CHMOD.label1.Text + CHMOD.label2.Text + CHMOD.label3.Text);
             }
         }
 
@@ -355,12 +355,12 @@ namespace u_Grabber
             // Split at the last '|', which a remote name may contain.
             int Cut = e.Argument.ToString().LastIndexOf('|');
             string tRemoteFile = e.Argument.ToString().Substring(0, Cut);
-            string tType = e.Argument.ToString().Substring(Cut + 1);
+            string tRights = e.Argument.ToString().Substring(Cut + 1);
 
             try
             {
-                ThreadLog("SITE CHMOD " + tType + " " + tRemoteFile);
-                ThreadLog(uFTPClient.SendCommand(FTPTimeOut, "SITE CHMOD " + tType + " " + tRemoteFile).RawString);
+                ThreadLog("SITE CHMOD " + tRights + " " + tRemoteFile);
+                ThreadLog(uFTPClient.SendCommand(FTPTimeOut, "SITE CHMOD " + tRights + " " + tRemoteFile).RawString);
             }
             catch (FtpErrorException ex)
             {
