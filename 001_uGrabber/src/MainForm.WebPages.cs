@@ -39,20 +39,17 @@ namespace u_Grabber
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ErrorMessage = ex;
 				ProjectData.ClearProjectError();
 			}
 			Result.AppendLine("</ul>");
-			string Webcontent = m_WebServerPage.Replace("%title%", "u-Grabber Status").Replace("%meta%", "<META HTTP-EQUIV=\"REFRESH\" CONTENT=\"" + (nud_WebServerRefresh.Value) + "; URL=status\">").Replace("%body%", Result.ToString()).Replace("%backlink%", m_WebServerBL + ("<font size=1> Refresh alle " + nud_WebServerRefresh.Value) + " sek.");
-			return Webcontent;
+			return m_WebServerPage.Replace("%title%", "u-Grabber Status").Replace("%meta%", "<META HTTP-EQUIV=\"REFRESH\" CONTENT=\"" + (nud_WebServerRefresh.Value) + "; URL=status\">").Replace("%body%", Result.ToString()).Replace("%backlink%", m_WebServerBL + ("<font size=1> Refresh alle " + nud_WebServerRefresh.Value) + " sek.");
 		}
 
 		public string CreateVersion()
 		{
 			StringBuilder Result = new StringBuilder();
 			Result.AppendFormat("<ul><li>Die installierte Version ist: <b>{0}</b></li></ul>", Application.ProductVersion);
-			string Webcontent = m_WebServerPage.Replace("%title%", "u-Grabber Version").Replace("%meta%", "").Replace("%body%", Result.ToString());
-			return Webcontent;
+			return m_WebServerPage.Replace("%title%", "u-Grabber Version").Replace("%meta%", "").Replace("%body%", Result.ToString());
 		}
 
 		public string CreateTimerList(string BoxName = "")
@@ -78,12 +75,10 @@ namespace u_Grabber
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ErrorMessage = ex;
 				ProjectData.ClearProjectError();
 			}
 			Result.AppendLine("</ul>");
-			string Webcontent = m_WebServerPage.Replace("%title%", "u-Grabber Timerübersicht").Replace("%meta%", "<META HTTP-EQUIV=\"REFRESH\" CONTENT=\"" + (nud_WebServerRefresh.Value) + "; URL=timer\">").Replace("%body%", Result.ToString()).Replace("%backlink%", m_WebServerBL + ("<font size=1> Refresh alle " + nud_WebServerRefresh.Value) + " sek.");
-			return Webcontent;
+			return m_WebServerPage.Replace("%title%", "u-Grabber Timerübersicht").Replace("%meta%", "<META HTTP-EQUIV=\"REFRESH\" CONTENT=\"" + (nud_WebServerRefresh.Value) + "; URL=timer\">").Replace("%body%", Result.ToString()).Replace("%backlink%", m_WebServerBL + ("<font size=1> Refresh alle " + nud_WebServerRefresh.Value) + " sek.");
 		}
 
 		public string CreateLog()
@@ -98,8 +93,7 @@ namespace u_Grabber
 			}
 			Result.AppendLine("</tbody></table>");
 			Result.AppendLine("</ul>");
-			string Webcontent = m_WebServerPage.Replace("%title%", "u-Grabber Anwendungslog").Replace("%body%", Result.ToString());
-			return Webcontent;
+			return m_WebServerPage.Replace("%title%", "u-Grabber Anwendungslog").Replace("%body%", Result.ToString());
 		}
 
 		private static string HtmlText(object value)
@@ -115,8 +109,7 @@ namespace u_Grabber
 			{
 				Result.AppendLine(Conversions.ToString(lb_Log.Items[i]));
 			}
-			string Webcontent = Result.ToString();
-			return Webcontent;
+			return Result.ToString();
 		}
 
 		public string SetPowerFromWeb(string RawUrl)
@@ -251,7 +244,6 @@ namespace u_Grabber
 									catch (Exception ex)
 									{
 										ProjectData.SetProjectError(ex);
-										Exception ErrorMessage = ex;
 										MyPowerState.pwrmode = WebServerAction.PowerOff.none;
 										ProjectData.ClearProjectError();
 									}
@@ -262,12 +254,11 @@ namespace u_Grabber
 								{
 									try
 									{
-										MyPowerState.UseSettings = Conversions.ToBoolean((CmdValue.CommandValue.ToLower() == "false") ? false :true);
+										MyPowerState.UseSettings = (CmdValue.CommandValue.ToLower() == "false") ? false :true;
 									}
 									catch (Exception ex)
 									{
 										ProjectData.SetProjectError(ex);
-										Exception ErrorMessage = ex;
 										ProjectData.ClearProjectError();
 									}
 									break;
@@ -286,7 +277,6 @@ namespace u_Grabber
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ErrorMessage = ex;
 				Info = "error";
 				ProjectData.ClearProjectError();
 			}
@@ -304,7 +294,7 @@ namespace u_Grabber
 			{
 				if ((m_dt_Dbox.Select("Record = True Or VLCisRunning = True").Length == 0))
 				{
-					if ((InfoBox.ShowDialog("Energie Option bestätigen:", "Rückfrage", string.Format("Der PC soll in folgenden Modus versetzt werden:/n{0}/n/nSoll die Aktion durchgeführt werden?", ((WebServerAction.PowerOff)MyPowerState.pwrmode).ToString()), InfoBoxIcons.InfoMessageIcon.Question, 20, false) == DialogResult.OK))
+					if ((InfoBox.ShowDialog("Energie Option bestätigen:", "Rückfrage", string.Format("Der PC soll in folgenden Modus versetzt werden:/n{0}/n/nSoll die Aktion durchgeführt werden?", MyPowerState.pwrmode.ToString()), InfoBoxIcons.InfoMessageIcon.Question, 20, false) == DialogResult.OK))
 					{
 						switch ((int)MyPowerState.pwrmode - 1)
 						{
@@ -357,7 +347,7 @@ namespace u_Grabber
 				}
 				else
 				{
-					InfoBox.ShowDialog("Energie Option abgelehnt:", "Information", string.Format("Der PC soll in folgenden Modus versetzt werden:/n{0}/n/nMindestens mit einer DBox ist u-Grabber beschäftigt.", ((WebServerAction.PowerOff)MyPowerState.pwrmode).ToString()), InfoBoxIcons.InfoMessageIcon.Info, 20, false);
+					InfoBox.ShowDialog("Energie Option abgelehnt:", "Information", string.Format("Der PC soll in folgenden Modus versetzt werden:/n{0}/n/nMindestens mit einer DBox ist u-Grabber beschäftigt.", MyPowerState.pwrmode.ToString()), InfoBoxIcons.InfoMessageIcon.Info, 20, false);
 					WebServerShutdownAction = MyPowerState.pwrmode.ToString() + "=False";
 				}
 			}
@@ -450,25 +440,24 @@ namespace u_Grabber
 			GC.GridColor = new Pen(Color.DarkBlue);
 			List<BarInformation> BarList = new List<BarInformation>();
 			//Timer
-			var Timer = m_dt_Timer.Select("(Start > #" + GetDBDate(GC.FromDate) +  "# Or Ende > #" + GetDBDate(GC.FromDate) + "#) AND (TimerType='RO' OR TimerType='RR') AND TimerAktiv = 'True'");
-			int TimerRangeEnd = Timer.Length - 1;
-			for (int TimerlLoop = 0; TimerlLoop <= TimerRangeEnd; TimerlLoop++)
+			var TimerRows = m_dt_Timer.Select("(Start > #" + GetDBDate(GC.FromDate) +  "# Or Ende > #" + GetDBDate(GC.FromDate) + "#) AND (TimerType='RO' OR TimerType='RR') AND TimerAktiv = 'True'");
+			int TimerRangeEnd = TimerRows.Length - 1;
+			for (int TimerLoop = 0; TimerLoop <= TimerRangeEnd; TimerLoop++)
 			{
-				DataRow Moep = Timer[TimerlLoop];
+				DataRow TimerRow = TimerRows[TimerLoop];
 				int BoxEintragIndex = 0;
 				try
 				{
-					BoxEintragIndex = (m_dt_Dbox.Rows.IndexOf(m_dt_Dbox.Select(Conversions.ToString("IP = '" + Moep["DBoxIP"] + "'"))[0]));
+					BoxEintragIndex = (m_dt_Dbox.Rows.IndexOf(m_dt_Dbox.Select("IP = '" + TimerRow["DBoxIP"] + "'")[0]));
 				}
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception EX = ex;
 					BoxEintragIndex = 0;
 					ProjectData.ClearProjectError();
 				}
 				Color ChartColor;
-				if ((Conversions.ToBoolean(Operators.ConditionalCompareObjectEqual(Moep["RecordAktiv"], true, false))))
+				if ((Operators.ConditionalCompareObjectEqual(TimerRow["RecordAktiv"], true, false)))
 				{
 					ChartColor = Color.Red;
 				}
@@ -476,7 +465,7 @@ namespace u_Grabber
 				{
 					ChartColor = Color.BlueViolet;
 				}
-				BarList.Add(new BarInformation(Conversions.ToString(Moep["DboxIP"]), Conversions.ToDate(Moep["Start"]), Conversions.ToDate(Moep["Ende"]), ChartColor, Color.Khaki, BoxEintragIndex));
+				BarList.Add(new BarInformation(Conversions.ToString(TimerRow["DboxIP"]), Conversions.ToDate(TimerRow["Start"]), Conversions.ToDate(TimerRow["Ende"]), ChartColor, Color.Khaki, BoxEintragIndex));
 			}
 			foreach (DataRow DB in m_dt_Dbox.Rows)
 			{
@@ -494,10 +483,10 @@ namespace u_Grabber
 					int BoxTimerRangeEnd = BoxTimer.Length - 1;
 					for (int BoxTimerLoop = 0; BoxTimerLoop <= BoxTimerRangeEnd; BoxTimerLoop++)
 					{
-						DataRow Moep = BoxTimer[BoxTimerLoop];
-						int BoxEintragIndex = (m_dt_Dbox.Rows.IndexOf(m_dt_Dbox.Select(Conversions.ToString("IP = '" + DB["IP"] + "'"))[0]));
+						DataRow BoxTimerRow = BoxTimer[BoxTimerLoop];
+						int BoxEintragIndex = (m_dt_Dbox.Rows.IndexOf(m_dt_Dbox.Select("IP = '" + DB["IP"] + "'")[0]));
 						Color ChartColor = Color.Green;
-						BarList.Add(new BarInformation(Conversions.ToString(DB["IP"]), Conversions.ToDate(Moep["AlarmTime"]), Conversions.ToDate(Moep["StopTime"]), ChartColor, Color.Khaki, BoxEintragIndex));
+						BarList.Add(new BarInformation(Conversions.ToString(DB["IP"]), Conversions.ToDate(BoxTimerRow["AlarmTime"]), Conversions.ToDate(BoxTimerRow["StopTime"]), ChartColor, Color.Khaki, BoxEintragIndex));
 					}
 				}
 			}
