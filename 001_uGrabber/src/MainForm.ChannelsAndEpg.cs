@@ -17,9 +17,9 @@ namespace u_Grabber
                 lbl_Info_Von.Text = string.Empty;
                 lbl_Info_Bis.Text = string.Empty;
                 lbl_Info_Dauer.Text = string.Empty;
-                var sqlDBfile = System.IO.Path.Combine(Settings.DataBaseZapDir, Microsoft.VisualBasic.CompilerServices.Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.ConcatenateObject(Microsoft.VisualBasic.CompilerServices.Operators.ConcatenateObject(Settings.AktuelleDBox + "-", tv_Sender.SelectedNode.Tag), ".xml")));
-                System.DateTime fw;
-                if (System.IO.File.Exists(sqlDBfile))
+                var epgXmlFile = System.IO.Path.Combine(Settings.DataBaseZapDir, Microsoft.VisualBasic.CompilerServices.Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.ConcatenateObject(Microsoft.VisualBasic.CompilerServices.Operators.ConcatenateObject(Settings.AktuelleDBox + "-", tv_Sender.SelectedNode.Tag), ".xml")));
+                System.DateTime lastWrite;
+                if (System.IO.File.Exists(epgXmlFile))
                 {
                     // The table is created once and then only cleared, so the cache file can be
                     // loaded into the same instance. A live load replaces the table completely.
@@ -31,19 +31,19 @@ namespace u_Grabber
                     {
                         m_dt_EPG.Clear();
                     }
-                    fw = System.IO.File.GetLastWriteTime(sqlDBfile);
+                    lastWrite = System.IO.File.GetLastWriteTime(epgXmlFile);
                     // The cache is out of date once its last write time plus nud_EPGDiscardAfter
                     // minutes lies in the past. For example, a file written at 10:00 with 60
                     // minutes is reloaded from the receiver after 11:00. Otherwise the table is
                     // filled from the XML file.
-                    if (System.DateTime.Compare(fw.AddMinutes(System.Convert.ToDouble(nud_EPGDiscardAfter.Value)), System.DateTime.Now) < 0)
+                    if (System.DateTime.Compare(lastWrite.AddMinutes(System.Convert.ToDouble(nud_EPGDiscardAfter.Value)), System.DateTime.Now) < 0)
                     {
                         m_dt_EPG = Settings.CreateEPGDataTable(HttpD.GetEPGListFromChannelID(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(tv_Sender.SelectedNode.Tag)));
                         slbl_EPGQuelle.Text = "EPG";
                     }
                     else
                     {
-                        FileOperation.LoadTableFromXML(sqlDBfile, m_dt_EPG);
+                        FileOperation.LoadTableFromXML(epgXmlFile, m_dt_EPG);
                         slbl_EPGQuelle.Text = "XML";
                     }
                 }
@@ -70,11 +70,10 @@ namespace u_Grabber
                 dv_EPG = new System.Data.DataView(m_dt_EPG);
                 dv_EPG.RowFilter = "EndZeit > #" + Microsoft.VisualBasic.Strings.Format(System.DateTime.Now, "yyyy.MM.dd HH:mm") + "#";
                 {
-                    System.Data.DataView withBlock = dv_EPG;
                     // A program is listed when its start time is at or after the chosen start date
                     // and strictly before the chosen end date. Dates are written in DataView
                     // literal syntax, #yyyy.MM.dd HH:mm#.
-                    withBlock.RowFilter = "StartZeit >= #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.StartingDate, "yyyy.MM.dd HH:mm") + "# AND StartZeit < #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.EndingDate, "yyyy.MM.dd HH:mm") + "#";
+                    dv_EPG.RowFilter = "StartZeit >= #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.StartingDate, "yyyy.MM.dd HH:mm") + "# AND StartZeit < #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.EndingDate, "yyyy.MM.dd HH:mm") + "#";
                     dgv_EPGList.AutoGenerateColumns = false;
                     dgv_EPGList.DataSource = null;
                     dgv_EPGList.Columns[0].DataPropertyName = "StartZeit";
@@ -82,10 +81,7 @@ namespace u_Grabber
                     dgv_EPGList.Columns[2].DataPropertyName = "EndZeit";
                     dgv_EPGList.Columns[3].DataPropertyName = "EPGID";
                     dgv_EPGList.DataSource = dv_EPG;
-                    {
-                        System.Data.DataView withBlock1 = dv_EPG;
-                        withBlock1.RowFilter = "StartZeit >= #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.StartingDate, "yyyy.MM.dd HH:mm") + "# AND StartZeit < #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.EndingDate, "yyyy.MM.dd HH:mm") + "#";
-                    }
+                    dv_EPG.RowFilter = "StartZeit >= #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.StartingDate, "yyyy.MM.dd HH:mm") + "# AND StartZeit < #" + Microsoft.VisualBasic.Strings.Format(DateFromTo.EndingDate, "yyyy.MM.dd HH:mm") + "#";
 
                     // An empty filtered list disables both record buttons and clears the detail
                     // text, so nothing stale can be recorded.
@@ -110,12 +106,9 @@ namespace u_Grabber
                 btn_EPG_RecordStart.Enabled = false;
                 btn_Timer_Record.Enabled = false;
                 rtf_AktuellerEPG.Text = "";
-                {
-                    var withBlock2 = this;
-                    withBlock2.lbl_Info_Von.Text = string.Empty;
-                    withBlock2.lbl_Info_Bis.Text = string.Empty;
-                    withBlock2.lbl_Info_Dauer.Text = string.Empty;
-                }
+                lbl_Info_Von.Text = string.Empty;
+                lbl_Info_Bis.Text = string.Empty;
+                lbl_Info_Dauer.Text = string.Empty;
             }
         }
 
@@ -245,10 +238,10 @@ namespace u_Grabber
                                 uid = HttpD.GetDetailedEPGbyEventID(EPGid);
                                 EPGDataRows = m_dt_EPG.Select("EPGID = '" + EPGid + "'");
                                 {
-                                    var withBlock3 = EPGDataRows.GetEnumerator();
-                                    while (withBlock3.MoveNext())
+                                    var rowEnumerator = EPGDataRows.GetEnumerator();
+                                    while (rowEnumerator.MoveNext())
                                     {
-                                        System.Data.DataRow row = (System.Data.DataRow)withBlock3.Current;
+                                        System.Data.DataRow row = (System.Data.DataRow)rowEnumerator.Current;
                                         row["EPGInfo"] = uid;
                                     }
                                 }
@@ -335,20 +328,14 @@ namespace u_Grabber
                 }
                 catch (System.Exception ex)
                 {
-                    {
-                        var withBlock4 = this;
-                        withBlock4.rtf_AktuellerEPG.Text = string.Empty;
-                        wbShowHTML(wb_EPG, string.Empty);
-                    }
+                    rtf_AktuellerEPG.Text = string.Empty;
+                    wbShowHTML(wb_EPG, string.Empty);
                 }
             }
             else
             {
-                {
-                    var withBlock5 = this;
-                    withBlock5.rtf_AktuellerEPG.Text = string.Empty;
-                    wbShowHTML(wb_EPG, string.Empty);
-                }
+                rtf_AktuellerEPG.Text = string.Empty;
+                wbShowHTML(wb_EPG, string.Empty);
             }
 
             // The timer button state is refreshed for each selection change, including when the
@@ -477,8 +464,8 @@ namespace u_Grabber
             {
                 System.DateTime Start = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(e.Value);
                 string StartString = Start.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                Start = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(dgv_EPGList[2, e.RowIndex].Value);
-                var EndString = Start.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                System.DateTime Ende = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(dgv_EPGList[2, e.RowIndex].Value);
+                var EndString = Ende.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 // A program is partly covered when a timer for this receiver starts inside the
                 // program, or ends at or after its start while starting no later than its end. For
                 // example, a program from 20:00 to 21:00 and a timer from 20:30 to 22:00 match
@@ -520,8 +507,8 @@ namespace u_Grabber
             {
                 System.DateTime Start = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(e.Value);
                 string StartString = Start.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                Start = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(dgv_MG_StartSendung[2, e.RowIndex].Value);
-                var EndString = Start.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                System.DateTime Ende = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(dgv_MG_StartSendung[2, e.RowIndex].Value);
+                var EndString = Ende.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 System.Data.DataRow[] Rows = dt_AllTimerList.Select("DBoxIP = '" + Settings.AktuelleDBox + "' AND (Start >= #" + StartString + "# AND Start <=#" + EndString + "# OR  Ende >= #" + StartString + "# AND Start <=#" + EndString + "# )");
                 if (Rows.Length > 0)
                 {
@@ -579,27 +566,21 @@ namespace u_Grabber
 
         public void Btn_ColorTimerFullClick(object sender, System.EventArgs e)
         {
+            cd_TimerColor.Color = btn_ColorTimerFull.BackColor;
+            if (cd_TimerColor.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                var withBlock = cd_TimerColor;
-                withBlock.Color = btn_ColorTimerFull.BackColor;
-                if (withBlock.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                {
-                    btn_ColorTimerFull.BackColor = withBlock.Color;
-                    this.Refresh();
-                }
+                btn_ColorTimerFull.BackColor = cd_TimerColor.Color;
+                this.Refresh();
             }
         }
 
         public void Btn_ColorTimerPartClick(object sender, System.EventArgs e)
         {
+            cd_TimerColor.Color = btn_ColorTimerPart.BackColor;
+            if (cd_TimerColor.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                var withBlock = cd_TimerColor;
-                withBlock.Color = btn_ColorTimerPart.BackColor;
-                if (withBlock.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                {
-                    btn_ColorTimerPart.BackColor = withBlock.Color;
-                    this.Refresh();
-                }
+                btn_ColorTimerPart.BackColor = cd_TimerColor.Color;
+                this.Refresh();
             }
         }
 
