@@ -61,36 +61,32 @@ namespace u_Grabber
                                 }
                                 strArray.SetValue(string.Empty, 0);
                                 strArray.SetValue(string.Empty, 1);
-                                string[] array = strArray;
 
                                 DateTime dt = DateTime.Now;
-                                array[2] = dt.ToString();
+                                strArray[2] = dt.ToString();
                                 strArray.SetValue(string.Empty, 3);
-                                string[] array2 = strArray;
                                 // The end is now plus the minutes set in nud_Sofortaufnahme_Timer.
                                 // A value of 90 at 20:00 gives 21:30.
                                 dt = DateAndTime.DateAdd(DateInterval.Minute, System.Convert.ToDouble(nud_Sofortaufnahme_Timer.Value), DateTime.Now);
-                                array2[4] = dt.ToString();
+                                strArray[4] = dt.ToString();
                                 strArray.SetValue(string.Empty, 5);
                                 strArray.SetValue("Sofortaufnahme", 6);
                                 string sEPGs = HttpD.GetEPGList();
-                                string[] sSlit = sEPGs.Split('\n');
-                                int loopTo1 = sSlit.Length - 1;
+                                string[] sEPGLines = sEPGs.Split('\n');
+                                int loopTo1 = sEPGLines.Length - 1;
                                 for (IntCounter = 0; IntCounter <= loopTo1; IntCounter++)
                                 {
                                     // The first EPG line that starts with the channel id and has
                                     // at least two tokens supplies the event id (token 1) and the
                                     // title.
-                                    bool condition1 = sSlit[IntCounter].StartsWith(sAktZapTo);
-                                    var left = sSlit[IntCounter];
-                                    if (condition1 & left.Split(' ').Length > 1)
+                                    if (sEPGLines[IntCounter].StartsWith(sAktZapTo) & sEPGLines[IntCounter].Split(' ').Length > 1)
                                     {
-                                        strArray[0] = sSlit[IntCounter].Split(' ')[1];
+                                        strArray[0] = sEPGLines[IntCounter].Split(' ')[1];
                                         // The title is the line with every occurrence of the
                                         // channel id and event id removed, then leading spaces
                                         // trimmed. The same text inside the title would also be
                                         // removed.
-                                        strArray[6] = sSlit[IntCounter].Replace(sAktZapTo, "").Replace(strArray[0], "").TrimStart(' ');
+                                        strArray[6] = sEPGLines[IntCounter].Replace(sAktZapTo, "").Replace(strArray[0], "").TrimStart(' ');
 
                                         break;
                                     }
@@ -123,8 +119,7 @@ namespace u_Grabber
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            Exception exc = ex;
-                            ThreadLog("Sofortaufnahme: fehlgeschlagen" + CRLF + exc.Message + CRLF + exc.StackTrace, new Object[0]);
+                            ThreadLog("Sofortaufnahme: fehlgeschlagen" + CRLF + ex.Message + CRLF + ex.StackTrace, new Object[0]);
                             ProjectData.ClearProjectError();
                         }
                     }
@@ -158,16 +153,14 @@ namespace u_Grabber
             frmTimer frmTimer = new frmTimer();
             strArray.SetValue(string.Empty, 0);
             strArray.SetValue(string.Empty, 1);
-            string[] array = strArray;
 
             dt = DateTime.Now;
             DateTime dtMax = dt.AddSeconds(Pause);
-            array[2] = dtMax.ToString();
+            strArray[2] = dtMax.ToString();
             strArray.SetValue(string.Empty, 3);
-            string[] array2 = strArray;
             dt = DateTime.Now;
             dt = DateAndTime.DateAdd(DateInterval.Second, 10, dt.AddSeconds(Pause));
-            array2[4] = dt.ToString();
+            strArray[4] = dt.ToString();
             strArray.SetValue(string.Empty, 5);
             strArray.SetValue(Executable, 6);
             frmTimer.TimerType = "PE";
@@ -432,21 +425,21 @@ namespace u_Grabber
                     setzeEndeAufToolStripMenuItem.Text = "Setze Ende auf: " + Strings.Format(RuntimeHelpers.GetObjectValue(dv_EPG[e.RowIndex]["EndZeit"]), "|ddd,dd.MM. HH:mm:ss|");
                     // An unset start or end is held as DateTime.MinValue, and the clicked row's
                     // value is shown in its place.
-                    DateTime dateTime3 = Conversions.ToDate(Interaction.IIf(dTimerStart.CompareTo(DateTime.MinValue) == 0, RuntimeHelpers.GetObjectValue(dv_EPG[e.RowIndex]["StartZeit"]), dTimerStart));
-                    DateTime dateTime4 = Conversions.ToDate(Interaction.IIf(dTimerEnde.CompareTo(DateTime.MinValue) == 0, RuntimeHelpers.GetObjectValue(dv_EPG[e.RowIndex]["EndZeit"]), dTimerEnde));
+                    DateTime timerStart = Conversions.ToDate(Interaction.IIf(dTimerStart.CompareTo(DateTime.MinValue) == 0, RuntimeHelpers.GetObjectValue(dv_EPG[e.RowIndex]["StartZeit"]), dTimerStart));
+                    DateTime timerEnd = Conversions.ToDate(Interaction.IIf(dTimerEnde.CompareTo(DateTime.MinValue) == 0, RuntimeHelpers.GetObjectValue(dv_EPG[e.RowIndex]["EndZeit"]), dTimerEnde));
                     löscheStartUndEndeToolStripMenuItem.ToolTipText = string.Format("Gespeichert Start: {0:|ddd,dd.MM. HH:mm:ss|} Ende: {1:|ddd,dd.MM. HH:mm:ss|}",
                                                                                             RuntimeHelpers.GetObjectValue(Interaction.IIf(dTimerStart.CompareTo(DateTime.MinValue) == 0, "-", dTimerStart)),
                                                                                             RuntimeHelpers.GetObjectValue(Interaction.IIf(dTimerEnde.CompareTo(DateTime.MinValue) == 0, "-", dTimerEnde)));
-                    TimeSpan timeSpan = dateTime4.Subtract(dateTime3);
+                    TimeSpan timeSpan = timerEnd.Subtract(timerStart);
                     checked
                     {
                         // Whole minutes of the span, days included: 1:30 gives 90, and 1 day 0:30
                         // gives 1470.
-                        int num = (int)timeSpan.TotalMinutes;
-                        setzeTimerToolStripMenuItem.Text = string.Format("Setze Timer: {0:|ddd,dd.MM. HH:mm:ss|} bis {1:|ddd,dd.MM. HH:mm:ss|}, {2} min.", dateTime3, dateTime4, num);
+                        int minutes = (int)timeSpan.TotalMinutes;
+                        setzeTimerToolStripMenuItem.Text = string.Format("Setze Timer: {0:|ddd,dd.MM. HH:mm:ss|} bis {1:|ddd,dd.MM. HH:mm:ss|}, {2} min.", timerStart, timerEnd, minutes);
                         // A negative span, where the end is before the start, disables "Setze
                         // Timer".
-                        setzeTimerToolStripMenuItem.Enabled = num >= 0;
+                        setzeTimerToolStripMenuItem.Enabled = minutes >= 0;
                         // Clearing is offered only while at least one of start or end is stored.
                         löscheStartUndEndeToolStripMenuItem.Enabled = !(dTimerStart.CompareTo(DateTime.MinValue) == 0 && dTimerEnde.CompareTo(DateTime.MinValue) == 0);
                         cms_EPGList.Show(MousePosition.X, MousePosition.Y);
