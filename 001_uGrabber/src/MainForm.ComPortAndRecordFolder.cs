@@ -51,8 +51,7 @@ namespace u_Grabber
             catch (Exception exception)
             {
                 ProjectData.SetProjectError(exception);
-                Exception ex = exception;
-                ThreadLog("COM-Port: " + ex.Message + CRLF + ex.StackTrace);
+                ThreadLog("COM-Port: " + exception.Message + CRLF + exception.StackTrace);
                 // If Open failed, the port is not open and there is nothing to close. Only a port
                 // left open after a later step is handed to the closing thread.
                 if (serialPort1.IsOpen)
@@ -124,10 +123,9 @@ namespace u_Grabber
             catch (Exception exception)
             {
                 ProjectData.SetProjectError(exception);
-                Exception ex = exception;
                 // Timeouts from ReadLine, when a line end has not arrived yet, are expected and
                 // are not logged. Any other error is logged.
-                if (!(ex is TimeoutException))
+                if (!(exception is TimeoutException))
                 {
                     ThreadLog("COM-Port: Error beim Datenempfang von " + serialPort1.PortName);
                 }
@@ -179,8 +177,7 @@ namespace u_Grabber
             catch (Exception exception)
             {
                 ProjectData.SetProjectError(exception);
-                Exception ex = exception;
-                ThreadLog(ex.Message + CRLF + ex.StackTrace);
+                ThreadLog(exception.Message + CRLF + exception.StackTrace);
                 ProjectData.ClearProjectError();
             }
         }
@@ -198,7 +195,7 @@ namespace u_Grabber
             dialog.FilterIndex = 1;
             // The suggested file name is built in My Documents from the current time, passed
             // through GetValidFileName.
-            dialog.FileName = Path.Combine(My.MyProject.Computer.FileSystem.SpecialDirectories.MyDocuments, Settings.GetValidFileName("u-Grabber-COM-" + Conversions.ToString(Strings.Format(DateTime.Now, "yyyyMMdd_hhmmss")) + ".log"));
+            dialog.FileName = Path.Combine(My.MyProject.Computer.FileSystem.SpecialDirectories.MyDocuments, Settings.GetValidFileName("u-Grabber-COM-" + Strings.Format(DateTime.Now, "yyyyMMdd_hhmmss") + ".log"));
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 string logText = String.Empty;
@@ -222,8 +219,7 @@ namespace u_Grabber
                 catch (Exception exception)
                 {
                     ProjectData.SetProjectError(exception);
-                    Exception ex = exception;
-                    ThreadLog(ex.Message + CRLF + ex.StackTrace);
+                    ThreadLog(exception.Message + CRLF + exception.StackTrace);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -255,8 +251,7 @@ namespace u_Grabber
                 catch (Exception exception)
                 {
                     ProjectData.SetProjectError(exception);
-                    Exception ex = exception;
-                    ThreadLog(ex.Message + CRLF + ex.StackTrace);
+                    ThreadLog(exception.Message + CRLF + exception.StackTrace);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -288,7 +283,7 @@ namespace u_Grabber
                 // The final filter adds FileName, so creations, deletions and renames are reported
                 // along with size and write changes.
                 fsw_RecordSize.NotifyFilter = NotifyFilters.FileName | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.CreationTime;
-                if (Conversions.ToBoolean(cb_ShowDebugLog.Checked))
+                if (cb_ShowDebugLog.Checked)
                 {
                     ThreadLog("u-Grabber überwacht folgendes Verzeichnis: " + fsw_RecordSize.Path);
                 }
@@ -296,7 +291,7 @@ namespace u_Grabber
             else
             {
                 fsw_RecordSize.EnableRaisingEvents = false;
-                if (Conversions.ToBoolean(cb_ShowDebugLog.Checked))
+                if (cb_ShowDebugLog.Checked)
                 {
                     ThreadLog("u-Grabber überwacht kein Verzeichnis");
                 }
@@ -321,10 +316,9 @@ namespace u_Grabber
             catch (Exception exception)
             {
                 ProjectData.SetProjectError(exception);
-                Exception ex = exception;
-                if (Conversions.ToBoolean(cb_ShowDebugLog.Checked))
+                if (cb_ShowDebugLog.Checked)
                 {
-                    ThreadLog(ex.Message + CRLF + ex.StackTrace);
+                    ThreadLog(exception.Message + CRLF + exception.StackTrace);
                 }
                 ProjectData.ClearProjectError();
             }
@@ -373,8 +367,7 @@ namespace u_Grabber
             catch (Exception exception)
             {
                 ProjectData.SetProjectError(exception);
-                Exception ex = exception;
-                ThreadLog(ex.Message + CRLF + ex.StackTrace);
+                ThreadLog(exception.Message + CRLF + exception.StackTrace);
                 ProjectData.ClearProjectError();
             }
         }
@@ -490,8 +483,7 @@ namespace u_Grabber
             catch (Exception exception)
             {
                 ProjectData.SetProjectError(exception);
-                Exception ex = exception;
-                ThreadLog(ex.Message + CRLF + ex.StackTrace);
+                ThreadLog(exception.Message + CRLF + exception.StackTrace);
                 ProjectData.ClearProjectError();
             }
         }
@@ -504,7 +496,7 @@ namespace u_Grabber
                 // The path is quoted so paths containing spaces reach the player as one argument.
                 p_vlc.StartInfo.Arguments = "\"" + strVLC + "\"";
                 p_vlc.Start();
-                if (Conversions.ToBoolean(cb_ShowDebugLog.Checked))
+                if (cb_ShowDebugLog.Checked)
                 {
                     ThreadLog(String.Format("VLC: {0} {1}", p_vlc.StartInfo.FileName, p_vlc.StartInfo.Arguments));
                 }
@@ -544,14 +536,13 @@ namespace u_Grabber
                 string[] files = Directory.GetFiles(Settings.DataBaseZapDir, "*.xml");
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string path = files[i];
-                    File.Delete(path);
+                    File.Delete(files[i]);
                 }
             }
             LastSelectedTVChannel = null;
             // ZapTo returns the current channel id. Its line feeds are stripped before each
             // Contains match against a channel's Tag.
-            string data = HttpD.ZapTo();
+            string currentChannelId = HttpD.ZapTo();
             if (HttpD.GetMode() == BoxOption.Mode.radio)
             {
                 Settings.ModeImageIndex = 23;
@@ -562,7 +553,7 @@ namespace u_Grabber
             }
             tv_Sender.Nodes.Clear();
             TreeView view = new TreeView();
-            TreeNode node = null;
+            TreeNode currentChannelNode = null;
             List<string> blackList = new List<string>();
             char[] separator = new char[] { ';' };
             // The bouquet blacklist is stored per box as a semicolon-separated list. Empty entries
@@ -602,9 +593,9 @@ namespace u_Grabber
                                         channelNode.Name = channel.Name;
                                         // Only the first matching channel is kept, even if the id
                                         // appears in several bouquets.
-                                        if (channel.Tag.ToString().Contains(data.Replace("\n", "")) & (node == null))
+                                        if (channel.Tag.ToString().Contains(currentChannelId.Replace("\n", "")) & (currentChannelNode == null))
                                         {
-                                            node = channelNode;
+                                            currentChannelNode = channelNode;
                                         }
                                     }
                                 }
@@ -627,9 +618,9 @@ namespace u_Grabber
                     }
                     // The return still runs the finally block, so the temporary tree is always
                     // disposed.
-                    if (node != null)
+                    if (currentChannelNode != null)
                     {
-                        tv_Sender.SelectedNode = node;
+                        tv_Sender.SelectedNode = currentChannelNode;
                         tv_Sender.SelectedNode.ImageIndex = Settings.ModeImageIndex;
                         tv_Sender.SelectedNode.SelectedImageIndex = Settings.ModeImageIndex;
                         LastSelectedTVChannel = tv_Sender.SelectedNode;
@@ -641,7 +632,7 @@ namespace u_Grabber
                     {
                         foreach (TreeNode channel in bouquet.Nodes)
                         {
-                            if (channel.Tag.ToString().Contains(data.Replace("\n", "")))
+                            if (channel.Tag.ToString().Contains(currentChannelId.Replace("\n", "")))
                             {
                                 tv_Sender.SelectedNode = channel;
                                 tv_Sender.SelectedNode.ImageIndex = Settings.ModeImageIndex;
@@ -668,14 +659,13 @@ namespace u_Grabber
                     }
                     LastSelectedTVChannel = tv_Sender.SelectedNode;
                 }
-                catch (Exception exception3)
+                catch (Exception exception)
                 {
-                    ProjectData.SetProjectError(exception3);
-                    Exception ex = exception3;
+                    ProjectData.SetProjectError(exception);
                     ThreadLog($"LoadEPG: Das laden der Senderliste von {Settings.AktuelleDBox} ist gescheitert!");
-                    if (Conversions.ToBoolean(cb_ShowDebugLog.Checked))
+                    if (cb_ShowDebugLog.Checked)
                     {
-                        ThreadLog("LoadEPG: " + ex.Message + CRLF + ex.StackTrace);
+                        ThreadLog("LoadEPG: " + exception.Message + CRLF + exception.StackTrace);
                     }
                     // On failure, the EPG grid and the time labels are cleared before the timer
                     // handler runs once.
