@@ -66,11 +66,10 @@ namespace u_Grabber
 							strMGTmpFile = zipEntry.Name;
 						} catch (Exception ex) {
 							ProjectData.SetProjectError(ex);
-							Exception ex2 = ex;
 							// SharpZipLib reports a plain, non-zip file with this message; the
 							// file is then read as text under its downloaded name. Matching is on
 							// the exact message text.
-							if (Operators.CompareString(ex2.Message, "Cannot find central directory", false) == 0) {
+							if (Operators.CompareString(ex.Message, "Cannot find central directory", false) == 0) {
 								this.ThreadLog("Datei nicht gepackt");
 							} else {
 								// Any other unzip failure (including the path check above) is
@@ -97,9 +96,8 @@ namespace u_Grabber
 					}
 				} catch (Exception ex) {
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
 					this.ThreadLog("Fehler beim Download des Movieguide");
-					this.ThreadLog(ex2.Message + Constants.vbCrLf + ex2.StackTrace);
+					this.ThreadLog(ex.Message + Constants.vbCrLf + ex.StackTrace);
 					e.Result = false;
 					ProjectData.ClearProjectError();
 				}
@@ -119,14 +117,10 @@ namespace u_Grabber
 				// DynSender is a comma-separated list of channel names added to DoNotImport. Empty
 				// entries from doubled commas are added as they are.
 				if (Operators.CompareString(this.config.ReadString("Movieguide", "DynSender", ""), "", false) != 0) {
-					string str = this.config.ReadString("Movieguide", "DynSender", "");
-					char[] chrArray = new char[] {
-						','
-					};
-					string[] strArrays = str.Split(chrArray);
-					for (int i = 0; i < strArrays.Length; i++) {
-						string z = strArrays[i];
-						pririza_downloader.DoNotImport.Add(z);
+					string dynSender = this.config.ReadString("Movieguide", "DynSender", "");
+					string[] dynSenderNames = dynSender.Split(',');
+					for (int i = 0; i < dynSenderNames.Length; i++) {
+						pririza_downloader.DoNotImport.Add(dynSenderNames[i]);
 					}
 				}
 				
@@ -207,15 +201,15 @@ namespace u_Grabber
                                 strSQL = "Select * FROM TVDaten";
 							} else {
                                 strSQL = "Select * FROM TVDaten WHERE ";
-								foreach (string str2 in this.config.ReadString("Movieguide", "Sender").Split(new [] {
+								foreach (string senderName in this.config.ReadString("Movieguide", "Sender").Split(new [] {
 									','
 								})) {
-									if (!String.IsNullOrEmpty(str2)) {
+									if (!String.IsNullOrEmpty(senderName)) {
 										// One placeholder per non-empty name; OLE DB binds "?" by
 										// position, so placeholders and the parameters added below
 										// must stay in the same order.
 										strSQL = strSQL + "SenderKennung LIKE ? OR ";
-										senderParams.Add(str2);
+										senderParams.Add(senderName);
 									}
 								}
 								this.ThreadLog("Senderauswahl auf folgende Sender begrenzt: " + this.config.ReadString("Movieguide", "Sender"));
@@ -319,9 +313,8 @@ namespace u_Grabber
 							myAdapter.Dispose();
 						} catch (Exception ex) {
 							ProjectData.SetProjectError(ex);
-							Exception ex2 = ex;
 							this.ThreadLog("Fehler beim Import des Movieguide");
-							this.ThreadLog(ex2.Message + Constants.vbCrLf + ex2.StackTrace);
+							this.ThreadLog(ex.Message + Constants.vbCrLf + ex.StackTrace);
 							e.Result = false;
 							ProjectData.ClearProjectError();
 						}
@@ -350,11 +343,10 @@ namespace u_Grabber
 							strMGPath = Path.Combine(Path.GetTempPath(), zipEntry.Name);
 						} catch (Exception ex) {
 							ProjectData.SetProjectError(ex);
-							Exception ex2 = ex;
-							if (Operators.CompareString(ex2.Message, "Cannot find central directory", false) == 0) {
+							if (Operators.CompareString(ex.Message, "Cannot find central directory", false) == 0) {
 								this.ThreadLog("Datei nicht gepackt");
 							} else {
-								throw new Exception("Fehler beim entpacken: " + ex2.Message);
+								throw new Exception("Fehler beim entpacken: " + ex.Message);
 							}
 							ProjectData.ClearProjectError();
 						}
@@ -371,9 +363,8 @@ namespace u_Grabber
 						}
 					} catch (Exception ex) {
 						ProjectData.SetProjectError(ex);
-						Exception ex2 = ex;
 						this.ThreadLog("Fehler beim einlesen des Movieguide");
-						this.ThreadLog(ex2.Message + Constants.vbCrLf + ex2.StackTrace);
+						this.ThreadLog(ex.Message + Constants.vbCrLf + ex.StackTrace);
 						// On failure an empty table is put in place so the completed handler binds
 						// to a valid, empty guide.
 						this.m_dt_MG = FileOperation.CreateDTFromMovieGuide();
@@ -453,10 +444,9 @@ namespace u_Grabber
 				}
 			} catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				this.ThreadLog("Fehler beim laden des MovieGuides");
 				if (this.cb_ShowDebugLog.Checked)
-					this.ThreadLog(ex2.Message + Constants.vbCrLf + ex2.StackTrace);
+					this.ThreadLog(ex.Message + Constants.vbCrLf + ex.StackTrace);
 				ProjectData.ClearProjectError();
 			} finally {
 				this.btn_MG_Download.Enabled = true;
@@ -530,7 +520,7 @@ namespace u_Grabber
 		{
 			// The dialog is shared with other features, so its filter is saved and restored around
 			// this use.
-			string str = this.ofd_UnixEdit.Filter;
+			string savedFilter = this.ofd_UnixEdit.Filter;
 			this.ofd_UnixEdit.Filter = "Textdateien|*.txt|gepackte Dateien|*.zip";
 			this.ofd_UnixEdit.FilterIndex = 0;
 			if (this.ofd_UnixEdit.ShowDialog() == DialogResult.OK) {
@@ -539,7 +529,7 @@ namespace u_Grabber
                 this.btn_MG_Download.Enabled = false;
                 this.btn_MG_FromFile.Enabled = false;
 			}
-			this.ofd_UnixEdit.Filter = str;
+			this.ofd_UnixEdit.Filter = savedFilter;
 			this.ofd_UnixEdit.FilterIndex = 3;
 		}
 		
