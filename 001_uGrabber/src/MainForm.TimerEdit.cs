@@ -234,7 +234,7 @@ namespace u_Grabber
 			frmTimer TimerForm;
 			System.Data.DataRow oldTimerRow;
 			System.Data.DataRow TimerDataRow;
-			System.Data.DataRow[] CollisionRows;
+			System.Data.DataRow[] wakeUpRows;
 
 			TimerForm = new frmTimer();
 			oldTimerRow = (dv_Timer[dgv_Timer.SelectedRows[0].Index]).Row;
@@ -243,7 +243,7 @@ namespace u_Grabber
 			TimerDebugLogWrite(oldTimerRow, "Vor Bearbeitung");
 			// Built before the form changes the row, so the old start still matches the Ident
 			// stored when the timer was added.
-			string ListenStart = string.Format("{0}{1}{2}", oldTimerRow["Start"], oldTimerRow["ChannelID"], oldTimerRow["DboxIP"]).Replace(" ", "");
+			string oldIdent = string.Format("{0}{1}{2}", oldTimerRow["Start"], oldTimerRow["ChannelID"], oldTimerRow["DboxIP"]).Replace(" ", "");
 			// Store some values to write them back after form is closed
 			recordAktiv = System.Convert.ToBoolean(oldTimerRow["RecordAktiv"]);
 			formerPlayBackMode = System.Convert.ToString(oldTimerRow["FormerPlayBackMode"]);
@@ -269,21 +269,21 @@ namespace u_Grabber
 				//Timer zu Debug Datei schreiben
 				TimerDebugLogWrite(oldTimerRow, "Nach Bearbeitung");
 				//Energiesparmodus Abfrage ob Daten gesetzt werden sollen
-				CollisionRows = m_dt_StartUp.Select(string.Format("Ident = '{0}'", ListenStart));
+				wakeUpRows = m_dt_StartUp.Select(string.Format("Ident = '{0}'", oldIdent));
 
-				for (int Counter = 0; Counter < CollisionRows.Length; Counter++)
+				for (int Counter = 0; Counter < wakeUpRows.Length; Counter++)
 				{
 					// Matching wake-up entries move with the new start, minus the configured
 					// wake-up minutes, and take the Ident of the changed timer so the next edit
 					// finds them again.
-					CollisionRows[Counter]["Start"] = Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Minute, System.Convert.ToDouble(-this.nud_Energie_Aufwachzeit.Value), System.Convert.ToDateTime(TimerDataRow[0]));
-					CollisionRows[Counter]["Ident"] = string.Format("{0}{1}{2}", TimerDataRow[0], TimerDataRow[5], TimerDataRow[4]).Replace(" ", "");
+					wakeUpRows[Counter]["Start"] = Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Minute, System.Convert.ToDouble(-this.nud_Energie_Aufwachzeit.Value), System.Convert.ToDateTime(TimerDataRow[0]));
+					wakeUpRows[Counter]["Ident"] = string.Format("{0}{1}{2}", TimerDataRow[0], TimerDataRow[5], TimerDataRow[4]).Replace(" ", "");
 				}
 			}
 			//TimerFrom immer disposen
 			TimerForm.Dispose();
 			oldTimerRow = null;
-			ListenStart = null;
+			oldIdent = null;
 			timerEnde = null;
 		}
 
