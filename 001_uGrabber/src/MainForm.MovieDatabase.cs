@@ -452,7 +452,7 @@ namespace u_Grabber
                     if (File.Exists(FilesALL[i]) == false)
                         continue;
 
-                    var FilenNinfo = FileOperation.GetFileSize(Path.GetFullPath(FilesALL[i]), FileSize.SizeAs.Dyn);
+                    var FileSizeText = FileOperation.GetFileSize(Path.GetFullPath(FilesALL[i]), FileSize.SizeAs.Dyn);
                     // Items are keyed by file name. A name already listed only gets its size cell
                     // (SubItems[2]) refreshed.
                     if (lv_DB.FindItemWithText(sTemp) == null)
@@ -466,19 +466,19 @@ namespace u_Grabber
                         // case-sensitive, so ".TS" lands in group 2.
                         if ((Path.GetExtension(Path.GetFullPath((Path.GetFullPath(FilesALL[i])))) == ".ts") | (Path.GetExtension(Path.GetFullPath((Path.GetFullPath(FilesALL[i])))) == ".mpv") | (Path.GetExtension(Path.GetFullPath(Path.GetFullPath(FilesALL[i]))) == ".vpes"))
                         {
-                            LVItem.SubItems.Add(FilenNinfo);
+                            LVItem.SubItems.Add(FileSizeText);
                             LVItem.Group = lv_DB.Groups[0];
                             LVItem.StateImageIndex = 0;
                         }
                         else if ((Path.GetExtension(Path.GetFullPath((Path.GetFullPath(FilesALL[i])))) == ".mp2") | (Path.GetExtension(Path.GetFullPath((Path.GetFullPath(FilesALL[i])))) == ".apes") | (Path.GetExtension(Path.GetFullPath(Path.GetFullPath(FilesALL[i]))) == ".ac3"))
                         {
-                            LVItem.SubItems.Add(FilenNinfo);
+                            LVItem.SubItems.Add(FileSizeText);
                             LVItem.Group = lv_DB.Groups[1];
                             LVItem.StateImageIndex = 1;
                         }
                         else
                         {
-                            LVItem.SubItems.Add(FilenNinfo);
+                            LVItem.SubItems.Add(FileSizeText);
                             LVItem.Group = lv_DB.Groups[2];
                             LVItem.StateImageIndex = 2;
                         }
@@ -488,11 +488,11 @@ namespace u_Grabber
                         LVItem = lv_DB.FindItemWithText(sTemp);
                         if ((Path.GetExtension(Path.GetFullPath((Path.GetFullPath(FilesALL[i])))) == ".ts") | (Path.GetExtension(Path.GetFullPath((Path.GetFullPath(FilesALL[i])))) == ".mpv") | (Path.GetExtension(Path.GetFullPath(Path.GetFullPath(FilesALL[i]))) == ".vpes"))
                         {
-                            LVItem.SubItems[2].Text = FilenNinfo;
+                            LVItem.SubItems[2].Text = FileSizeText;
                         }
                         else
                         {
-                            LVItem.SubItems[2].Text = FilenNinfo;
+                            LVItem.SubItems[2].Text = FileSizeText;
                         }
                     }
                     lv_DB.Update();
