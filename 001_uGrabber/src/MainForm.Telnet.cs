@@ -26,12 +26,12 @@ namespace u_Grabber
 				var aDbData = this.m_dt_Dbox.Select("BoxName = '" + Convert.ToString(tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'");
 				// Assumes the selected box name matches at least one row; an empty result throws
 				// here.
-				DataRow aNewRow = aDbData[0];
+				DataRow aBoxRow = aDbData[0];
 
 				try {
 					// DBNull columns become an empty string so the text boxes never show "DBNull".
-					this.tb_TelnetUser.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aNewRow["telnet_user"]), string.Empty, aNewRow["telnet_user"]));
-					this.tb_TelnetPW.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aNewRow["telnet_passwort"]), string.Empty, aNewRow["telnet_passwort"]));
+					this.tb_TelnetUser.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aBoxRow["telnet_user"]), string.Empty, aBoxRow["telnet_user"]));
+					this.tb_TelnetPW.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aBoxRow["telnet_passwort"]), string.Empty, aBoxRow["telnet_passwort"]));
 				} catch (Exception ex) {
 				}
 			}
@@ -162,12 +162,12 @@ namespace u_Grabber
 				this.tb_SetConsoleLog.Text = string.Empty;
 
 				var aDbData = this.m_dt_Dbox.Select("BoxName = '" + Convert.ToString(tscb_AktuellDBox.SelectedItem).Replace("'", "''") + "'");
-				DataRow aNewRow = aDbData[0];
+				DataRow aBoxRow = aDbData[0];
 
 				TelnetConnectData aTelnetData = new TelnetConnectData("setconsole", "", "", "");
-				aTelnetData.IPorHostAdress = Conversions.ToString(aNewRow["IP"]);
-				aTelnetData.UserName = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aNewRow["telnet_user"]), string.Empty, aNewRow["telnet_user"]));
-				aTelnetData.Password = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aNewRow["telnet_passwort"]), string.Empty, aNewRow["telnet_passwort"]));
+				aTelnetData.IPorHostAdress = Conversions.ToString(aBoxRow["IP"]);
+				aTelnetData.UserName = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aBoxRow["telnet_user"]), string.Empty, aBoxRow["telnet_user"]));
+				aTelnetData.Password = Conversions.ToString(Interaction.IIf(Information.IsDBNull(aBoxRow["telnet_passwort"]), string.Empty, aBoxRow["telnet_passwort"]));
 
 				BackgroundWorker aBWorker = new BackgroundWorker();
 
