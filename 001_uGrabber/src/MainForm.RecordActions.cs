@@ -64,7 +64,7 @@ namespace u_Grabber
                                 ThreadLog("Radio-TV Modus stimmt nicht, versuche zu ändern");
                                 HttpD.SetMode(Conversions.ToString(TimerData["DBoxIP"]), (BoxOption.Mode)Conversions.ToInteger(TimerData["TV-Radio"]));
                             }
-                            bool change_done = false; ;
+                            bool change_done = false;
                             // /Change Mode END //
                             int i = 0;
                             do
@@ -74,10 +74,9 @@ namespace u_Grabber
                                 {
                                     ThreadLog("Kanal wird angezappt, Versuch " + Conversions.ToString(i + 1) + " von 3");
                                     // /Zap To channel
-                                    var withBlock = HttpD;
                                     object[] argArguments = new object[] { TimerData["DBoxIP"], TimerData["ChannelID"] };
                                     bool[] argCopyBack = new bool[] { true, true };
-                                    NewLateBinding.LateCall(withBlock, null, "ZapTo", argArguments, new string[] { }, new Type[] { }, argCopyBack, true);
+                                    NewLateBinding.LateCall(HttpD, null, "ZapTo", argArguments, new string[] { }, new Type[] { }, argCopyBack, true);
                                     if (argCopyBack[0])
                                     {
                                         TimerData["DBoxIP"] = RuntimeHelpers.GetObjectValue(argArguments[0]);
@@ -254,13 +253,13 @@ namespace u_Grabber
         public void DoActionAfter(DataRow TimerData)
         {
             //' Prüfen ob Box wirklich noch in Recordmode ist, wenn ja No-Recordmode erzwingen
-            ThreadLog(Conversions.ToString("Warte auf Beenden der Aufnahme(max. 20 sek.) von: " + Conversions.ToString(TimerData["DBoxIP"])));
-            int t_inner = 0;
+            ThreadLog("Warte auf Beenden der Aufnahme(max. 20 sek.) von: " + Conversions.ToString(TimerData["DBoxIP"]));
+            int waitSeconds = 0;
 
-            while (Operators.CompareString(Conversions.ToString(Interaction.IIf(Microsoft.VisualBasic.Strings.InStr(udrec_log.ToString(), "|" + Conversions.ToString(TimerData["DBoxIP"]) + "|", CompareMethod.Binary) > 0 && t_inner < 20, true, false)), Conversions.ToString(true), false) == 0)
+            while (Operators.CompareString(Conversions.ToString(Interaction.IIf(Microsoft.VisualBasic.Strings.InStr(udrec_log.ToString(), "|" + Conversions.ToString(TimerData["DBoxIP"]) + "|", CompareMethod.Binary) > 0 && waitSeconds < 20, true, false)), Conversions.ToString(true), false) == 0)
             {
                 FileOperation.Wait(1);
-                t_inner++;
+                waitSeconds++;
             }
             //' Box in No-RecordMode versetzen/prüfen, wenn auf rec wird immer wieder auf rec versucht zu setzen
             // ' hab die, wie ich finde berechtigte Vermutung, dass man die Box mit allen möglichen Meldungen und div.
@@ -275,7 +274,7 @@ namespace u_Grabber
                 }
                 else if (HttpD.GetRecordMode(Conversions.ToString(TimerData["DBoxIP"])))
                 {
-                    int i_outer = 0;
+                    int attempt = 0;
                     do
                     {
                         FileOperation.WaitM(300);
@@ -283,10 +282,10 @@ namespace u_Grabber
                         {
                             break;
                         }
-                        ThreadLog(string.Format("SetRecordMode: Versuch {0} von 3 gescheitert...", i_outer + 1));
+                        ThreadLog(string.Format("SetRecordMode: Versuch {0} von 3 gescheitert...", attempt + 1));
                         FileOperation.Wait(1);
-                        i_outer++;
-                    } while (i_outer <= 2);
+                        attempt++;
+                    } while (attempt <= 2);
                 }
             }
             catch (Exception Exception)
