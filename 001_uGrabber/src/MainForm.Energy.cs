@@ -113,39 +113,35 @@ namespace u_Grabber
 				// Rebuilds the start-up list from scratch: box RECORD timers first, then active
 				// local timers.
 				this.m_dt_StartUp.Clear();
-				DataRow[] drv = default(DataRow[]);
-				drv = this.HttpD.GetTimerList(this.m_dt_Dbox).Select("EventType = '" + TimerConst.TimerType.RECORD.ToString() + "'");
+				DataRow[] boxRecordTimers = this.HttpD.GetTimerList(this.m_dt_Dbox).Select("EventType = '" + TimerConst.TimerType.RECORD.ToString() + "'");
 				int cnt = 0;
-				while ((cnt < drv.Length))
+				while ((cnt < boxRecordTimers.Length))
 				{
-					DataRow dr = default(DataRow);
-					dr = drv[cnt];
+					DataRow dr = boxRecordTimers[cnt];
 					this.m_dt_StartUp.Rows.Add(this.m_dt_StartUp.NewRow());
-					DataRow argRow = this.m_dt_StartUp.Rows[checked(this.m_dt_StartUp.Rows.Count - 1)];
+					DataRow startUpRow = this.m_dt_StartUp.Rows[checked(this.m_dt_StartUp.Rows.Count - 1)];
 					// Each wake-up time lies the configured wake-up minutes before the announce
 					// time, for example 20:00 with 5 minutes gives 19:55.
-					argRow["Start"] = DateAndTime.DateAdd(DateInterval.Minute, System.Convert.ToDouble(-this.nud_Energie_Aufwachzeit.Value), Conversions.ToDate(dr["AnnounceTime"]));
+					startUpRow["Start"] = DateAndTime.DateAdd(DateInterval.Minute, System.Convert.ToDouble(-this.nud_Energie_Aufwachzeit.Value), Conversions.ToDate(dr["AnnounceTime"]));
 					cnt = checked(cnt + 1);
 				}
 				// FI timers are left out. The do-while is guarded by the length check, because it
 				// would otherwise index an empty array.
-				DataRow[] drv2 = this.m_dt_Timer.Select("TimerAktiv = True AND TimerType <> 'FI'");
+				DataRow[] activeTimers = this.m_dt_Timer.Select("TimerAktiv = True AND TimerType <> 'FI'");
 				cnt = 0;
-				if ((drv2.Length > 0))
+				if ((activeTimers.Length > 0))
 				{
 					do
 					{
-						DataRow dr = default(DataRow);
-						dr = drv2[cnt];
+						DataRow dr = activeTimers[cnt];
 						this.m_dt_StartUp.Rows.Add(this.m_dt_StartUp.NewRow());
-						DataRow argRow1 = this.m_dt_StartUp.Rows[checked(this.m_dt_StartUp.Rows.Count - 1)];
-						argRow1["Start"] = DateAndTime.DateAdd(DateInterval.Minute, System.Convert.ToDouble(-this.nud_Energie_Aufwachzeit.Value), Conversions.ToDate(dr["Start"]));
-						DataRow argRow2 = this.m_dt_StartUp.Rows[checked(this.m_dt_StartUp.Rows.Count - 1)];
+						DataRow startUpRow = this.m_dt_StartUp.Rows[checked(this.m_dt_StartUp.Rows.Count - 1)];
+						startUpRow["Start"] = DateAndTime.DateAdd(DateInterval.Minute, System.Convert.ToDouble(-this.nud_Energie_Aufwachzeit.Value), Conversions.ToDate(dr["Start"]));
 						// Ident joins Start with columns 5 and 4 and removes the spaces, so the
 						// key depends on the column order of m_dt_Timer.
-						argRow2["Ident"] = NewLateBinding.LateGet(Operators.ConcatenateObject(Operators.ConcatenateObject(dr["Start"], dr[5]), dr[4]), null, "Replace", new object[] {" ", ""}, null, null, null);
+						startUpRow["Ident"] = NewLateBinding.LateGet(Operators.ConcatenateObject(Operators.ConcatenateObject(dr["Start"], dr[5]), dr[4]), null, "Replace", new object[] {" ", ""}, null, null, null);
 						cnt = checked(cnt + 1);
-					} while ((cnt < drv2.Length));
+					} while ((cnt < activeTimers.Length));
 				}
 
 			}
