@@ -27,7 +27,7 @@ namespace u_Grabber
 				// re-attaches it, even after an exception.
 				dgv_EPGList.SelectionChanged -= Dgv_EPGListSelectionChanged;
 				if (!(dv_EPG == null) & !(WindowState == FormWindowState.Minimized) && dgv_EPGList != null) {
-					int c = dgv_EPGList.Rows.Count;
+					int rowCountBefore = dgv_EPGList.Rows.Count;
 					string s = dv_EPG.RowFilter;
 					DataRow[] drs;
 					try {
@@ -66,7 +66,6 @@ namespace u_Grabber
 									ucpb_SendungFortschritt.Value = Convert.ToInt32(Math.Round(100 * Settings.GetMinutesFromTimeDiff(Conversions.ToDate(dv_EPG[dgv_EPGList.SelectedRows[0].Index].Row["StartZeit"]), DateTime.Now) / (double)Settings.GetMinutesFromTimeDiff(Conversions.ToDate(dv_EPG[dgv_EPGList.SelectedRows[0].Index].Row["StartZeit"]), Conversions.ToDate(dv_EPG[dgv_EPGList.SelectedRows[0].Index].Row["EndZeit"]))));
 								} catch (Exception ex) {
 									ProjectData.SetProjectError(ex);
-									Exception Ex = ex;
 									ucpb_SendungFortschritt.Value = 0;
 									ProjectData.ClearProjectError();
 								}
@@ -85,7 +84,7 @@ namespace u_Grabber
 					}
 					//Wenn in der Anzahl der Rows in der Datagridview was geändert hat muss der Selectionchanged nochmal
 					//aufgerufen werden damit der record button nach der auswahl angezeigt wird
-					if (c != dgv_EPGList.Rows.Count) {
+					if (rowCountBefore != dgv_EPGList.Rows.Count) {
 						// The changed row count means the selection may point to a different show,
 						// so the selection handler is run again by hand because it is detached
 						// here.
@@ -105,8 +104,7 @@ namespace u_Grabber
 			} catch (System.ArgumentNullException Ex)
               {
 				ProjectData.SetProjectError(Ex);
-				System.ArgumentNullException argEx = Ex;
-				ThreadLog("Exception in CheckTimerButton: " + argEx.Message + CRLF + argEx.StackTrace);
+				ThreadLog("Exception in CheckTimerButton: " + Ex.Message + CRLF + Ex.StackTrace);
 				if (tv_Sender.Nodes.Count > 0)
                   {
 					// After an ArgumentNullException, the EPG is reloaded when channels exist and
@@ -121,8 +119,7 @@ namespace u_Grabber
 				ProjectData.ClearProjectError();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception Ex = ex;
-				ThreadLog("Exception in CheckTimerButton: " + Ex.Message + CRLF + Ex.StackTrace);
+				ThreadLog("Exception in CheckTimerButton: " + ex.Message + CRLF + ex.StackTrace);
 				ProjectData.ClearProjectError();
             }
             finally {
