@@ -48,10 +48,9 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 ThreadLog("Fehler beim aktualisieren des EPG!");
-                ThreadLog("Meldung: {0}", ex2.Message);
-                ThreadLog(ex2.StackTrace);
+                ThreadLog("Meldung: {0}", ex.Message);
+                ThreadLog(ex.StackTrace);
                 ProjectData.ClearProjectError();
             }
         }
@@ -105,8 +104,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                ThreadLog("Logos: Fehler beim kopieren: {0}{1}{2}", ex2.Message, CRLF, ex2.StackTrace);
+                ThreadLog("Logos: Fehler beim kopieren: {0}{1}{2}", ex.Message, CRLF, ex.StackTrace);
                 ProjectData.ClearProjectError();
             }
         }
@@ -335,8 +333,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                ThreadLog(ex2.Message + CRLF + ex2.StackTrace);
+                ThreadLog(ex.Message + CRLF + ex.StackTrace);
                 ProjectData.ClearProjectError();
             }
         }
@@ -362,8 +359,7 @@ namespace u_Grabber
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception ex2 = ex;
-                    ThreadLog(ex2.Message + CRLF + ex2.StackTrace);
+                    ThreadLog(ex.Message + CRLF + ex.StackTrace);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -403,8 +399,7 @@ namespace u_Grabber
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception ex2 = ex;
-                    ThreadLog(ex2.Message + CRLF + ex2.StackTrace);
+                    ThreadLog(ex.Message + CRLF + ex.StackTrace);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -522,8 +517,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                ThreadLog("FTPClient: " + ex2.Message + CRLF + ex2.StackTrace);
+                ThreadLog("FTPClient: " + ex.Message + CRLF + ex.StackTrace);
                 ProjectData.ClearProjectError();
                 return string.Empty;
             }
@@ -544,10 +538,9 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 if (cb_ShowDebugLog.Checked)
                 {
-                    ThreadLog("FTPClient: Ping: " + ex2.Message + CRLF + ex2.StackTrace);
+                    ThreadLog("FTPClient: Ping: " + ex.Message + CRLF + ex.StackTrace);
                 }
 
                 ProjectData.ClearProjectError();
@@ -564,8 +557,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                ThreadLog("FTPClient: " + ex2.Message + CRLF + ex2.StackTrace);
+                ThreadLog("FTPClient: " + ex.Message + CRLF + ex.StackTrace);
                 ProjectData.ClearProjectError();
             }
         }
