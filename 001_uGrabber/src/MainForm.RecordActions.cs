@@ -44,10 +44,9 @@ namespace u_Grabber
                             HttpD.SendMessage(Conversions.ToString(TimerData["DBoxIP"]), BoxOption.MessageType.popup, tb_RecordStartMess.Text);
                         }
                     }
-                    catch (Exception Exception)
+                    catch (Exception exception)
                     {
-                        ProjectData.SetProjectError(Exception);
-                        Exception exception = Exception;
+                        ProjectData.SetProjectError(exception);
                         if (cb_ShowDebugLog.Checked)
                             ThreadLog("DAB SendMessage: {0}{1}{2}", new object[] { exception.Message, CRLF, exception.StackTrace });
                         ProjectData.ClearProjectError();
@@ -106,10 +105,9 @@ namespace u_Grabber
                             // /ZapAnnounce END //
                         }
                     }
-                    catch (Exception Exception1)
+                    catch (Exception exception1)
                     {
-                        ProjectData.SetProjectError(Exception1);
-                        Exception exception1 = Exception1;
+                        ProjectData.SetProjectError(exception1);
                         if (cb_ShowDebugLog.Checked)
                             ThreadLog("DAB ZapTo: {0}{1}{2}", new object[] { exception1.Message, CRLF, exception1.StackTrace });
                         ProjectData.ClearProjectError();
@@ -130,10 +128,9 @@ namespace u_Grabber
                             HttpD.SetPlayBackMode(Conversions.ToString(TimerData["DBoxIP"]), BoxOption.PlayBackMode.pes);
                         }
                     }
-                    catch (Exception Exception2)
+                    catch (Exception exception2)
                     {
-                        ProjectData.SetProjectError(Exception2);
-                        Exception exception2 = Exception2;
+                        ProjectData.SetProjectError(exception2);
                         if (cb_ShowDebugLog.Checked)
                             ThreadLog("DAB SetPlayBackMode: {0}{1}{2}", new object[] { exception2.Message, CRLF, exception2.StackTrace });
                         ProjectData.ClearProjectError();
@@ -147,10 +144,9 @@ namespace u_Grabber
                             HttpD.RemoteControl(Conversions.ToString(TimerData["DBoxIP"]), BoxOption.RemoteControl.@lock);
                         }
                     }
-                    catch (Exception Exception3)
+                    catch (Exception exception3)
                     {
-                        ProjectData.SetProjectError(Exception3);
-                        Exception exception3 = Exception3;
+                        ProjectData.SetProjectError(exception3);
                         if (cb_ShowDebugLog.Checked)
                             ThreadLog("DAB LockRC: {0}{1}{2}", new object[] { exception3.Message, CRLF, exception3.StackTrace });
                         ProjectData.ClearProjectError();
@@ -163,10 +159,9 @@ namespace u_Grabber
                             TimerData["TimerEnde"] = TimerData["Ende"];
                         }
                     }
-                    catch (Exception Exception4)
+                    catch (Exception exception4)
                     {
-                        ProjectData.SetProjectError(Exception4);
-                        Exception exception4 = Exception4;
+                        ProjectData.SetProjectError(exception4);
                         if (cb_ShowDebugLog.Checked)
                             ThreadLog("DAB SaveTimerEnd: {0}{1}{2}", new object[] { exception4.Message, CRLF, exception4.StackTrace });
                         ProjectData.ClearProjectError();
@@ -197,10 +192,9 @@ namespace u_Grabber
                             }
                         }
                     }
-                    catch (Exception Exception5)
+                    catch (Exception exception5)
                     {
-                        ProjectData.SetProjectError(Exception5);
-                        Exception exception5 = Exception5;
+                        ProjectData.SetProjectError(exception5);
                         if (cb_ShowDebugLog.Checked)
                             ThreadLog("DAB RestartNHTTPD: {0}{1}{2}", new object[] { exception5.Message, CRLF, exception5.StackTrace });
                         ProjectData.ClearProjectError();
@@ -229,19 +223,17 @@ namespace u_Grabber
                             }
                         }
                     }
-                    catch (Exception Exception6)
+                    catch (Exception exception6)
                     {
-                        ProjectData.SetProjectError(Exception6);
-                        Exception exception6 = Exception6;
+                        ProjectData.SetProjectError(exception6);
                         ThreadLog("DAB RunProgram: {0}{1}{2}", new object[] { exception6.Message, CRLF, exception6.StackTrace });
                         ProjectData.ClearProjectError();
                     }
                 }
             }
-            catch (Exception Exception7)
+            catch (Exception exception7)
             {
-                ProjectData.SetProjectError(Exception7);
-                Exception exception7 = Exception7;
+                ProjectData.SetProjectError(exception7);
                 ThreadLog(exception7.Message + CRLF + exception7.StackTrace);
                 ProjectData.ClearProjectError();
             }
@@ -288,10 +280,9 @@ namespace u_Grabber
                     } while (attempt <= 2);
                 }
             }
-            catch (Exception Exception)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(Exception);
-                Exception exception = Exception;
+                ProjectData.SetProjectError(exception);
                 if (cb_ShowDebugLog.Checked)
                     ThreadLog("DAA SetRecordMode: " + exception.Message + CRLF + exception.StackTrace);
                 ProjectData.ClearProjectError();
@@ -308,10 +299,9 @@ namespace u_Grabber
                     HttpD.SetPlayBackMode(Conversions.ToString(TimerData["DBoxIP"]), BoxOption.PlayBackMode.pes);
                 }
             }
-            catch (Exception Exception1)
+            catch (Exception exception1)
             {
-                ProjectData.SetProjectError(Exception1);
-                Exception exception1 = Exception1;
+                ProjectData.SetProjectError(exception1);
                 if (cb_ShowDebugLog.Checked)
                     ThreadLog("DAA SetPlayBackMode: " + exception1.Message + CRLF + exception1.StackTrace);
                 ProjectData.ClearProjectError();
@@ -324,10 +314,9 @@ namespace u_Grabber
                     HttpD.RemoteControl(Conversions.ToString(TimerData["DBoxIP"]), BoxOption.RemoteControl.unlock);
                 }
             }
-            catch (Exception Exception2)
+            catch (Exception exception2)
             {
-                ProjectData.SetProjectError(Exception2);
-                Exception exception2 = Exception2;
+                ProjectData.SetProjectError(exception2);
                 if (cb_ShowDebugLog.Checked)
                     ThreadLog("DAA UnlockRC: " + exception2.Message + CRLF + exception2.StackTrace);
                 ProjectData.ClearProjectError();
@@ -340,10 +329,9 @@ namespace u_Grabber
                     HttpD.SendMessage(Conversions.ToString(TimerData["DBoxIP"]), BoxOption.MessageType.popup, tb_RecordEndMess.Text);
                 }
             }
-            catch (Exception Exception3)
+            catch (Exception exception3)
             {
-                ProjectData.SetProjectError(Exception3);
-                Exception exception3 = Exception3;
+                ProjectData.SetProjectError(exception3);
                 if (cb_ShowDebugLog.Checked)
                     ThreadLog("DAA SendMessage: " + exception3.Message + CRLF + exception3.StackTrace);
                 ProjectData.ClearProjectError();
@@ -356,10 +344,9 @@ namespace u_Grabber
                     NewProgramTimer(tb_NBPathProgram.Text, tb_NBArguments.Text, 60, udrec.RecordInfo.LastStoppedRecordFileName);
                 }
             }
-            catch (Exception Exception4)
+            catch (Exception exception4)
             {
-                ProjectData.SetProjectError(Exception4);
-                Exception exception4 = Exception4;
+                ProjectData.SetProjectError(exception4);
                 if (cb_ShowDebugLog.Checked)
                     ThreadLog("DAA SetWorkTimer: " + exception4.Message + CRLF + exception4.StackTrace);
                 ProjectData.ClearProjectError();
@@ -397,10 +384,9 @@ namespace u_Grabber
                     }
                 }
             }
-            catch (Exception Exception5)
+            catch (Exception exception5)
             {
-                ProjectData.SetProjectError(Exception5);
-                Exception exception5 = Exception5;
+                ProjectData.SetProjectError(exception5);
                 if (cb_ShowDebugLog.Checked)
                     ThreadLog("DAA SetBoxStandBy: " + exception5.Message + CRLF + exception5.StackTrace);
                 ProjectData.ClearProjectError();
@@ -420,10 +406,9 @@ namespace u_Grabber
                     SetTimerRepeat(TimerData);
                 }
             }
-            catch (Exception Exception6)
+            catch (Exception exception6)
             {
-                ProjectData.SetProjectError(Exception6);
-                Exception exception6 = Exception6;
+                ProjectData.SetProjectError(exception6);
                 if (cb_ShowDebugLog.Checked)
                     ThreadLog("DAA SetTimerRepeat: " + exception6.Message + CRLF + exception6.StackTrace);
                 TimerDebugLogWrite(TimerData, "WiederholTimer Original Ende wiederherstellen, FEHLER");
@@ -486,10 +471,9 @@ namespace u_Grabber
                     telnet.Close();
                 }
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(Exception);
-                Exception ex = Exception;
+                ProjectData.SetProjectError(ex);
                 ThreadLog("Error: Telnet nicht möglich: " + ex.Message + CRLF + ex.StackTrace);
                 ProjectData.ClearProjectError();
                 
