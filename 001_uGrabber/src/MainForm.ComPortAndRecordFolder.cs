@@ -43,7 +43,7 @@ namespace u_Grabber
                     // The close runs on its own thread. A receive handler may be blocked in Invoke
                     // waiting for the UI thread, so closing from the UI thread could leave both
                     // waiting on each other.
-                    tCloseCom = new Thread(new ParameterizedThreadStart(ThreadProc));
+                    tCloseCom = new Thread(new ParameterizedThreadStart(CloseSerialPort));
                     tCloseCom.Start(serialPort1);
                     ThreadLog("COM-Port: geschlossen auf " + serialPort1.PortName);
                 }
@@ -58,7 +58,7 @@ namespace u_Grabber
                 {
                     serialPort1.DataReceived -= SerialPort1DataReceived;
                     serialPort1.ErrorReceived -= SerialPort1ErrorReceived;
-                    tCloseCom = new Thread(new ParameterizedThreadStart(ThreadProc));
+                    tCloseCom = new Thread(new ParameterizedThreadStart(CloseSerialPort));
                     tCloseCom.Start(serialPort1);
                 }
                 // Unchecking re-enters this handler through the else branch, which detaches the
@@ -72,7 +72,7 @@ namespace u_Grabber
         /// Drains and closes the given port on a worker thread. Every failure is swallowed, so a
         /// port that is already closed or gone does not end the thread with an error.
         /// </summary>
-        public static void ThreadProc(object arg)
+        public static void CloseSerialPort(object arg)
         {
             try
             {

@@ -462,7 +462,7 @@ namespace u_Grabber
 			}
 		}
 		
-		public void Dt_StartUpRowsRemoved(object sender, DataRowChangeEventArgs e)
+		public void Dt_StartUpRowDeleting(object sender, DataRowChangeEventArgs e)
 		{
 			try
 			{

@@ -95,7 +95,7 @@ namespace u_Grabber
 			tb_ftp_user.Text = config.ReadString("Optionen", "FTPUser", tb_ftp_user.Text);
 			tb_ftp_pw.Text = config.ReadString("Optionen", "FTPPasswort", tb_ftp_pw.Text);
 			// An encoded password is decoded; a clear one from an older INI stays as read.
-			try { tb_ftp_pw.Text = FileOperation.DecodeString(tb_ftp_pw.Text, FileOperation.GetText()); } catch (Exception) { }
+			try { tb_ftp_pw.Text = FileOperation.DecodeString(tb_ftp_pw.Text, FileOperation.GetPasswordKey()); } catch (Exception) { }
 			// The saved int is cast straight to FormWindowState, so the stored numbers must follow
 			// that enum's values.
 			WindowState = (FormWindowState)config.ReadInteger("UI", "WindowState", (int)WindowState);
@@ -248,7 +248,7 @@ namespace u_Grabber
 				// INI file name instead of stopping the load.
 				if (Operators.CompareString(this.config.ReadString("Energieoptionen", this.tebx_Energie_Password.Name, string.Empty), string.Empty, false) != 0)
 				{
-					this.tebx_Energie_Password.Text = FileOperation.DecodeString(this.config.ReadString("Energieoptionen", this.tebx_Energie_Password.Name, string.Empty), FileOperation.GetText());
+					this.tebx_Energie_Password.Text = FileOperation.DecodeString(this.config.ReadString("Energieoptionen", this.tebx_Energie_Password.Name, string.Empty), FileOperation.GetPasswordKey());
 				}
 			}
 			catch (Exception ex)

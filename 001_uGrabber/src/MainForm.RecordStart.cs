@@ -31,7 +31,7 @@ namespace u_Grabber
                         runningVLC[0]["VLCisRunning"] = false;
                         FileOperation.WaitM(600);
                     }
-                    udrecArguments = udrec.SteamingServerRecordStart(Arguments, RemoteIP);
+                    udrecArguments = udrec.StreamingServerRecordStart(Arguments, RemoteIP);
                     if (cb_ShowLogWindow.Checked)
                     {
                         tc_Control.SelectedIndex = 5;
@@ -136,12 +136,12 @@ namespace u_Grabber
             try
             {
                 int RemotePort = 0;
-                StreamingServer.start = true;
+                StreamingServer.IsRunning = true;
                 TcpClient Client = null;
                 RemotePort = Conversions.ToInteger(NewLateBinding.LateGet(PortValue, null, "value", new object[0], null, null, null));
                 StreamingServer.Listener = new TcpListener(System.Net.IPAddress.Any, RemotePort);
                 StreamingServer.Listener.Start();
-                while (StreamingServer.start)
+                while (StreamingServer.IsRunning)
                 {
                     ThreadLog("Warten auf Verbindung(Port " + Conversions.ToString(RemotePort) + ") ....");
                     Client = StreamingServer.Listener.AcceptTcpClient();
@@ -163,7 +163,7 @@ namespace u_Grabber
                         stream.Close();
                         if (Command.StartsWith("STOPP"))
                         {
-                            StreamingServer.start = false;
+                            StreamingServer.IsRunning = false;
                         }
                         else
                         {

@@ -82,7 +82,7 @@ namespace u_Grabber {
             bgw_wgetOutputInfo.WorkerReportsProgress = true;
             bgw_wgetOutputInfo.RunWorkerAsync(process);
             BackgroundWorker bgw_wgetOutputError = new BackgroundWorker();
-            bgw_wgetOutputError.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgw_ReadPout_DoWork2);
+            bgw_wgetOutputError.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgw_ReadPerr_DoWork);
             bgw_wgetOutputError.WorkerReportsProgress = true;
             bgw_wgetOutputError.RunWorkerAsync(process);
             this.ThreadLog("udrec: |{0}|-----wget-Info-----", DBoxIP);
@@ -327,7 +327,7 @@ namespace u_Grabber {
         }
 
 
-        public void bgw_ReadPout_DoWork2(object Sender, System.ComponentModel.DoWorkEventArgs e) {
+        public void bgw_ReadPerr_DoWork(object Sender, System.ComponentModel.DoWorkEventArgs e) {
             try {
                 Process process = ((Process)(e.Argument));
                 System.IO.StreamReader output = process.StandardError;

@@ -50,7 +50,7 @@ namespace u_Grabber
             ini.Write("Optionen", "ÜbersichtTage", nud_GantChart.Value.ToString());
             ini.Write("Optionen", "FTPUser", tb_ftp_user.Text);
             // Stored encoded like the power-options password; LoadOptionen decodes it.
-            ini.Write("Optionen", "FTPPasswort", tb_ftp_pw.Text.Length > 0 ? FileOperation.EncodeString(tb_ftp_pw.Text, FileOperation.GetText()) : string.Empty);
+            ini.Write("Optionen", "FTPPasswort", tb_ftp_pw.Text.Length > 0 ? FileOperation.EncodeString(tb_ftp_pw.Text, FileOperation.GetPasswordKey()) : string.Empty);
 
             //Tools/Optionen
             foreach (dynamic loopCtrl in gb_ugrabber_gui.Controls)
@@ -237,8 +237,8 @@ namespace u_Grabber
             if (tebx_Energie_Password.Text.Length > 0)
             {
                 // The power-options password is stored only in encoded form, using the key text
-                // from FileOperation.GetText(). The reading side must decode it with the same key.
-                config.Write("Energieoptionen", tebx_Energie_Password.Name, FileOperation.EncodeString(tebx_Energie_Password.Text, FileOperation.GetText()));
+                // from FileOperation.GetPasswordKey(). The reading side must decode it with the same key.
+                config.Write("Energieoptionen", tebx_Energie_Password.Name, FileOperation.EncodeString(tebx_Energie_Password.Text, FileOperation.GetPasswordKey()));
             }
             else
             {

@@ -195,7 +195,7 @@ namespace u_Grabber
 			dv_DBox = new DataView(m_dt_Dbox);
 			dv_DB = new DataView(m_dt_DB);
 			dv_MG_Name2ID = new DataView(m_dt_MG_Name2ID);
-			tCloseCom = new Thread(ThreadProc);
+			tCloseCom = new Thread(CloseSerialPort);
 			Hostname = config.ReadString("Extras", "Hostname", "*");
 
 			// The web server prefix always uses port 8080. The host comes from the INI file, and
@@ -292,8 +292,8 @@ namespace u_Grabber
 			// The grid sorts its list only once it has been shown; the view keeps the order meanwhile.
 			m_dt_StartUp.DefaultView.Sort = "Start ASC";
 
-			// Removing a start-up row runs Dt_StartUpRowsRemoved before the row is gone.
-			m_dt_StartUp.RowDeleting += Dt_StartUpRowsRemoved;
+			// Removing a start-up row runs Dt_StartUpRowDeleting before the row is gone.
+			m_dt_StartUp.RowDeleting += Dt_StartUpRowDeleting;
 			m_dt_Dbox.RowChanged += Dt_DboxRowChanged;
 
 			//Startzeiten-Tab initialisieren

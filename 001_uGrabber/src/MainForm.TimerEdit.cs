@@ -48,7 +48,7 @@ namespace u_Grabber
 				dTimerEnde = new System.DateTime();
 			} else if ((senderName == this.btn_TimerNeu.Name)) {
 				// Rows with a non-empty Execute value are offered to the form.
-				TimerForm.utRows = m_dt_Programs.Select("Execute <> ''");
+				TimerForm.ProgramRows = m_dt_Programs.Select("Execute <> ''");
 			}
 
 			// Loops until there is no collision, the user ignores one, or the dialog is cancelled.
@@ -296,7 +296,7 @@ namespace u_Grabber
 			System.Data.DataTable CurrentBoxRecordTimer;
 			CurrentRecordTimerRows = this.m_dt_Timer.Select(("DBoxIP = \'" + (Settings.AktuelleDBox ?? "").Replace("'", "''") + "\' AND Start < #" + GetDBDate(System.DateTime.Now) + "# AND Ende > #" + GetDBDate(System.DateTime.Now) + "# AND RecordAktiv = True AND (TimerType=\'RO\' OR TimerType=\'RR\') AND TimerAktiv = True"));
 			// prüft ob udRec läuft
-			udRecAlive = StreamingServer.start;
+			udRecAlive = StreamingServer.IsRunning;
 			// A running local timer is stopped by pulling its end to now. Only the first match is
 			// touched.
 			if (((CurrentRecordTimerRows.Length > 0))) {

@@ -389,7 +389,7 @@ namespace u_Grabber
                 bool bRecording = (m_dt_Dbox.Select("Record = True").Length > 0);
                 // Icon 1 (recording) wins over icon 2 (streaming); IconNumber stops the same icon
                 // from being rebuilt every tick.
-                if ((StreamingServer.start == true) && (bRecording == false) && (IconNumber != 2))
+                if ((StreamingServer.IsRunning == true) && (bRecording == false) && (IconNumber != 2))
                 {
                     Icon = CreateIcon(ImageListIcon, 2);
                     IconNumber = 2;
@@ -401,7 +401,7 @@ namespace u_Grabber
                     IconNumber = 1;
                     notifyIcon1.Icon = Icon;
                 }
-                else if ((bRecording == false) && (StreamingServer.start == false) && (IconNumber != 0))
+                else if ((bRecording == false) && (StreamingServer.IsRunning == false) && (IconNumber != 0))
                 {
                     Icon = CreateIcon(ImageListIcon, 0);
                     IconNumber = 0;

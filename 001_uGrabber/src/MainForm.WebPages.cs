@@ -19,7 +19,7 @@ namespace u_Grabber
 		{
 			StringBuilder Result = new StringBuilder();
 			Result.AppendLine("<ul>");
-			Result.AppendLine(String.Format("<li>AufnahmeServer gestartet: <b><a title=\"Start/Stop Aufnahmeserver\" href=\"/Streamingserver={1}\" >{0}</a></b><br><br></li>", StreamingServer.start.ToString().Replace("False", "Nein").Replace("True", "Ja"), (!StreamingServer.start).ToString()));
+			Result.AppendLine(String.Format("<li>AufnahmeServer gestartet: <b><a title=\"Start/Stop Aufnahmeserver\" href=\"/Streamingserver={1}\" >{0}</a></b><br><br></li>", StreamingServer.IsRunning.ToString().Replace("False", "Nein").Replace("True", "Ja"), (!StreamingServer.IsRunning).ToString()));
 			try
 			{
 				if (m_dt_Dbox.Rows.Count != 0)

@@ -343,14 +343,14 @@ namespace u_Grabber
                 FTPActionCancel.Visible = true;
                 System.ComponentModel.BackgroundWorker FTPChmodWorker = new System.ComponentModel.BackgroundWorker();
 
-                FTPChmodWorker.DoWork += CHMODviaTelnet;
+                FTPChmodWorker.DoWork += FTPChmod;
                 FTPChmodWorker.RunWorkerCompleted += FTPActionDone;
                 t_FTP_Ping.Tick -= T_FTP_PingTick;
                 FTPChmodWorker.RunWorkerAsync(lv_FTPFileList.SelectedItems[0].SubItems[3].Text + "|" + CHMOD.label1.Text + CHMOD.label2.Text + CHMOD.label3.Text);
             }
         }
 
-        public void CHMODviaTelnet(object sender, DoWorkEventArgs e)
+        public void FTPChmod(object sender, DoWorkEventArgs e)
         {
             // Split at the last '|', which a remote name may contain.
             int Cut = e.Argument.ToString().LastIndexOf('|');

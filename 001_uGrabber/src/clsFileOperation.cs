@@ -609,7 +609,7 @@ namespace u_Grabber
         /// <summary>
         /// The key for stored passwords: bound to the program and the Windows/Linux user.
         /// </summary>
-        public string GetText()
+        public string GetPasswordKey()
         {
             return Application.ProductName + "|" + Environment.UserName;
         }

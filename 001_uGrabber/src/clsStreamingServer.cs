@@ -9,7 +9,7 @@ namespace u_Grabber
 {
 public class clsStreamingServer
 {
-    public bool start;
+    public bool IsRunning;
     public TcpListener Listener;
     public string RecordMessage;
     public string StopMessage;
@@ -55,7 +55,7 @@ public class clsStreamingServer
             else
             {
                 // If the stream cannot be written, the listener is stopped here directly instead.
-                start = false;
+                IsRunning = false;
                 // Listener stays null until NewStreamingServer has run.
                 if((!Object.ReferenceEquals(Listener, null)))
                 {

@@ -9,7 +9,7 @@ namespace u_Grabber
 {
     /// <summary>
     /// Builds recording commands for timer recordings (RecordStart) and streaming-server recordings
-    /// (SteamingServerRecordStart), filling RecordInfo or StreamingServerInfo respectively.
+    /// (StreamingServerRecordStart), filling RecordInfo or StreamingServerInfo respectively.
     /// </summary>
     public class cls_udrec
     {
@@ -607,7 +607,7 @@ namespace u_Grabber
         /// Parses the programme XML sent by the streaming server, chooses the target file and
         /// returns the udrec arguments. The file base name uses the current time.
         /// </summary>
-        public string SteamingServerRecordStart(string RecordXML, string RemoteIP)
+        public string StreamingServerRecordStart(string RecordXML, string RemoteIP)
         {
             StreamingServerInfo = new clsRecordInfo();
             StringBuilder MyParams = new StringBuilder();

@@ -34,7 +34,7 @@ namespace u_Grabber
             TimerType = string.Empty;
             WeekDays = "0";
             internalFileName = string.Empty;
-            utRows = null;
+            ProgramRows = null;
             InitializeComponent();
             dud_DBoxIP.Items.AddRange(My.MyProject.Forms.MainForm.dud_ss_selectedbox.Items);
             // Starts in the compact layout; the extended button adds back 100 pixels to window,
@@ -118,12 +118,12 @@ namespace u_Grabber
 
             Tb_channelTextChanged(RuntimeHelpers.GetObjectValue(sender), e);
             panel7.Height = panel1.Height;
-            if (utRows != null)
+            if (ProgramRows != null)
             {
                 // The first entry clears the program fields; the rest are names of saved program
                 // entries.
                 comboBox1.Items.Add("--Felder leeren--");
-                foreach (var Row in utRows)
+                foreach (var Row in ProgramRows)
                     comboBox1.Items.Add(RuntimeHelpers.GetObjectValue(Row["Name"]));
             }
         }
@@ -527,7 +527,7 @@ namespace u_Grabber
             {
                 // All rows with a matching name are applied in order, so with duplicates the last
                 // one wins; DBNull arguments or working folders leave the previous text unchanged.
-                foreach (var Row in utRows)
+                foreach (var Row in ProgramRows)
                 {
                     if (Operators.ConditionalCompareObjectEqual(Row["Name"], comboBox1.Text, false))
                     {

@@ -326,9 +326,9 @@ namespace u_Grabber
         public string internalFileName;
 
         /// <summary>
-        /// Array mit Senderliste.
+        /// Rows of the programs table that have an Execute entry.
         /// </summary>
-        public System.Data.DataRow[] utRows;
+        public System.Data.DataRow[] ProgramRows;
         /// <summary>
         /// Both arrays are null until something assigns them, so code that indexes them has to
         /// check for null first.

@@ -169,7 +169,7 @@ namespace GrabberTests
             {
                 GrabberApp.Ui(() =>
                 {
-                    Form.StreamingServer.start = true;
+                    Form.StreamingServer.IsRunning = true;
                     Form.Tsb_RecordStopClick(null, EventArgs.Empty);
                 });
                 var rc = box.Requests.Where(r => r.StartsWith("GET /control/rcem?")).ToList();
@@ -180,7 +180,7 @@ namespace GrabberTests
             {
                 GrabberApp.Ui(() =>
                 {
-                    Form.StreamingServer.start = false;
+                    Form.StreamingServer.IsRunning = false;
                     sequence.SelectedIndex = 0;
                     Form.Lb_RC_SequenceDoubleClick(null, EventArgs.Empty);
                     sequence.SelectedIndex = 0;
