@@ -21,8 +21,7 @@ namespace u_Grabber
 	{
 		/// <summary>
 		/// Copies saved settings from the INI file into the controls. A missing key leaves the
-		/// control's current value, because each read gets that value as its default. Only the
-		/// WatchdogSave entries come from acfg, everything else from config.
+		/// control's current value, because each read gets that value as its default.
 		/// </summary>
 		public void LoadOptionen()
 		{
