@@ -151,10 +151,9 @@ namespace u_Grabber
 					this.ThreadLog("Keine neue Version verfügbar: {0}", new object[] { serverVersion });
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
+				ProjectData.SetProjectError(exception);
 				this.ThreadLog("Fehler bei Versionsprüfung: {0}{1}{2}", new object[] { exception.Message, Environment.NewLine, exception.StackTrace });
 				ProjectData.ClearProjectError();
 			}
@@ -226,10 +225,9 @@ namespace u_Grabber
 					this.ThreadLog("Standardeinstellungen laden abgebrochen", new object[] { });
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
+				ProjectData.SetProjectError(exception);
 				this.ThreadLog(string.Concat(exception.Message, Environment.NewLine, exception.StackTrace), new object[] { });
 				ProjectData.ClearProjectError();
 			}
@@ -241,10 +239,9 @@ namespace u_Grabber
 			{
 				Process.Start(Path.Combine(MyProject.Application.GetEnvironmentVariable("APPDATA"), Application.ProductName));
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
+				ProjectData.SetProjectError(exception);
 				this.ThreadLog(string.Concat(exception.Message, Environment.NewLine, exception.StackTrace), new object[] { });
 				ProjectData.ClearProjectError();
 			}
@@ -289,10 +286,9 @@ namespace u_Grabber
 					zipStream.Dispose();
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
+				ProjectData.SetProjectError(exception);
 				this.ThreadLog("Zip-Fehler: {0} {1}{2}", new object[] { exception.Message, Environment.NewLine, exception.StackTrace });
 				ProjectData.ClearProjectError();
 			}
@@ -399,10 +395,9 @@ namespace u_Grabber
 							this.pb_SenderLogo.Image = null;
 						}
 					}
-					catch (Exception exception1)
+					catch (Exception exception)
 					{
-						ProjectData.SetProjectError(exception1);
-						Exception exception = exception1;
+						ProjectData.SetProjectError(exception);
 						this.ThreadLog(string.Concat("Fehler bei Boxauswahl: ", exception.Message, Environment.NewLine, exception.StackTrace), new object[] { });
 						ProjectData.ClearProjectError();
 					}

@@ -60,8 +60,7 @@ namespace u_Grabber
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        Exception err = ex;
-                        ThreadLog("RunProgram: {0}{1}{2}", err.Message, CRLF, err.StackTrace);
+                        ThreadLog("RunProgram: {0}{1}{2}", ex.Message, CRLF, ex.StackTrace);
                         ProjectData.ClearProjectError();
                     }
                     ThreadLog("Aufnahme wird gestartet");
@@ -181,8 +180,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ERR = ex;
-                ThreadLog(ERR.Message);
+                ThreadLog(ex.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -272,8 +270,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ERR = ex;
-                ThreadLog("udrec: |{0}|udrec-Priorität: Fehler: " + ERR.Message, DBoxIP);
+                ThreadLog("udrec: |{0}|udrec-Priorität: Fehler: " + ex.Message, DBoxIP);
                 ProjectData.ClearProjectError();
             }
             BackgroundWorker outputReader = new System.ComponentModel.BackgroundWorker();
@@ -301,7 +298,6 @@ namespace u_Grabber
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                Exception ERR = ex;
                                 ThreadLog("Programm während der Aufnahme kann nicht gstartet werden!");
                                 ProjectData.ClearProjectError();
                             }
@@ -344,8 +340,7 @@ namespace u_Grabber
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception ERR = ex;
-                    ThreadLog(ERR.Message + CRLF + ERR.StackTrace);
+                    ThreadLog(ex.Message + CRLF + ex.StackTrace);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -376,8 +371,7 @@ namespace u_Grabber
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ERR = ex;
-                ThreadLog(ERR.Message + CRLF + ERR.StackTrace);
+                ThreadLog(ex.Message + CRLF + ex.StackTrace);
                 ProjectData.ClearProjectError();
             }
             ThreadLog("udrec: |{0}|Endzeit:        " + Conversions.ToString(DateTime.Now), DBoxIP);

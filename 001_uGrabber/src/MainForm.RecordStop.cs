@@ -71,8 +71,7 @@ namespace u_Grabber {
                 iRunProgrammTimer = checked(config.ReadInteger("Extra", "Minuten", 5) * 120);
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
-                this.ThreadLog("udrec: |{0}|wget-Priorität: Fehler: " + ex1.Message, DBoxIP);
+                this.ThreadLog("udrec: |{0}|wget-Priorität: Fehler: " + ex.Message, DBoxIP);
                 ProjectData.ClearProjectError();
             }
 
@@ -105,7 +104,6 @@ namespace u_Grabber {
                             this.ThreadLog("Starte {0}, Aufnahme läuft", RunProgramm);
                         } catch (Exception ex) {
                             ProjectData.SetProjectError(ex);
-                            Exception ex2 = ex;
                             this.ThreadLog("Programm während der Aufnahme kann nicht gstartet werden!");
                             ProjectData.ClearProjectError();
                         }
@@ -149,8 +147,7 @@ namespace u_Grabber {
                     }
                 } catch (Exception ex) {
                     ProjectData.SetProjectError(ex);
-                    Exception ex2 = ex;
-                    this.ThreadLog(((ex2.Message + this.CRLF) + ex2.StackTrace));
+                    this.ThreadLog(((ex.Message + this.CRLF) + ex.StackTrace));
                     ProjectData.ClearProjectError();
                 }
             }
@@ -180,8 +177,7 @@ namespace u_Grabber {
                 this.ThreadLog("udrec: |{0}|Videodatei:     " + FileArgument_v.Replace("\"", ""), DBoxIP);
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
-                this.ThreadLog(((ex1.Message + this.CRLF) + ex1.StackTrace));
+                this.ThreadLog(((ex.Message + this.CRLF) + ex.StackTrace));
                 ProjectData.ClearProjectError();
             }
 
@@ -321,7 +317,6 @@ namespace u_Grabber {
                 e.Cancel = true;
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -365,7 +360,6 @@ namespace u_Grabber {
                 e.Cancel = true;
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -384,8 +378,7 @@ namespace u_Grabber {
                 }
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
-                this.ThreadLog("RecordStop: {0}{1}{2}", ex1.Message, this.CRLF, ex1.StackTrace);
+                this.ThreadLog("RecordStop: {0}{1}{2}", ex.Message, this.CRLF, ex.StackTrace);
                 ProjectData.ClearProjectError();
             }
 
@@ -443,8 +436,7 @@ namespace u_Grabber {
                 this.ThreadLog(("timerp: " + (pd.sProgrammPath + " gestartet")));
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
-                this.ThreadLog("timerp: {0}{1}{2}", ex1.Message, Environment.NewLine, ex1.StackTrace);
+                this.ThreadLog("timerp: {0}{1}{2}", ex.Message, Environment.NewLine, ex.StackTrace);
                 ProjectData.ClearProjectError();
                 return;
             }
@@ -582,7 +574,6 @@ namespace u_Grabber {
                 this.Invoke(new delSetButton(this.PrüfeAufNeueVersionToolStripMenuItemClick), objArgs);
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
                 ProjectData.ClearProjectError();
             }
 
@@ -597,7 +588,6 @@ namespace u_Grabber {
                 this.Invoke(new delSetButton(this.DateienInZIPSichernToolStripMenuItemClick), objArgs);
             } catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }

@@ -82,7 +82,6 @@ namespace u_Grabber
 				// Exceptions from message handling are logged to ProjectData and then dropped, so
 				// one failing message cannot stop the message loop.
 				ProjectData.SetProjectError(ex);
-				Exception err = ex;
 				// Nix machen
 				ProjectData.ClearProjectError();
 			}
@@ -452,9 +451,8 @@ namespace u_Grabber
 				}
 			} catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception e1 = ex;
 				{
-					ThreadLog("Fehler Timer laden: {0}{1}{2}", e1.Message, Environment.NewLine, e1.StackTrace);
+					ThreadLog("Fehler Timer laden: {0}{1}{2}", ex.Message, Environment.NewLine, ex.StackTrace);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -476,9 +474,8 @@ namespace u_Grabber
 				}
 			} catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception e1 = ex;
 				{
-					ThreadLog("Fehler StartUp Zeiten laden: {0}{1}{2}", e1.Message, Environment.NewLine, e1.StackTrace);
+					ThreadLog("Fehler StartUp Zeiten laden: {0}{1}{2}", ex.Message, Environment.NewLine, ex.StackTrace);
 					ProjectData.ClearProjectError();
 				}
 			}
@@ -508,9 +505,8 @@ namespace u_Grabber
 				}
 			} catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception e1 = ex;
 				{
-					ThreadLog("Fehler Programm-Tabelle laden: {0}{1}{2}", e1.Message, Environment.NewLine, e1.StackTrace);
+					ThreadLog("Fehler Programm-Tabelle laden: {0}{1}{2}", ex.Message, Environment.NewLine, ex.StackTrace);
 					ProjectData.ClearProjectError();
 				}
 			} finally {
@@ -569,9 +565,8 @@ namespace u_Grabber
 				autostart.Close();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception e1 = ex;
 				{
-					ThreadLog(e1.Message + CRLF + e1.StackTrace);
+					ThreadLog(ex.Message + CRLF + ex.StackTrace);
 					ProjectData.ClearProjectError();
 				}
 			}

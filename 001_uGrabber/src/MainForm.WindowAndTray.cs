@@ -42,7 +42,6 @@ namespace u_Grabber
                     catch (System.Exception ex)
                     {
                         Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                        System.Exception ee = ex;
                         System.Drawing.Icon functionReturnValue = this.Icon;
                         Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
                         return functionReturnValue;
