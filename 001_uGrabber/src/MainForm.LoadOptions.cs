@@ -117,28 +117,27 @@ namespace u_Grabber
 			btn_ColorTimerPart.BackColor = Color.FromArgb(config.ReadInteger("Optionen", "TimerPartColor", Color.LightGoldenrodYellow.ToArgb()));
 			foreach (Control control in tp_Optionen_6.Controls)
 			{
-				dynamic control2 = control;
 				// Only group boxes on this tab whose names start with "gb_TimerVor" are read, into
 				// the "OptionenTimerVor" section. The other controls on the tab are left alone.
-				if (control2.Name.StartsWith("gb_TimerVor"))
+				if (control.Name.StartsWith("gb_TimerVor"))
 				{
-					foreach (dynamic control3 in control2.Controls)
+					foreach (dynamic item in control.Controls)
 					{
-						if (control3.Name.StartsWith("rb"))
+						if (item.Name.StartsWith("rb"))
 						{
-							control3.Checked = this.config.ReadBoolean("OptionenTimerVor", control3.Name, control3.Checked);
+							item.Checked = this.config.ReadBoolean("OptionenTimerVor", item.Name, item.Checked);
 						}
-						else if (control3.Name.StartsWith("cb"))
+						else if (item.Name.StartsWith("cb"))
 						{
-							control3.Checked = this.config.ReadBoolean("OptionenTimerVor", control3.Name, control3.Checked);
+							item.Checked = this.config.ReadBoolean("OptionenTimerVor", item.Name, item.Checked);
 						}
-						else if (control3.Name.StartsWith("chk"))
+						else if (item.Name.StartsWith("chk"))
 						{
-							control3.Checked = this.config.ReadBoolean("OptionenTimerVor", control3.Name, control3.Checked);
+							item.Checked = this.config.ReadBoolean("OptionenTimerVor", item.Name, item.Checked);
 						}
-						else if (control3.Name.StartsWith("nud"))
+						else if (item.Name.StartsWith("nud"))
 						{
-							control3.Value = this.config.ReadInteger("OptionenTimerVor", control3.Name, Conversions.ToInteger(control3.Value));
+							item.Value = this.config.ReadInteger("OptionenTimerVor", item.Name, Conversions.ToInteger(item.Value));
 						}
 					}
 				}
@@ -146,85 +145,85 @@ namespace u_Grabber
 			// Every group box on the power tab is read, and all of them share the
 			// "Energieoptionen" section. Control names must therefore be unique across those
 			// boxes, or they overwrite each other's keys.
-			foreach (Control control4 in tp_Optionen_10.Controls)
+			foreach (Control control in tp_Optionen_10.Controls)
 			{
-				if (control4.Name.StartsWith("gb"))
+				if (control.Name.StartsWith("gb"))
 				{
-					foreach (dynamic control5 in control4.Controls)
+					foreach (dynamic item in control.Controls)
 					{
-						if (control5.Name.StartsWith("rb"))
+						if (item.Name.StartsWith("rb"))
 						{
-							control5.Checked = this.config.ReadBoolean("Energieoptionen", control5.Name, control5.Checked);
+							item.Checked = this.config.ReadBoolean("Energieoptionen", item.Name, item.Checked);
 							continue;
 						}
-						if (control5.Name.StartsWith("cb"))
+						if (item.Name.StartsWith("cb"))
 						{
-							control5.Checked = this.config.ReadBoolean("Energieoptionen", control5.Name, control5.Checked);
+							item.Checked = this.config.ReadBoolean("Energieoptionen", item.Name, item.Checked);
 							continue;
 						}
-						if (control5.Name.StartsWith("chk"))
+						if (item.Name.StartsWith("chk"))
 						{
-							control5.Checked = this.config.ReadBoolean("Energieoptionen", control5.Name, control5.Checked);
+							item.Checked = this.config.ReadBoolean("Energieoptionen", item.Name, item.Checked);
 							continue;
 						}
-						if (control5.Name.StartsWith("nud"))
+						if (item.Name.StartsWith("nud"))
 						{
-							control5.Value = this.config.ReadInteger("Energieoptionen", control5.Name, Conversions.ToInteger(control5.Value));
+							item.Value = this.config.ReadInteger("Energieoptionen", item.Name, Conversions.ToInteger(item.Value));
 							continue;
 						}
-						if (control5.Name.StartsWith("tb"))
+						if (item.Name.StartsWith("tb"))
 						{
-							control5.Text = this.config.ReadString("Energieoptionen", control5.Name, control5.Text);
+							item.Text = this.config.ReadString("Energieoptionen", item.Name, item.Text);
 						}
 					}
 				}
 			}
-			foreach (dynamic control6 in tp_Optionen_4.Controls)
+			foreach (dynamic item in tp_Optionen_4.Controls)
 			{
-				if (control6.Name.StartsWith("rb"))
+				if (item.Name.StartsWith("rb"))
 				{
-					control6.Checked = this.config.ReadBoolean("Datenbank", control6.Name, control6.Checked);
+					item.Checked = this.config.ReadBoolean("Datenbank", item.Name, item.Checked);
 				}
-				else if (control6.Name.StartsWith("cb"))
+				else if (item.Name.StartsWith("cb"))
 				{
-					control6.Checked = this.config.ReadBoolean("Datenbank", control6.Name, control6.Checked);
+					item.Checked = this.config.ReadBoolean("Datenbank", item.Name, item.Checked);
 				}
-				else if (control6.Name.StartsWith("chk"))
+				else if (item.Name.StartsWith("chk"))
 				{
-					control6.Checked = this.config.ReadBoolean("Datenbank", control6.Name, control6.Checked);
+					item.Checked = this.config.ReadBoolean("Datenbank", item.Name, item.Checked);
 				}
-				else if (control6.Name.StartsWith("nud"))
+				else if (item.Name.StartsWith("nud"))
 				{
 					// Here Value goes through ToString before the integer conversion, unlike the
 					// other numeric fields.
-					control6.Value = config.ReadInteger("Datenbank", control6.Name, Conversions.ToInteger(control6.Value.ToString()));
+					item.Value = config.ReadInteger("Datenbank", item.Name, Conversions.ToInteger(item.Value.ToString()));
 				}
 			}
-			foreach (Control control7 in tp_Optionen_8.Controls)
+			foreach (Control item in tp_Optionen_8.Controls)
 			{
-				if (control7.Name.StartsWith("tb"))
+				if (item.Name.StartsWith("tb"))
 				{
 					// These text boxes share the "Optionen" section with the general fields above,
 					// so their names must not clash with those keys.
-					control7.Text = this.config.ReadString("Optionen", control7.Name, control7.Text);
+					item.Text = this.config.ReadString("Optionen", item.Name, item.Text);
 				}
 			}
-			foreach (dynamic control8 in tp_Optionen_3.Controls)
+			foreach (dynamic item in tp_Optionen_3.Controls)
 			{
-				if (control8.Name.StartsWith("tb"))
+				if (item.Name.StartsWith("tb"))
 				{
-					control8.Text = this.config.ReadString("Nachbearbeitung", control8.Name, control8.Text);
+					item.Text = this.config.ReadString("Nachbearbeitung", item.Name, item.Text);
 				}
 			}
-			foreach (dynamic control9 in tp_Optionen_9.Controls)
+			foreach (dynamic item in tp_Optionen_9.Controls)
 			{
-				if (control9.Name.StartsWith("tb"))
+				if (item.Name.StartsWith("tb"))
 				{
-					control9.Text = this.config.ReadString("MovieGuide", control9.Name, control9.Text);
+					item.Text = this.config.ReadString("MovieGuide", item.Name, item.Text);
 				}
-				else if (control9.Name.StartsWith("chk"))
+				else if (item.Name.StartsWith("chk"))
 				{
-					control9.Checked = this.config.ReadBoolean("MovieGuide", control9.Name, control9.Checked);
+					item.Checked = this.config.ReadBoolean("MovieGuide", item.Name, item.Checked);
 				}
 			}
 			// The list is rebuilt from scratch each time, so loading twice does not duplicate
