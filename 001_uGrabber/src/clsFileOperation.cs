@@ -26,7 +26,7 @@ namespace u_Grabber
         /// </summary>
         public struct RecordDir
         {
-            public bool IsAvaiable;
+            public bool IsAvailable;
             public bool IsDrive;
             public long FreeSize;
             public string Size;
@@ -487,8 +487,8 @@ namespace u_Grabber
             {
                 DriveInfo Info = new DriveInfo(Drive);
                 Dir.IsDrive = true;
-                Dir.IsAvaiable = Info.IsReady;
-                if (Dir.IsAvaiable)
+                Dir.IsAvailable = Info.IsReady;
+                if (Dir.IsAvailable)
                 {
                     Dir.FreeSize = Info.AvailableFreeSpace;
                     Dir.Size = GetFileSize(Dir.FreeSize, FileSize.SizeAs.Dyn);
@@ -497,7 +497,7 @@ namespace u_Grabber
             catch (ArgumentException)
             {
                 Dir.IsDrive = false;
-                Dir.IsAvaiable = Directory.Exists(Drive);
+                Dir.IsAvailable = Directory.Exists(Drive);
             }
             return Dir;
         }

@@ -248,7 +248,7 @@ namespace u_Grabber
 
                     // Aborts with null when neither recording folder is available.
                     RecordFolder Folder = GetRecordFolder(My.MyProject.Forms.MainForm.tb_udrec_Optionen_Folder.Text, My.MyProject.Forms.MainForm.tb_udrec_Optionen_FolderFB.Text);
-                    if ((Folder.IsAvaiable == false))
+                    if ((Folder.IsAvailable == false))
                     {
                         if (Convert.ToBoolean(Options.GetValue(18)) == true)
                         {
@@ -717,7 +717,7 @@ namespace u_Grabber
                 StreamInfo = My.MyProject.Forms.MainForm.HttpD.GetStreamInfo(RemoteIP, EventID);
                 RecordFolder Folder = GetRecordFolder(My.MyProject.Forms.MainForm.tb_udrec_Optionen_Folder.Text, My.MyProject.Forms.MainForm.tb_udrec_Optionen_FolderFB.Text);
 
-                if ((Folder.IsAvaiable == false))
+                if ((Folder.IsAvailable == false))
                 {
                     // The caller gets null when no recording folder is available, and an empty
                     // string when an exception was caught.
@@ -1053,7 +1053,7 @@ namespace u_Grabber
         }
 
         /// <summary>
-        /// Result of the folder selection. IsAvaiable false means no usable folder; Drive is the
+        /// Result of the folder selection. IsAvailable false means no usable folder; Drive is the
         /// path root used in the free-space log.
         /// </summary>
         public struct RecordFolder
@@ -1063,7 +1063,7 @@ namespace u_Grabber
             public long FreeSize;
             public string FreeSizeFriendly;
             public bool IsDrive;
-            public bool IsAvaiable;
+            public bool IsAvailable;
         }
 
         /// <summary>
@@ -1078,14 +1078,14 @@ namespace u_Grabber
             Folder.FreeSize = 0;
             Folder.FreeSizeFriendly = string.Empty;
             Folder.IsDrive = false;
-            Folder.IsAvaiable = false;
+            Folder.IsAvailable = false;
 
             try
             {
                 clsFileOperation.RecordDir Dir1 = My.MyProject.Forms.MainForm.FileOperation.DriveExists(System.IO.Path.GetPathRoot(Folder1));
                 clsFileOperation.RecordDir Dir2 = My.MyProject.Forms.MainForm.FileOperation.DriveExists(System.IO.Path.GetPathRoot(Folder2));
 
-                if (Dir1.IsAvaiable)
+                if (Dir1.IsAvailable)
                 {
                     Folder.Name = Folder1;
                     WriteLogEventHandler LocalWriteLog = WriteLogEvent;
@@ -1098,11 +1098,11 @@ namespace u_Grabber
                     Folder.FreeSizeFriendly = Dir1.Size;
                     Folder.IsDrive = Dir1.IsDrive;
                     Folder.Drive = System.IO.Path.GetPathRoot(Folder1);
-                    Folder.IsAvaiable = Dir1.IsAvaiable;
+                    Folder.IsAvailable = Dir1.IsAvailable;
 
                     return Folder;
                 }
-                else if (Dir2.IsAvaiable)
+                else if (Dir2.IsAvailable)
                 {
                     Folder.Name = Folder2;
                     WriteLogEventHandler LocalWriteLog = WriteLogEvent;
@@ -1121,7 +1121,7 @@ namespace u_Grabber
                     Folder.FreeSizeFriendly = Dir2.Size;
                     Folder.IsDrive = Dir2.IsDrive;
                     Folder.Drive = System.IO.Path.GetPathRoot(Folder2);
-                    Folder.IsAvaiable = Dir2.IsAvaiable;
+                    Folder.IsAvailable = Dir2.IsAvailable;
 
                     return Folder;
                 }
@@ -1150,7 +1150,7 @@ namespace u_Grabber
                     LocalWriteLog("Fehler bei Verzeichnisprüfung, benutze Hauptaufnahmeverzeichnis: " + Folder1);
                 }
 
-                // On an exception Folder1 is returned, but IsAvaiable stays false, so both callers
+                // On an exception Folder1 is returned, but IsAvailable stays false, so both callers
                 // still abort the recording.
                 Folder.Name = Folder1;
                 return Folder;
