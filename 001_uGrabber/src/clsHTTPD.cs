@@ -221,7 +221,7 @@ namespace u_Grabber
             // Reset first so a box that is not found, or not detected as NeutrinoHD, never
             // inherits the flag from the previous box.
             this.m_IsNeutrinoHD = false;
-            string ss = string.Empty;
+            string reply = string.Empty;
             BoxOption.BoxGui gui = BoxOption.BoxGui.unknown;
             string host;
             if (BoxIP.StartsWith("http://"))
@@ -248,11 +248,11 @@ namespace u_Grabber
                     if (Information.IsDBNull(row["GUI"]))
                     {
                         // A 50 ms ping avoids a long HTTP timeout for a box that is switched off.
-                        // If the ping fails, ss stays empty and no marker matches, so the result
+                        // If the ping fails, reply stays empty and no marker matches, so the result
                         // is unknown.
                         if (My.MyProject.Computer.Network.Ping(host, 50))
                         {
-                            ss = this.GetHTTPFile(BoxIP, 15000);
+                            reply = this.GetHTTPFile(BoxIP, 15000);
                         }
                         else if (WriteLogEvent != null)
                         {
@@ -261,13 +261,13 @@ namespace u_Grabber
                         // Neutrino start pages are recognised by "yweb" or "neutrino". The
                         // control/info reply then decides between Neutrino and NeutrinoHD,
                         // ignoring spaces and case for the HD check.
-                        if (((Strings.InStr(ss.ToLower(), "yweb", CompareMethod.Binary) | Strings.InStr(ss.ToLower(), "neutrino", CompareMethod.Binary))) != 0)
+                        if (((Strings.InStr(reply.ToLower(), "yweb", CompareMethod.Binary) | Strings.InStr(reply.ToLower(), "neutrino", CompareMethod.Binary))) != 0)
                         {
-                            ss = this.GetHTTPFile(BoxIP + "control/info");
-                            if (ss.Contains("Neutrino"))
+                            reply = this.GetHTTPFile(BoxIP + "control/info");
+                            if (reply.Contains("Neutrino"))
                             {
                                 gui = BoxOption.BoxGui.Neutrino;
-                                if (ss.ToLower().Replace(" ", "").Contains("neutrinohd"))
+                                if (reply.ToLower().Replace(" ", "").Contains("neutrinohd"))
                                 {
                                     this.m_IsNeutrinoHD = true;
                                     row["GUI"] = "NeutrinoHD";
@@ -286,10 +286,10 @@ namespace u_Grabber
                                 gui = BoxOption.BoxGui.unknown;
                             }
                         }
-                        else if (Strings.InStr(ss.ToLower(), "enigma", CompareMethod.Binary) != 0)
+                        else if (Strings.InStr(reply.ToLower(), "enigma", CompareMethod.Binary) != 0)
                         {
-                            ss = this.GetHTTPFile(BoxIP + "cgi-bin/status");
-                            if (Strings.InStr(ss.ToLower(), "enigma", CompareMethod.Binary) != 0)
+                            reply = this.GetHTTPFile(BoxIP + "cgi-bin/status");
+                            if (Strings.InStr(reply.ToLower(), "enigma", CompareMethod.Binary) != 0)
                             {
                                 row["GUI"] = "Enigma";
                                 row["IsNeutrinoHD"] = false;
@@ -307,19 +307,19 @@ namespace u_Grabber
                     {
                         if (My.MyProject.Computer.Network.Ping(host, 50))
                         {
-                            ss = this.GetHTTPFile(BoxIP);
+                            reply = this.GetHTTPFile(BoxIP);
                         }
                         else if (WriteLogEvent != null)
                         {
                             WriteLogEvent("GUI-Ermittlung: IP " + host + " nicht erreichbar");
                         }
-                        if (Strings.InStr(ss.ToLower(), "yweb", CompareMethod.Binary) != 0)
+                        if (Strings.InStr(reply.ToLower(), "yweb", CompareMethod.Binary) != 0)
                         {
-                            ss = this.GetHTTPFile(BoxIP + "control/info");
-                            if (ss.Contains("Neutrino"))
+                            reply = this.GetHTTPFile(BoxIP + "control/info");
+                            if (reply.Contains("Neutrino"))
                             {
                                 gui = BoxOption.BoxGui.Neutrino;
-                                if (ss.ToLower().Replace(" ", "").Contains("neutrinohd"))
+                                if (reply.ToLower().Replace(" ", "").Contains("neutrinohd"))
                                 {
                                     this.m_IsNeutrinoHD = true;
                                     row["GUI"] = "NeutrinoHD";
@@ -338,10 +338,10 @@ namespace u_Grabber
                                 gui = BoxOption.BoxGui.unknown;
                             }
                         }
-                        else if (Strings.InStr(ss.ToLower(), "enigma", CompareMethod.Binary) != 0)
+                        else if (Strings.InStr(reply.ToLower(), "enigma", CompareMethod.Binary) != 0)
                         {
-                            ss = this.GetHTTPFile(BoxIP + "cgi-bin/status");
-                            if (Strings.InStr(ss.ToLower(), "enigma", CompareMethod.Binary) != 0)
+                            reply = this.GetHTTPFile(BoxIP + "cgi-bin/status");
+                            if (Strings.InStr(reply.ToLower(), "enigma", CompareMethod.Binary) != 0)
                             {
                                 row["GUI"] = "Enigma";
                                 row["IsNeutrinoHD"] = false;
@@ -425,28 +425,28 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string ss;
+            string reply;
             try
             {
                 if ((this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino))
                 {
                     // Newlines are removed so the ID can be compared and concatenated directly.
-                    ss = this.GetHTTPFile(BoxIP + "control/zapto").Replace("\n", "");
+                    reply = this.GetHTTPFile(BoxIP + "control/zapto").Replace("\n", "");
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("zapto: " + ss);
+                            WriteLogEvent("zapto: " + reply);
                         }
                     }
-                    return ss;
+                    return reply;
                 }
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
-                    ss = GetStringFromUTF8(GetHTTPFile(BoxIP + "xml/currentservicedata", 15000));
+                    reply = GetStringFromUTF8(GetHTTPFile(BoxIP + "xml/currentservicedata", 15000));
                     // NUL and 0x05 characters are stripped because XmlTextReader rejects them as
                     // invalid XML characters.
-                    using (XmlTextReader xmlread = new XmlTextReader(new System.IO.StringReader(ss.Replace("\0", "").Replace("\x5", ""))))
+                    using (XmlTextReader xmlread = new XmlTextReader(new System.IO.StringReader(reply.Replace("\0", "").Replace("\x5", ""))))
                     {
                         while (xmlread.Read())
                         {
@@ -455,7 +455,7 @@ namespace u_Grabber
                                 // The read after the element name moves onto its text node, which
                                 // holds the reference value.
                                 xmlread.Read();
-                                ss = xmlread.Value;
+                                reply = xmlread.Value;
                                 break;
                             }
                         }
@@ -463,11 +463,11 @@ namespace u_Grabber
                         {
                             if (WriteLogEvent != null)
                             {
-                                WriteLogEvent("zapto: " + ss);
+                                WriteLogEvent("zapto: " + reply);
                             }
                         }
                     }
-                    return ss;
+                    return reply;
                 }
                 return "error";
             }
@@ -525,32 +525,32 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string ss = string.Empty;
+            string reply = string.Empty;
             try
             {
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    ss = this.GetHTTPFile(BoxIP + "control/zapto?" + ChannelID).Replace("\n", "");
+                    reply = this.GetHTTPFile(BoxIP + "control/zapto?" + ChannelID).Replace("\n", "");
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("zapto: " + ChannelID + " = " + ss);
+                            WriteLogEvent("zapto: " + ChannelID + " = " + reply);
                         }
                     }
-                    return ss;
+                    return reply;
                 }
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
-                    ss = this.GetHTTPFile(BoxIP + "cgi-bin/zapTo?path=" + ChannelID).Replace("\n", "");
+                    reply = this.GetHTTPFile(BoxIP + "cgi-bin/zapTo?path=" + ChannelID).Replace("\n", "");
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("zapto: " + ChannelID + " = " + ss);
+                            WriteLogEvent("zapto: " + ChannelID + " = " + reply);
                         }
                     }
-                    return ss;
+                    return reply;
                 }
                 return "error";
             }
