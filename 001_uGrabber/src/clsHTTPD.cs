@@ -609,10 +609,10 @@ namespace u_Grabber
             }
             try
             {
-                string str;
+                string channelList;
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    str = this.GetHTTPFile(BoxIP + "control/channellist");
+                    channelList = this.GetHTTPFile(BoxIP + "control/channellist");
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -620,13 +620,13 @@ namespace u_Grabber
                             WriteLogEvent("ChannelList: Kanalliste geladen");
                         }
                     }
-                    return str;
+                    return channelList;
                 }
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
                     // This ref asks the Enigma box for its full service list with content. The
                     // longer 15 s timeout allows for large lists.
-                    str = this.GetHTTPFile(BoxIP + "cgi-bin/getServices?ref=0:7:0:0:0:0:0:0:0:0:&listContent=true", 15000);
+                    channelList = this.GetHTTPFile(BoxIP + "cgi-bin/getServices?ref=0:7:0:0:0:0:0:0:0:0:&listContent=true", 15000);
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -634,7 +634,7 @@ namespace u_Grabber
                             WriteLogEvent("ChannelList: Kanalliste geladen");
                         }
                     }
-                    string[] lines = str.Split('\n');
+                    string[] lines = channelList.Split('\n');
                     string filtered = string.Empty;
                     for (int i = 0; i <= lines.Length - 1; i++)
                     {
@@ -716,7 +716,7 @@ namespace u_Grabber
                 }
                 else if (BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
-                    string str3 = GetHTTPFile(BoxIP + "cgi-bin/getServices?ref=0:7:0:0:0:0:0:0:0:0:&listContent=true", 15000);
+                    string serviceList = GetHTTPFile(BoxIP + "cgi-bin/getServices?ref=0:7:0:0:0:0:0:0:0:0:&listContent=true", 15000);
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -724,7 +724,7 @@ namespace u_Grabber
                             WriteLogEvent("ChannelList: Kanalliste geladen");
                         }
                     }
-                    string[] lines =str3.Split('\n');
+                    string[] lines =serviceList.Split('\n');
                     string filtered = string.Empty;
                     for (int i = 0; i <= lines.Length - 1; i++)
                     {
@@ -737,7 +737,7 @@ namespace u_Grabber
                             }
                         }
                     }
-                    str3 = GetStringFromUTF8(filtered);
+                    serviceList = GetStringFromUTF8(filtered);
                     return null;
                 }
                 return null;
@@ -798,13 +798,13 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string str2 = string.Empty;
+            string epgList = string.Empty;
             try
             {
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    str2 = this.GetHTTPFile(BoxIP + "control/epg?" + ChannelID);
-                    if (Operators.CompareString(str2, "", false) == 0)
+                    epgList = this.GetHTTPFile(BoxIP + "control/epg?" + ChannelID);
+                    if (Operators.CompareString(epgList, "", false) == 0)
                     {
                         if (this.ShowDebugLog && (WriteLogEvent != null))
                         {
@@ -821,11 +821,11 @@ namespace u_Grabber
                 }
                 else if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
-                    str2 = this.GetStringFromUTF8(this.GetHTTPFile(BoxIP + "xml/serviceepg?ref=" + ChannelID, 10000));
+                    epgList = this.GetStringFromUTF8(this.GetHTTPFile(BoxIP + "xml/serviceepg?ref=" + ChannelID, 10000));
                     // Cached for GetDetailedEPGbyEventID, before parsing, so the cache holds the
                     // full XML even if parsing fails later.
-                    this.EnigmaEPGList = str2;
-                    XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(str2.Replace("\0", "").Replace("\x5", "")));
+                    this.EnigmaEPGList = epgList;
+                    XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(epgList.Replace("\0", "").Replace("\x5", "")));
                     StringBuilder builder = new StringBuilder();
                     while (reader.Read())
                     {
@@ -863,8 +863,8 @@ namespace u_Grabber
                         }
                     }
                     // Carriage returns are removed so callers can split on "\n" alone.
-                    str2 = builder.ToString().Replace("\r", "");
-                    if (Operators.CompareString(str2, "", false) == 0)
+                    epgList = builder.ToString().Replace("\r", "");
+                    if (Operators.CompareString(epgList, "", false) == 0)
                     {
                         if (this.ShowDebugLog && (WriteLogEvent != null))
                         {
@@ -879,7 +879,7 @@ namespace u_Grabber
                         }
                     }
                 }
-                return str2;
+                return epgList;
             }
             catch (Exception ex)
             {
@@ -934,14 +934,14 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string str2;
+            string epgList;
             try
             {
                 
                 if (BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                   str2 = GetHTTPFile(BoxIP + "control/epg");
-                    if (Operators.CompareString(str2, "", false) == 0)
+                   epgList = GetHTTPFile(BoxIP + "control/epg");
+                    if (Operators.CompareString(epgList, "", false) == 0)
                     {
                         if (ShowDebugLog)
                         {
@@ -971,9 +971,9 @@ namespace u_Grabber
                     // Enigma offers no all-channels EPG here, so only the tuned service is used.
                     // Its reference heads each line to keep the "channel eventid" layout used for
                     // Neutrino.
-                    string args = ZapTo();
-                    str2 = GetStringFromUTF8(GetHTTPFile(BoxIP + "xml/serviceepg?ref=" + args, 10000));
-                    XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(str2.Replace("\0", "").Replace("\x5", "")));
+                    string channelId = ZapTo();
+                    epgList = GetStringFromUTF8(GetHTTPFile(BoxIP + "xml/serviceepg?ref=" + channelId, 10000));
+                    XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(epgList.Replace("\0", "").Replace("\x5", "")));
                     StringBuilder builder = new StringBuilder();
                     while (reader.Read())
                     {
@@ -982,7 +982,7 @@ namespace u_Grabber
                         {
                             if (reader.HasAttributes)
                             {
-                                builder.Append(args + " " + reader.GetAttribute("id").ToString() + " %description%\n");
+                                builder.Append(channelId + " " + reader.GetAttribute("id").ToString() + " %description%\n");
                             }
                         }
                         else if (Operators.CompareString(name, "description", false) == 0)
@@ -992,14 +992,14 @@ namespace u_Grabber
                             reader.Read();
                         }
                     }
-                    str2 = builder.ToString().Replace("\r", "");
-                    if (Operators.CompareString(str2, "", false) == 0)
+                    epgList = builder.ToString().Replace("\r", "");
+                    if (Operators.CompareString(epgList, "", false) == 0)
                     {
                         if (ShowDebugLog)
                         {
                             if (WriteLogEvent != null)
                             {
-                                WriteLogEvent("GetEPGList: EPG für ChannelID " + args + " nicht vorhanden");
+                                WriteLogEvent("GetEPGList: EPG für ChannelID " + channelId + " nicht vorhanden");
                             }
                         }
                     }
@@ -1014,9 +1014,9 @@ namespace u_Grabber
                 else
                 {
                     // An unknown firmware yields an empty list rather than "error".
-                    str2 = string.Empty;
+                    epgList = string.Empty;
                 }
-                return str2;
+                return epgList;
             }
             catch (Exception ex)
             {
@@ -1052,14 +1052,14 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string str2 = string.Empty;
+            string epgText = string.Empty;
             try
             {
                 
                 if (BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    str2 = GetHTTPFile(BoxIP + "control/epg?eventid=" + EventID);
-                    if (Operators.CompareString(str2, "", false) == 0)
+                    epgText = GetHTTPFile(BoxIP + "control/epg?eventid=" + EventID);
+                    if (Operators.CompareString(epgText, "", false) == 0)
                     {
                         if (ShowDebugLog)
                         {
@@ -1081,7 +1081,7 @@ namespace u_Grabber
                 {
                     // The cached XML is reused only when its reference equals the Tag of the node
                     // selected in the main form's channel tree. Otherwise that channel's EPG is
-                    // downloaded. With no cache, str2 stays empty and nothing is parsed.
+                    // downloaded. With no cache, epgText stays empty and nothing is parsed.
                     if (Operators.CompareString(EnigmaEPGList, string.Empty, false) != 0)
                     {
                         XmlTextReader quickread = new XmlTextReader(new System.IO.StringReader(EnigmaEPGList.Replace("\0", "").Replace("\x5", "")));
@@ -1094,14 +1094,14 @@ namespace u_Grabber
                         quickread.Read();
                         if (Operators.ConditionalCompareObjectNotEqual(quickread.Value, My.MyProject.Forms.MainForm.tv_Sender.SelectedNode.Tag, false))
                         {
-                            str2 = this.GetStringFromUTF8(this.GetHTTPFile(Conversions.ToString(Operators.ConcatenateObject( BoxIP + "xml/serviceepg?ref=",  My.MyProject.Forms.MainForm.tv_Sender.SelectedNode.Tag)), 10000));
+                            epgText = this.GetStringFromUTF8(this.GetHTTPFile(Conversions.ToString(Operators.ConcatenateObject( BoxIP + "xml/serviceepg?ref=",  My.MyProject.Forms.MainForm.tv_Sender.SelectedNode.Tag)), 10000));
                         }
                         else
                         {
-                            str2 = EnigmaEPGList;
+                            epgText = EnigmaEPGList;
                         }
                     }
-                    XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(str2.Replace("\0", "").Replace("\x5", "")));
+                    XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(epgText.Replace("\0", "").Replace("\x5", "")));
                     while (reader.Read())
                     {
                         // Only the event whose id attribute matches is expanded. The inner loops
@@ -1114,19 +1114,19 @@ namespace u_Grabber
                                 reader.Read();
                             }
                             reader.Read();
-                            str2 = reader.Value + "\n";
+                            epgText = reader.Value + "\n";
                             while (Operators.CompareString(reader.Name, "genre", false) != 0 && !reader.EOF)
                             {
                                 reader.Read();
                             }
                             reader.Read();
-                            str2 = str2 + reader.Value + " \n";
+                            epgText = epgText + reader.Value + " \n";
                             while (Operators.CompareString(reader.Name, "details", false) != 0 && !reader.EOF)
                             {
                                 reader.Read();
                             }
                             reader.Read();
-                            str2 = str2 + reader.Value;
+                            epgText = epgText + reader.Value;
                             break;
                         }
                     }
@@ -1135,7 +1135,7 @@ namespace u_Grabber
                 {
                     return "error";
                 }
-                return str2;
+                return epgText;
             }
             catch (Exception ex)
             {
