@@ -1727,10 +1727,10 @@ namespace u_Grabber
         {
             DataTable dt_BoxTimer = new DataTable("BoxTimer");
             string[] strFieldList = new string[] { "EventID", "EventType", "EventRepeat", "RepeatCount", "AnnounceTime", "AlarmTime", "StopTime", "Data" };
-            for (int i1 = 0; i1 <= strFieldList.Length - 1; i1++)
+            for (int i = 0; i <= strFieldList.Length - 1; i++)
             {
                 
-                    dt_BoxTimer.Columns.Add(strFieldList[i1], Type.GetType("System.String"));
+                    dt_BoxTimer.Columns.Add(strFieldList[i], Type.GetType("System.String"));
                 
             }
             return dt_BoxTimer;
@@ -1748,73 +1748,73 @@ namespace u_Grabber
             }
             DataTable dt_BoxTimer = new DataTable("BoxTimer");
             string[] strFieldList = new string[] { "EventID", "EventType", "EventRepeat", "RepeatCount"};
-            for (int i1 = 0; i1 <= strFieldList.Length - 1; i1++)
+            for (int i = 0; i <= strFieldList.Length - 1; i++)
             {
                 
                 
-                    dt_BoxTimer.Columns.Add(strFieldList[i1], Type.GetType("System.String"));
+                    dt_BoxTimer.Columns.Add(strFieldList[i], Type.GetType("System.String"));
                 
             }
             strFieldList = new string[] { "AnnounceTime", "AlarmTime", "StopTime"};
-            for (int i2 = 0; i2 <= strFieldList.Length - 1; i2++)
+            for (int i = 0; i <= strFieldList.Length - 1; i++)
             {
                  
-                    dt_BoxTimer.Columns.Add(strFieldList[i2], Type.GetType("System.DateTime"));
+                    dt_BoxTimer.Columns.Add(strFieldList[i], Type.GetType("System.DateTime"));
                     
                 
             }
             dt_BoxTimer.Columns.Add("Data", Type.GetType("System.String"));
             try
             {
-                string str3;
+                string reply;
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    str3 = GetHTTPFile(BoxIP + "control/timer");
-                    string[] strArray = str3.Split('\n');
+                    reply = GetHTTPFile(BoxIP + "control/timer");
+                    string[] lines = reply.Split('\n');
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("GetTimerList: " + (strArray.Length - 1));
+                            WriteLogEvent("GetTimerList: " + (lines.Length - 1));
                         }
                     }
                     // The last split element is skipped because it is the empty text after the
                     // final newline.
-                    for (int i = 0; i <= strArray.Length - 2; i++)
+                    for (int i = 0; i <= lines.Length - 2; i++)
                     {
                         DataRow row = dt_BoxTimer.NewRow();
                         // A line has the form "id type repeat count announce alarm stop data...",
                         // separated by spaces.
-                        string[] strArray2 = strArray[i].Split(' ');
-                        for (int i3 = 0; i3 <= strArray2.Length - 1; i3++)
+                        string[] fields = lines[i].Split(' ');
+                        for (int fieldIndex = 0; fieldIndex <= fields.Length - 1; fieldIndex++)
                         {
-                            if (i3 < 7)
+                            if (fieldIndex < 7)
                             {
-                                if (i3 < 4)
+                                if (fieldIndex < 4)
                                 {
-                                    if (i3 == 1)
+                                    if (fieldIndex == 1)
                                     {
                                         // The box's type code is 1-based, while the enum names are
                                         // indexed from 0, so code 1 gives the first TimerType
                                         // name.
-                                        row[i3] = Enum.GetNames(typeof(TimerConst.TimerType))[checked(Convert.ToInt32(strArray2[i3]) - 1)];
+                                        row[fieldIndex] = Enum.GetNames(typeof(TimerConst.TimerType))[checked(Convert.ToInt32(fields[fieldIndex]) - 1)];
                                     }
                                     else
                                     {
-                                        row[i3] = strArray2[i3];
+                                        row[fieldIndex] = fields[fieldIndex];
                                     }
                                 }
                                 else
                                 {
                                     // Fields 4 to 6 are Unix timestamps converted to local time.
-                                    row[i3] = this.GetDateFromTimestamp(Conversions.ToInteger(strArray2[i3]));
+                                    row[fieldIndex] = this.GetDateFromTimestamp(Conversions.ToInteger(fields[fieldIndex]));
                                 }
                             }
                             else
                             {
                                 // Everything from field 7 on is joined back with single spaces,
                                 // because the data text may itself contain spaces.
-                                row[7] = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(row[7], " "), strArray2[i3])).TrimStart(new char[] { ' ' });
+                                row[7] = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(row[7], " "), fields[fieldIndex])).TrimStart(new char[] { ' ' });
                             }
                         }
                         dt_BoxTimer.Rows.Add(row);
@@ -1825,7 +1825,7 @@ namespace u_Grabber
                 // returned.
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
-                    str3 = this.GetStringFromUTF8(this.GetHTTPFile(BoxIP + "xml/timers"));
+                    reply = this.GetStringFromUTF8(this.GetHTTPFile(BoxIP + "xml/timers"));
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -1866,16 +1866,16 @@ namespace u_Grabber
             string BoxIP = string.Empty;
             DataTable dt_BoxTimer = new DataTable("BoxTimer");
             string[] strFieldList = new string[] { "EventID", "EventType", "EventRepeat", "RepeatCount", "AnnounceTime", "AlarmTime", "StopTime", "Data", "DBoxIP" };
-            for (int i1 = 0; i1 <= strFieldList.Length - 1; i1++)
+            for (int i = 0; i <= strFieldList.Length - 1; i++)
             {
                 
-                if (strFieldList[i1].Contains("Time"))
+                if (strFieldList[i].Contains("Time"))
                 {
-                    dt_BoxTimer.Columns.Add(strFieldList[i1], Type.GetType("System.DateTime"));
+                    dt_BoxTimer.Columns.Add(strFieldList[i], Type.GetType("System.DateTime"));
                 }
                 else
                 {
-                    dt_BoxTimer.Columns.Add(strFieldList[i1], Type.GetType("System.String"));
+                    dt_BoxTimer.Columns.Add(strFieldList[i], Type.GetType("System.String"));
                 }
             }
             try
@@ -1885,7 +1885,7 @@ namespace u_Grabber
                     // The IP is read without the scheme, as stored in the box table, because
                     // BoxGui looks rows up by the bare host.
                     BoxIP = Convert.ToString(DboxRow["IP"]);
-                    string str3;
+                    string reply;
                     BoxOption.BoxGui BoxGuiType = this.BoxGui(BoxIP);
                     if (BoxGuiType == BoxOption.BoxGui.Neutrino)
                     {
@@ -1893,42 +1893,42 @@ namespace u_Grabber
                         {
                             BoxIP = "http://" + BoxIP + "/";
                         }
-                        str3 = GetHTTPFile(BoxIP + "control/timer");
-                        string[] strArray = str3.Split('\n');
+                        reply = GetHTTPFile(BoxIP + "control/timer");
+                        string[] lines = reply.Split('\n');
                         if (this.ShowDebugLog)
                         {
                             if (WriteLogEvent != null)
                             {
-                                WriteLogEvent("GetTimerList: " + (strArray.Length - 1));
+                                WriteLogEvent("GetTimerList: " + (lines.Length - 1));
                             }
                         }
-                        for (int i = 0; i <= strArray.Length - 2; i++)
+                        for (int i = 0; i <= lines.Length - 2; i++)
                         {
                             DataRow row = dt_BoxTimer.NewRow();
-                            string[] strArray2 = strArray[i].Split(' ');
-                            for (int i3 = 0; i3 <= strArray2.Length - 1; i3++)
+                            string[] fields = lines[i].Split(' ');
+                            for (int fieldIndex = 0; fieldIndex <= fields.Length - 1; fieldIndex++)
                             {
-                                if (i3 < 7)
+                                if (fieldIndex < 7)
                                 {
-                                    if (i3 < 4)
+                                    if (fieldIndex < 4)
                                     {
-                                        if (i3 == 1)
+                                        if (fieldIndex == 1)
                                         {
-                                            row[i3] = Enum.GetNames(typeof(TimerConst.TimerType))[checked(Convert.ToInt32(strArray2[i3]) - 1)];
+                                            row[fieldIndex] = Enum.GetNames(typeof(TimerConst.TimerType))[checked(Convert.ToInt32(fields[fieldIndex]) - 1)];
                                         }
                                         else
                                         {
-                                            row[i3] = strArray2[i3];
+                                            row[fieldIndex] = fields[fieldIndex];
                                         }
                                     }
                                     else
                                     {
-                                        row[i3] = this.GetDateFromTimestamp(Conversions.ToInteger(strArray2[i3]));
+                                        row[fieldIndex] = this.GetDateFromTimestamp(Conversions.ToInteger(fields[fieldIndex]));
                                     }
                                 }
                                 else
                                 {
-                                    row[7] = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(row[7], " "), strArray2[i3])).TrimStart(new char[] { ' ' });
+                                    row[7] = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(row[7], " "), fields[fieldIndex])).TrimStart(new char[] { ' ' });
                                 }
                             }
                             row["DBoxIP"] =DboxRow["IP"];
@@ -1941,7 +1941,7 @@ namespace u_Grabber
                         {
                             BoxIP = "http://" + BoxIP + "/";
                         }
-                        str3 = this.GetStringFromUTF8(this.GetHTTPFile(BoxIP + "xml/timers"));
+                        reply = this.GetStringFromUTF8(this.GetHTTPFile(BoxIP + "xml/timers"));
                         if (ShowDebugLog)
                         {
                             if (WriteLogEvent != null)
