@@ -1196,25 +1196,25 @@ namespace u_Grabber
                         WriteLogEvent("GetAllPids: " + HTTPFile.Replace("\n", "|"));
                     }
                 }
-                string[] strArray = HTTPFile.Split(new char[] { '\n' });
+                string[] pidLines = HTTPFile.Split(new char[] { '\n' });
                 // At least three elements are needed: video, one further PID, and the empty
                 // element after the trailing newline. The loop stops before that last element.
-                if (strArray.Length > 2)
+                if (pidLines.Length > 2)
                 {
-                    pids = pids + strArray[0].Split(new char[] { ' ' })[0] + "|";
-                    for (int i = 1; i <= strArray.Length - 2; i++)
+                    pids = pids + pidLines[0].Split(new char[] { ' ' })[0] + "|";
+                    for (int i = 1; i <= pidLines.Length - 2; i++)
                     {
-                        if (Strings.InStr(strArray[i], "vtxt", CompareMethod.Binary) != 0)
+                        if (Strings.InStr(pidLines[i], "vtxt", CompareMethod.Binary) != 0)
                         {
                             continue;
                         }
-                        if (Strings.InStr(strArray[i], "pmt", CompareMethod.Binary) != 0)
+                        if (Strings.InStr(pidLines[i], "pmt", CompareMethod.Binary) != 0)
                         {
-                            pids = pids + strArray[i].Split(new char[] { ' ' })[0] + "|";
+                            pids = pids + pidLines[i].Split(new char[] { ' ' })[0] + "|";
                         }
                         else
                         {
-                            pids = pids + strArray[i].Split(new char[] { ' ' })[0] + "|";
+                            pids = pids + pidLines[i].Split(new char[] { ' ' })[0] + "|";
                         }
                     }
                 }
@@ -1424,18 +1424,18 @@ namespace u_Grabber
                 if (PidArray.Length > 2)
                 {
                     Info[0] = Operators.ConcatenateObject(Info[0], PidArray[0].Split(' ')[0]);
-                    int i = 1;
-                    for (int i1 = 1; i1 <= PidArray.Length - 2; i1++)
+                    int audioNumber = 1;
+                    for (int pidIndex = 1; pidIndex <= PidArray.Length - 2; pidIndex++)
                     {
-                        if (Strings.InStr(PidArray[i1], "vtxt", CompareMethod.Binary) != 0)
+                        if (Strings.InStr(PidArray[pidIndex], "vtxt", CompareMethod.Binary) != 0)
                         {
-                            Info[2] = Operators.ConcatenateObject(Info[2], PidArray[i1].Split(' ')[0]);
+                            Info[2] = Operators.ConcatenateObject(Info[2], PidArray[pidIndex].Split(' ')[0]);
                         }
-                        else if (Strings.InStr(PidArray[i1], "pmt", CompareMethod.Binary) != 0)
+                        else if (Strings.InStr(PidArray[pidIndex], "pmt", CompareMethod.Binary) != 0)
                         {
-                            Info[1] = Operators.ConcatenateObject(Info[1], PidArray[i1].Split(' ')[0]);
+                            Info[1] = Operators.ConcatenateObject(Info[1], PidArray[pidIndex].Split(' ')[0]);
                         }
-                        else if (Strings.InStr(PidArray[i1], "pcr", CompareMethod.Binary) != 0)
+                        else if (Strings.InStr(PidArray[pidIndex], "pcr", CompareMethod.Binary) != 0)
                         {
                             continue;
                         }
@@ -1443,12 +1443,12 @@ namespace u_Grabber
                         {
                             // An audio entry looks like "Audio1:pid|description". For example,
                             // line "0x0080 deu" gives "Audio1:0x0080|deu".
-                            Info.Add("Audio" + i.ToString() + ":" + PidArray[i1].Split(' ')[0] + "|" + PidArray[i1].Replace(PidArray[i1].Split(' ')[0] + " ", ""));
-                            i = checked(i + 1);
+                            Info.Add("Audio" + audioNumber.ToString() + ":" + PidArray[pidIndex].Split(' ')[0] + "|" + PidArray[pidIndex].Replace(PidArray[pidIndex].Split(' ')[0] + " ", ""));
+                            audioNumber = checked(audioNumber + 1);
                         }
                     }
-                    // i starts at 1 and is incremented per audio PID, so i - 1 is the audio count.
-                    Info[16] = Operators.ConcatenateObject(Info[16], i - 1);
+                    // audioNumber starts at 1 and rises per audio PID, so audioNumber - 1 is the count.
+                    Info[16] = Operators.ConcatenateObject(Info[16], audioNumber - 1);
                 }
                 
                 // Detailed EPG is fetched only for a non-empty EventID. A null EventID that no EPG
