@@ -2064,20 +2064,20 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string s = string.Empty;
+            string reply = string.Empty;
             try
             {
                 if (BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
                     // Timers are only created on Neutrino. NeutrinoHD uses the single-field URL
                     // format. TimerChanged is raised even when nothing was sent.
-                    s = GetHTTPFile(CreateBoxTimer(TimerRow, TimerTyp, IsNeutrinoHD ));
+                    reply = GetHTTPFile(CreateBoxTimer(TimerRow, TimerTyp, IsNeutrinoHD ));
                 }
                 if (TimerChangedEvent != null)
                 {
                     TimerChangedEvent();
                 }
-                return s;
+                return reply;
             }
             catch (Exception ex)
             {
@@ -2389,15 +2389,15 @@ namespace u_Grabber
                 {
                     // The enum name forms the query, for example "control/setmode?radio". A reply
                     // not starting with "ok" is reported as unknown.
-                    string s = GetHTTPFile(BoxIP + "control/setmode?" + Mode, 15000);
+                    string reply = GetHTTPFile(BoxIP + "control/setmode?" + Mode, 15000);
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("SetMode '" + Mode + "': " + s.Replace("\n", "").Replace("\r", ""));
+                            WriteLogEvent("SetMode '" + Mode + "': " + reply.Replace("\n", "").Replace("\r", ""));
                         }
                     }
-                    if (s.StartsWith("ok"))
+                    if (reply.StartsWith("ok"))
                     {
                         return Mode;
                     }
@@ -2426,10 +2426,10 @@ namespace u_Grabber
 
         public string GenericControl(string ControlText)
         {
-            string s;
+            string reply;
             try
             {
-                s = this.GenericControl(this.AktuellerHTTP, ControlText);
+                reply = this.GenericControl(this.AktuellerHTTP, ControlText);
             }
             catch (Exception ex)
             {
@@ -2438,10 +2438,10 @@ namespace u_Grabber
                 {
                     WriteLogEvent("Error: GenericControl gescheitert");
                 }
-                s = string.Empty;
+                reply = string.Empty;
                 ProjectData.ClearProjectError();
             }
-            return s;
+            return reply;
         }
 
         /// <summary>
@@ -2458,15 +2458,15 @@ namespace u_Grabber
             {
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    string str = this.GetHTTPFile(BoxIP + "control/" + ControlText);
+                    string reply = this.GetHTTPFile(BoxIP + "control/" + ControlText);
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
                         {
-                            WriteLogEvent("GenericControl: " + BoxIP + "control/" + ControlText + "=" + str.Replace("\n", "").Replace("\r", ""));
+                            WriteLogEvent("GenericControl: " + BoxIP + "control/" + ControlText + "=" + reply.Replace("\n", "").Replace("\r", ""));
                         }
                     }
-                    return str;
+                    return reply;
                 }
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
@@ -2499,10 +2499,10 @@ namespace u_Grabber
 
         public bool SendMessage(BoxOption.MessageType MessageType, string Message)
         {
-            bool flag;
+            bool sent;
             try
             {
-                flag = this.SendMessage(this.AktuellerHTTP, MessageType, Message);
+                sent = this.SendMessage(this.AktuellerHTTP, MessageType, Message);
             }
             catch (Exception ex)
             {
@@ -2511,10 +2511,10 @@ namespace u_Grabber
                 {
                     WriteLogEvent("Error: SendMessage gescheitert");
                 }
-                flag = false;
+                sent = false;
                 ProjectData.ClearProjectError();
             }
-            return flag;
+            return sent;
         }
 
         public bool SendMessage(string BoxIP, BoxOption.MessageType MessageType, string Message)
@@ -2549,8 +2549,8 @@ namespace u_Grabber
                     // Empty messages are not sent and count as failure.
                     if (Message.Length > 0)
                     {
-                        string h = this.GetHTTPFile(BoxIP + "control/message?" + MessageType.ToString() + "=" + Uri.EscapeDataString(Message));
-                        if (Strings.InStr(h, "ok", CompareMethod.Binary) != 0)
+                        string reply = this.GetHTTPFile(BoxIP + "control/message?" + MessageType.ToString() + "=" + Uri.EscapeDataString(Message));
+                        if (Strings.InStr(reply, "ok", CompareMethod.Binary) != 0)
                         {
                             if (this.ShowDebugLog)
                             {
@@ -2582,17 +2582,17 @@ namespace u_Grabber
                 {
                     if (Message.Length > 0)
                     {
-                        string h;
+                        string reply;
                         if (MessageType == BoxOption.MessageType.popup)
                         {
                              // The Enigma popup closes itself after 3 s. The caption is fixed.
-                             h = this.GetHTTPFile(BoxIP + "cgi-bin/xmessage?timeout=3&caption=u-Grabber&body=" + Uri.EscapeDataString(Message));
+                             reply = this.GetHTTPFile(BoxIP + "cgi-bin/xmessage?timeout=3&caption=u-Grabber&body=" + Uri.EscapeDataString(Message));
                         }
                         else
                         {
-                             h = this.GetHTTPFile(BoxIP + "cgi-bin/message?" + Uri.EscapeDataString(Message));
+                             reply = this.GetHTTPFile(BoxIP + "cgi-bin/message?" + Uri.EscapeDataString(Message));
                         }
-                        if (Strings.InStr(h, "ok", CompareMethod.Binary) != 0)
+                        if (Strings.InStr(reply, "ok", CompareMethod.Binary) != 0)
                         {
                             if (this.ShowDebugLog)
                             {
@@ -2636,10 +2636,10 @@ namespace u_Grabber
 
         public string RemoteControl(BoxOption.RemoteControl RCLock)
         {
-            string s;
+            string reply;
             try
             {
-                s = this.RemoteControl(AktuellerHTTP, RCLock);
+                reply = this.RemoteControl(AktuellerHTTP, RCLock);
             }
             catch (Exception ex)
             {
@@ -2648,10 +2648,10 @@ namespace u_Grabber
                 {
                     WriteLogEvent("Error: RemoteControl gescheitert");
                 }
-                s = null;
+                reply = null;
                 ProjectData.ClearProjectError();
             }
-            return s;
+            return reply;
         }
 
         public string RemoteControl(string BoxIP, BoxOption.RemoteControl RCLock)
@@ -2717,10 +2717,10 @@ namespace u_Grabber
 
         public string GetBouquetXML()
         {
-            string s;
+            string bouquetXml;
             try
             {
-                s = this.GetBouquetXML(this.AktuellerHTTP);
+                bouquetXml = this.GetBouquetXML(this.AktuellerHTTP);
             }
             catch (Exception ex)
             {
@@ -2729,10 +2729,10 @@ namespace u_Grabber
                 {
                     WriteLogEvent("Error: GetBouquetXML gescheitert");
                 }
-                s = string.Empty;
+                bouquetXml = string.Empty;
                 ProjectData.ClearProjectError();
             }
-            return s;
+            return bouquetXml;
         }
 
         public string GetBouquetXML(string BoxIP)
@@ -2747,15 +2747,15 @@ namespace u_Grabber
                 {
                     // The XML is decoded as UTF-8 once, on a NeutrinoHD as on the other boxes
                     // (GetHTTPFile alone would decode it only for a NeutrinoHD).
-                    string s = InetReadFile(BoxIP + "control/getbouquetsxml", this.HTTPGetTimeOut, true, true);
+                    string bouquetXml = InetReadFile(BoxIP + "control/getbouquetsxml", this.HTTPGetTimeOut, true, true);
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
                         {
-                            WriteLogEvent(string.Format("GetBouquetXML: {0} Zeichen", s.Length));
+                            WriteLogEvent(string.Format("GetBouquetXML: {0} Zeichen", bouquetXml.Length));
                         }
                     }
-                    return s;
+                    return bouquetXml;
                 }
                 else if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
@@ -2846,10 +2846,10 @@ namespace u_Grabber
         /// </summary>
         public string CreateBoxTimer(DataRow Timer, TimerConst.TimerType TimerTyp, bool SingleFormat)
         {
-            string str2;
+            string url;
             if (!SingleFormat)
             {
-                str2 = this.CreateBoxTimer(Timer, TimerTyp);
+                url = this.CreateBoxTimer(Timer, TimerTyp);
             }
             else
             {
@@ -2904,9 +2904,9 @@ namespace u_Grabber
                     builder.Append("&channel_id=");
                     builder.Append(Timer["ChannelID"]);
                 }
-                str2 = builder.ToString();
+                url = builder.ToString();
             }
-            return str2;
+            return url;
         }
 
         public string GetBouquetList()
@@ -2941,10 +2941,10 @@ namespace u_Grabber
             }
             try
             {
-                string str;
+                string bouquetList;
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    str = GetHTTPFile(BoxIP + "control/getbouquets");
+                    bouquetList = GetHTTPFile(BoxIP + "control/getbouquets");
                     if (this.ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -2952,7 +2952,7 @@ namespace u_Grabber
                             WriteLogEvent("BouquetList: Bouquetliste geladen");
                         }
                     }
-                    return str;
+                    return bouquetList;
                 }
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
@@ -3062,10 +3062,10 @@ namespace u_Grabber
             }
             try
             {
-                string str;
+                string bouquet;
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    str = GetHTTPFile(BoxIP + "control/getbouquet?bouquet=" + Number);
+                    bouquet = GetHTTPFile(BoxIP + "control/getbouquet?bouquet=" + Number);
                     if (PrintLog)
                     {
                         if (ShowDebugLog)
@@ -3076,7 +3076,7 @@ namespace u_Grabber
                             }
                         }
                     }
-                    return str;
+                    return bouquet;
                 }
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
