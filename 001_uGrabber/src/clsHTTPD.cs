@@ -1188,15 +1188,15 @@ namespace u_Grabber
             string pids = null;
             try
             {
-                string HTTPFile = this.GetHTTPFile(BoxIP + "control/zapto?getallpids");
+                string reply = this.GetHTTPFile(BoxIP + "control/zapto?getallpids");
                 if (ShowDebugLog)
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("GetAllPids: " + HTTPFile.Replace("\n", "|"));
+                        WriteLogEvent("GetAllPids: " + reply.Replace("\n", "|"));
                     }
                 }
-                string[] pidLines = HTTPFile.Split(new char[] { '\n' });
+                string[] pidLines = reply.Split(new char[] { '\n' });
                 // At least three elements are needed: video, one further PID, and the empty
                 // element after the trailing newline. The loop stops before that last element.
                 if (pidLines.Length > 2)
@@ -1258,15 +1258,15 @@ namespace u_Grabber
             }
             try
             {
-                string HTTPFile = this.GetHTTPFile(BoxIP + "control/zapto?getallpids");
+                string reply = this.GetHTTPFile(BoxIP + "control/zapto?getallpids");
                 if (ShowDebugLog)
                 {
                     if (WriteLogEvent != null)
                     {
-                        WriteLogEvent("GetAllPids: " + HTTPFile.Replace("\n", "|"));
+                        WriteLogEvent("GetAllPids: " + reply.Replace("\n", "|"));
                     }
                 }
-                return HTTPFile;
+                return reply;
             }
             catch (Exception ex)
             {
@@ -2000,21 +2000,21 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string HTTPFile;
+            string reply;
             try
             {
                 // The Neutrino URL is used without checking the firmware. TimerChanged fires once
                 // the request returns, whatever the reply text says.
-                HTTPFile = this.GetHTTPFile(BoxIP + "control/timer?action=remove&id=" + EventId);
+                reply = this.GetHTTPFile(BoxIP + "control/timer?action=remove&id=" + EventId);
                 if (WriteLogEvent != null)
                 {
-                    WriteLogEvent("Timer gelöscht: " + HTTPFile);
+                    WriteLogEvent("Timer gelöscht: " + reply);
                 }
                 if (TimerChangedEvent !=null)
                 {
                     TimerChangedEvent();
                 }
-                return HTTPFile;
+                return reply;
             }
             catch (Exception ex)
             {
@@ -2660,12 +2660,12 @@ namespace u_Grabber
             {
                 BoxIP = "http://" + BoxIP + "/";
             }
-            string HTTPFile;
+            string reply;
             try
             {
                 if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Neutrino)
                 {
-                    HTTPFile = GetHTTPFile(BoxIP + "control/rc?" + Convert.ToString(RCLock));
+                    reply = GetHTTPFile(BoxIP + "control/rc?" + Convert.ToString(RCLock));
                     if (ShowDebugLog)
                     {
                         if (WriteLogEvent != null)
@@ -2683,7 +2683,7 @@ namespace u_Grabber
                     {
                         GetHTTPFile(BoxIP + "control/rcem?KEY_HOME");
                     }
-                    return HTTPFile;
+                    return reply;
                 }
                 else if (this.BoxGui(BoxIP) == BoxOption.BoxGui.Enigma)
                 {
@@ -3258,9 +3258,8 @@ namespace u_Grabber
                         WriteLogEvent(string.Format("URL: {0}", request.RequestUri.AbsoluteUri));
                     }
                 }
-                string HTTPFile = string.Empty;
                 ProjectData.ClearProjectError();
-                return HTTPFile;
+                return string.Empty;
             }
             catch (Exception ex)
             {
@@ -3276,9 +3275,8 @@ namespace u_Grabber
                         WriteLogEvent(string.Format("URL: {0}", request.RequestUri.AbsoluteUri));
                     }
                 }
-                string HTTPFile = string.Empty;
                 ProjectData.ClearProjectError();
-                return HTTPFile;
+                return string.Empty;
             }
         }
 
