@@ -2163,10 +2163,10 @@ namespace u_Grabber
 
         public BoxOption.PlayBackMode SetPlayBackMode(BoxOption.PlayBackMode PlayBackMode)
         {
-            BoxOption.PlayBackMode PlayBackMode1;
+            BoxOption.PlayBackMode newMode;
             try
             {
-                PlayBackMode1 = this.SetPlayBackMode(this.AktuellerHTTP, PlayBackMode);
+                newMode = this.SetPlayBackMode(this.AktuellerHTTP, PlayBackMode);
             }
             catch (Exception ex)
             {
@@ -2177,10 +2177,10 @@ namespace u_Grabber
                 }
                 // The wrapper falls back to pes on an exception, while the inner overload returns
                 // unknown.
-                PlayBackMode1 = BoxOption.PlayBackMode.pes;
+                newMode = BoxOption.PlayBackMode.pes;
                 ProjectData.ClearProjectError();
             }
-            return PlayBackMode1;
+            return newMode;
         }
 
         public BoxOption.PlayBackMode SetPlayBackMode(string BoxIP, BoxOption.PlayBackMode PlayBackMode)
@@ -2359,10 +2359,10 @@ namespace u_Grabber
 
         public BoxOption.Mode SetMode(BoxOption.Mode Mode)
         {
-            BoxOption.Mode Mode1;
+            BoxOption.Mode newMode;
             try
             {
-                Mode1 = this.SetMode(this.AktuellerHTTP, Mode);
+                newMode = this.SetMode(this.AktuellerHTTP, Mode);
             }
             catch (Exception ex)
             {
@@ -2371,10 +2371,10 @@ namespace u_Grabber
                 {
                     WriteLogEvent("Error: GetMode gescheitert");
                 }
-                Mode1 = BoxOption.Mode.unknown;
+                newMode = BoxOption.Mode.unknown;
                 ProjectData.ClearProjectError();
             }
-            return Mode1;
+            return newMode;
         }
 
         public BoxOption.Mode SetMode(string BoxIP, BoxOption.Mode Mode)
@@ -3126,16 +3126,16 @@ namespace u_Grabber
                 if (tv.Nodes.Find(match.Groups["Name"].Value, false).Length <= 0)
                 {
                     string bouquet = GetBouquet(match.Groups["Number"].Value, false, Mode);
-                    Regex regex2 = new Regex("(?<Number>[A-Z0-9]*)\\s(?<ChId>[A-Z0-9]*)\\s(?<Name>.*)\\n", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-                    if (regex2.Matches(bouquet).Count > 0)
+                    Regex channelRegex = new Regex("(?<Number>[A-Z0-9]*)\\s(?<ChId>[A-Z0-9]*)\\s(?<Name>.*)\\n", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                    if (channelRegex.Matches(bouquet).Count > 0)
                     {
                         TreeNode node = tv.Nodes.Add(match.Groups["Name"].Value);
                         node.Name = node.Text;
-                        foreach (Match match2 in regex2.Matches(bouquet))
+                        foreach (Match channelMatch in channelRegex.Matches(bouquet))
                         {
-                            TreeNode node2 = node.Nodes.Add(match2.Groups["Name"].Value);
-                            node2.Name = node2.Text;
-                            node2.Tag = match2.Groups["ChId"].Value;
+                            TreeNode channelNode = node.Nodes.Add(channelMatch.Groups["Name"].Value);
+                            channelNode.Name = channelNode.Text;
+                            channelNode.Tag = channelMatch.Groups["ChId"].Value;
                         }
                     }
                 }
@@ -3230,19 +3230,19 @@ namespace u_Grabber
                 request.Method = "GET";
                 request.Timeout = tOut;
                 System.Net.WebResponse Response = request.GetResponse();
-                System.IO.StreamReader sr1 = new System.IO.StreamReader(Response.GetResponseStream(), Encode);
-                string text = sr1.ReadToEnd();
-                sr1.Close();
+                System.IO.StreamReader reader = new System.IO.StreamReader(Response.GetResponseStream(), Encode);
+                string content = reader.ReadToEnd();
+                reader.Close();
                 Response.Close();
                 request = null;
                 Response = null;
-                sr1.Dispose();
-                sr1 = null;
+                reader.Dispose();
+                reader = null;
                 if (ReturnUTF8)
                 {
-                    text = this.GetStringFromUTF8(text);
+                    content = this.GetStringFromUTF8(content);
                 }
-                return text;
+                return content;
             }
             catch  (TimeoutException ex)
             {
@@ -3406,17 +3406,17 @@ namespace u_Grabber
             dt_senderl.Columns.Add("ChannelID", Type.GetType("System.String"));
             // The pattern needs a trailing "\n" on each line, so an unterminated last line is not
             // added.
-            foreach (Match m in new Regex("(?<ChannelId>[A-Z0-9]*)\\s(?<ChannelName>.*)\\n", RegexOptions.IgnoreCase | RegexOptions.Multiline).Matches(ChannelList))
+            foreach (Match match in new Regex("(?<ChannelId>[A-Z0-9]*)\\s(?<ChannelName>.*)\\n", RegexOptions.IgnoreCase | RegexOptions.Multiline).Matches(ChannelList))
             {
                 // Quotes are doubled because name and ID are embedded in a DataTable filter
                 // expression.
-                if (dt_senderl.Select(string.Format("Name ='{0}' AND ChannelID = '{1}'", m.Groups["ChannelName"].Value.Replace("'", "''"), m.Groups["ChannelId"].Value.Replace("'", "''"))).Length == 0)
+                if (dt_senderl.Select(string.Format("Name ='{0}' AND ChannelID = '{1}'", match.Groups["ChannelName"].Value.Replace("'", "''"), match.Groups["ChannelId"].Value.Replace("'", "''"))).Length == 0)
                 {
-                    DataRow drv = dt_senderl.NewRow();
-                    drv["Nummer"] = SenderNummer;
-                    drv["Name"] = m.Groups["ChannelName"].Value;
-                    drv["ChannelID"] = m.Groups["ChannelId"].Value;
-                    dt_senderl.Rows.Add(drv);
+                    DataRow row = dt_senderl.NewRow();
+                    row["Nummer"] = SenderNummer;
+                    row["Name"] = match.Groups["ChannelName"].Value;
+                    row["ChannelID"] = match.Groups["ChannelId"].Value;
+                    dt_senderl.Rows.Add(row);
                     SenderNummer = checked(SenderNummer + 1);
                 }
             }
