@@ -705,10 +705,10 @@ namespace u_Grabber
                     tvn.Tag = "uG-All" ;
                     // The filter "Name Like '*'" matches every row. It is used only to obtain the
                     // rows sorted by name.
-                    DataRow[] dr =  dt_ChannelList.Select("Name Like '*'","Name ASC");
-                    for (int i = 0; i <= dr.Length - 1; i++)
+                    DataRow[] sortedRows =  dt_ChannelList.Select("Name Like '*'","Name ASC");
+                    for (int i = 0; i <= sortedRows.Length - 1; i++)
                     {
-                        tvn.Nodes.Add(Conversions.ToString(dr[i]["Name"])).Tag = dr[i]["ChannelId"];
+                        tvn.Nodes.Add(Conversions.ToString(sortedRows[i]["Name"])).Tag = sortedRows[i]["ChannelId"];
                     }
                     dt_ChannelList.Dispose();
                     dt_ChannelList = null;
