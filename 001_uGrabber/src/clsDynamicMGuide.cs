@@ -241,28 +241,28 @@ namespace u_Grabber
 
             // ChildNodes[1] skips the XML declaration, so the index must start with one. Otherwise
             // index 1 is a different node or out of range.
-            foreach (XmlNode xItem1 in xmlDoc.ChildNodes[1].ChildNodes)
+            foreach (XmlNode xGroup in xmlDoc.ChildNodes[1].ChildNodes)
             {
-                foreach (XmlElement xItem2 in xItem1)
+                foreach (XmlElement xEntry in xGroup)
                 {
-                    if (xItem2.HasAttributes)
+                    if (xEntry.HasAttributes)
                     {
                         // Items marked mandatory="false" are channels and keep their title as
                         // sender name. Mandatory items only count if their title names genres or
                         // functions (roles). Any other mandatory item is ignored.
-                        if (Operators.CompareString(xItem2.GetAttribute("mandatory"), "false", false) == 0)
+                        if (Operators.CompareString(xEntry.GetAttribute("mandatory"), "false", false) == 0)
                         {
-                            DLList.Add(new DownloadItem(xItem2.GetAttribute("title"), xItem2.GetAttribute("uri")));
+                            DLList.Add(new DownloadItem(xEntry.GetAttribute("title"), xEntry.GetAttribute("uri")));
                         }
-                        else if (Operators.CompareString(xItem2.GetAttribute("mandatory"), "true", false) == 0)
+                        else if (Operators.CompareString(xEntry.GetAttribute("mandatory"), "true", false) == 0)
                         {
-                            if (xItem2.GetAttribute("title").ToLower().Contains("genre"))
+                            if (xEntry.GetAttribute("title").ToLower().Contains("genre"))
                             {
-                                DLList.Add(new DownloadItem("-Genre-", xItem2.GetAttribute("uri")));
+                                DLList.Add(new DownloadItem("-Genre-", xEntry.GetAttribute("uri")));
                             }
-                            else if (xItem2.GetAttribute("title").ToLower().Contains("funktionen"))
+                            else if (xEntry.GetAttribute("title").ToLower().Contains("funktionen"))
                             {
-                                DLList.Add(new DownloadItem("-Darsteller-", xItem2.GetAttribute("uri")));
+                                DLList.Add(new DownloadItem("-Darsteller-", xEntry.GetAttribute("uri")));
                             }
                         }
                     }
@@ -278,22 +278,22 @@ namespace u_Grabber
                     xmlDoc.LoadXml(strDownload);
                     if (xmlDoc.ChildNodes.Count > 0)
                     {
-                        foreach (XmlNode xItem1 in xmlDoc.ChildNodes[1].ChildNodes)
+                        foreach (XmlNode xGroup in xmlDoc.ChildNodes[1].ChildNodes)
                         {
-                            foreach (XmlElement xItem2 in xItem1)
+                            foreach (XmlElement xEntry in xGroup)
                             {
                                 try
                                 {
-                                    if (xItem2.HasChildNodes)
+                                    if (xEntry.HasChildNodes)
                                     {
-                                        foreach (XmlElement xItem3 in xItem2.ChildNodes)
+                                        foreach (XmlElement xSource in xEntry.ChildNodes)
                                         {
                                             // Only the Flash object URLs are kept as data sources.
                                             // An element lacking "type" or "url" throws and is
                                             // skipped by the catch below.
-                                            if (xItem3.HasAttributes && Operators.CompareString(xItem3.Attributes["type"].Value, "application/x-shockwave-flash", false) == 0)
+                                            if (xSource.HasAttributes && Operators.CompareString(xSource.Attributes["type"].Value, "application/x-shockwave-flash", false) == 0)
                                             {
-                                                Item.StrDownloadList.Add(xItem3.Attributes["url"].Value);
+                                                Item.StrDownloadList.Add(xSource.Attributes["url"].Value);
                                             }
                                         }
                                     }
@@ -329,11 +329,11 @@ namespace u_Grabber
                         // rows.
                         string CodeList = GetHTTPFile(Url, 500).Replace("[", "").Replace("]", "");
                         string[] CodeFields = CodeList.Split(',');
-                        for (int i2 = 0; i2 <= CodeFields.Length - 2; i2 = checked(i2 + 2))
+                        for (int CodeIndex = 0; CodeIndex <= CodeFields.Length - 2; CodeIndex = checked(CodeIndex + 2))
                         {
                             DataRow newRow = dt_Genre.NewRow();
-                            newRow["Code"] = CodeFields[i2];
-                            newRow["Text"] = CodeFields[checked(i2 + 1)].Replace("\"", "");
+                            newRow["Code"] = CodeFields[CodeIndex];
+                            newRow["Text"] = CodeFields[checked(CodeIndex + 1)].Replace("\"", "");
                             dt_Genre.Rows.Add(newRow);
                         }
                     }
@@ -350,11 +350,11 @@ namespace u_Grabber
                     {
                         string CodeList = GetHTTPFile(Url, 500).Replace("[", "").Replace("]", "");
                         string[] CodeFields = CodeList.Split(',');
-                        for (int i2 = 0; i2 <= CodeFields.Length - 2; i2 = checked(i2 + 2))
+                        for (int CodeIndex = 0; CodeIndex <= CodeFields.Length - 2; CodeIndex = checked(CodeIndex + 2))
                         {
                             DataRow newRow = dt_Darsteller.NewRow();
-                            newRow["Code"] = CodeFields[i2];
-                            newRow["Text"] = CodeFields[checked(i2 + 1)].Replace("\"", "");
+                            newRow["Code"] = CodeFields[CodeIndex];
+                            newRow["Text"] = CodeFields[checked(CodeIndex + 1)].Replace("\"", "");
                             dt_Darsteller.Rows.Add(newRow);
                         }
                     }
@@ -473,14 +473,14 @@ namespace u_Grabber
                         // Entries "],[" become "|", giving one group per role entry. Each group is
                         // read in steps of three fields: code, name, and a third field left
                         // unused.
-                        string X2 = Match.Groups["Rest"].Value.TrimEnd(',').Replace("],[", "|");
-                        string[] X2_Split = X2.Split('|');
+                        string RoleList = Match.Groups["Rest"].Value.TrimEnd(',').Replace("],[", "|");
+                        string[] RoleEntries = RoleList.Split('|');
                         StringBuilder sbDarsteller = new StringBuilder();
                         StringBuilder sbRegie = new StringBuilder();
-                        for (int i2 = 0; i2 < X2_Split.Length; i2 = checked(i2 + 1))
+                        for (int EntryIndex = 0; EntryIndex < RoleEntries.Length; EntryIndex = checked(EntryIndex + 1))
                         {
-                            string[] X3_Split = X2_Split[i2].Split(',');
-                            for (int j2 = 0; j2 < X3_Split.Length; j2 = checked(j2 + 3))
+                            string[] RoleFields = RoleEntries[EntryIndex].Split(',');
+                            for (int FieldIndex = 0; FieldIndex < RoleFields.Length; FieldIndex = checked(FieldIndex + 3))
                             {
                                 // The code of the "Darsteller" role is looked up by its text in
                                 // the roles table, so the index must supply that label for cast to
@@ -488,20 +488,20 @@ namespace u_Grabber
                                 DataRow[] rows = dt_Darsteller.Select("Text = 'Darsteller'");
                                 if (rows.Length > 0)
                                 {
-                                    X3_Split[j2] = X3_Split[j2].Replace("\"", "").Replace("[", "").Replace("]", "");
-                                    if (Operators.ConditionalCompareObjectEqual(rows[0][0], X3_Split[j2], false))
+                                    RoleFields[FieldIndex] = RoleFields[FieldIndex].Replace("\"", "").Replace("[", "").Replace("]", "");
+                                    if (Operators.ConditionalCompareObjectEqual(rows[0][0], RoleFields[FieldIndex], false))
                                     {
-                                        sbDarsteller.AppendFormat("{0}, ", X3_Split[checked(j2 + 1)].Replace("\"", "").Replace("[", "").Replace("]", ""));
+                                        sbDarsteller.AppendFormat("{0}, ", RoleFields[checked(FieldIndex + 1)].Replace("\"", "").Replace("[", "").Replace("]", ""));
                                     }
                                 }
 
                                 rows = dt_Darsteller.Select("Text = 'Regie'");
                                 if (rows.Length > 0)
                                 {
-                                    X3_Split[j2] = X3_Split[j2].Replace("\"", "").Replace("[", "").Replace("]", "");
-                                    if (Operators.ConditionalCompareObjectEqual(rows[0][0], X3_Split[j2], false))
+                                    RoleFields[FieldIndex] = RoleFields[FieldIndex].Replace("\"", "").Replace("[", "").Replace("]", "");
+                                    if (Operators.ConditionalCompareObjectEqual(rows[0][0], RoleFields[FieldIndex], false))
                                     {
-                                        sbRegie.AppendFormat("{0}, ", X3_Split[checked(j2 + 1)].Replace("\"", "").Replace("[", "").Replace("]", ""));
+                                        sbRegie.AppendFormat("{0}, ", RoleFields[checked(FieldIndex + 1)].Replace("\"", "").Replace("[", "").Replace("]", ""));
                                     }
                                 }
                             }
