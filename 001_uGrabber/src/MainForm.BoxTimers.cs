@@ -25,7 +25,7 @@ namespace u_Grabber
             {
                 // The slots follow the FillTimerForm layout: 0 is the EPG event id, 2 is the
                 // start, 4 is the end and 6 is the title. The other slots stay empty.
-                string[] strArray = new String[7];
+                string[] EPGDaten = new String[7];
 
                 frmTimer frmTimer = new frmTimer();
 
@@ -59,18 +59,18 @@ namespace u_Grabber
                                         break;
                                     }
                                 }
-                                strArray.SetValue(string.Empty, 0);
-                                strArray.SetValue(string.Empty, 1);
+                                EPGDaten.SetValue(string.Empty, 0);
+                                EPGDaten.SetValue(string.Empty, 1);
 
                                 DateTime dt = DateTime.Now;
-                                strArray[2] = dt.ToString();
-                                strArray.SetValue(string.Empty, 3);
+                                EPGDaten[2] = dt.ToString();
+                                EPGDaten.SetValue(string.Empty, 3);
                                 // The end is now plus the minutes set in nud_Sofortaufnahme_Timer.
                                 // A value of 90 at 20:00 gives 21:30.
                                 dt = DateAndTime.DateAdd(DateInterval.Minute, System.Convert.ToDouble(nud_Sofortaufnahme_Timer.Value), DateTime.Now);
-                                strArray[4] = dt.ToString();
-                                strArray.SetValue(string.Empty, 5);
-                                strArray.SetValue("Sofortaufnahme", 6);
+                                EPGDaten[4] = dt.ToString();
+                                EPGDaten.SetValue(string.Empty, 5);
+                                EPGDaten.SetValue("Sofortaufnahme", 6);
                                 string sEPGs = HttpD.GetEPGList();
                                 string[] sEPGLines = sEPGs.Split('\n');
                                 int loopTo1 = sEPGLines.Length - 1;
@@ -81,18 +81,18 @@ namespace u_Grabber
                                     // title.
                                     if (sEPGLines[IntCounter].StartsWith(sAktZapTo) & sEPGLines[IntCounter].Split(' ').Length > 1)
                                     {
-                                        strArray[0] = sEPGLines[IntCounter].Split(' ')[1];
+                                        EPGDaten[0] = sEPGLines[IntCounter].Split(' ')[1];
                                         // The title is the line with every occurrence of the
                                         // channel id and event id removed, then leading spaces
                                         // trimmed. The same text inside the title would also be
                                         // removed.
-                                        strArray[6] = sEPGLines[IntCounter].Replace(sAktZapTo, "").Replace(strArray[0], "").TrimStart(' ');
+                                        EPGDaten[6] = sEPGLines[IntCounter].Replace(sAktZapTo, "").Replace(EPGDaten[0], "").TrimStart(' ');
 
                                         break;
                                     }
                                 }
                                 frmTimer.TimerType = "RO";
-                                Timer.FillTimerForm(frmTimer, strArray, sSender, sAktZapTo, Settings.AktuelleDBox, true);
+                                Timer.FillTimerForm(frmTimer, EPGDaten, sSender, sAktZapTo, Settings.AktuelleDBox, true);
 
                                 // An instant recording is never stored as a reminder box timer.
                                 // That choice is switched to "no box timer".
@@ -126,7 +126,7 @@ namespace u_Grabber
                 }
                 // Disposed on every path, including the refusal, a failed zap and an exception.
                 frmTimer.Dispose();
-                strArray = null;
+                EPGDaten = null;
             }
         }
 
@@ -147,22 +147,22 @@ namespace u_Grabber
         /// </summary>
         public void NewProgramTimer(string Executable, string Arguments, int Pause, string FileName, bool ReportEnd, bool OwnProcess, string WorkDir)
         {
-            String[] strArray = new String[7];
+            String[] EPGDaten = new String[7];
             DateTime dt = DateTime.Now;
 
             frmTimer frmTimer = new frmTimer();
-            strArray.SetValue(string.Empty, 0);
-            strArray.SetValue(string.Empty, 1);
+            EPGDaten.SetValue(string.Empty, 0);
+            EPGDaten.SetValue(string.Empty, 1);
 
             dt = DateTime.Now;
             DateTime dtMax = dt.AddSeconds(Pause);
-            strArray[2] = dtMax.ToString();
-            strArray.SetValue(string.Empty, 3);
+            EPGDaten[2] = dtMax.ToString();
+            EPGDaten.SetValue(string.Empty, 3);
             dt = DateTime.Now;
             dt = DateAndTime.DateAdd(DateInterval.Second, 10, dt.AddSeconds(Pause));
-            strArray[4] = dt.ToString();
-            strArray.SetValue(string.Empty, 5);
-            strArray.SetValue(Executable, 6);
+            EPGDaten[4] = dt.ToString();
+            EPGDaten.SetValue(string.Empty, 5);
+            EPGDaten.SetValue(Executable, 6);
             frmTimer.TimerType = "PE";
             frmTimer.internalFileName = FileName;
             frmTimer.cb_ReportEnd.Checked = ReportEnd;
@@ -170,7 +170,7 @@ namespace u_Grabber
             frmTimer.tb_WorkingDir.Text = WorkDir;
             // A program timer has no box: channel id and box address are the literal "nothing",
             // as the dialog's program page stores them.
-            Timer.FillTimerForm(frmTimer, strArray, Arguments, "nothing", "nothing", false);
+            Timer.FillTimerForm(frmTimer, EPGDaten, Arguments, "nothing", "nothing", false);
             m_dt_Timer.Rows.Add(Timer.AddTimerToDataBase(frmTimer, m_dt_Timer));
             SaveTimer();
             TimerDebugLogWrite(m_dt_Timer.Rows[m_dt_Timer.Rows.Count - 1], "Neuer Programmtimer");
@@ -339,15 +339,15 @@ namespace u_Grabber
             frmTimer frmTimer = new frmTimer();
             // Eight values in FillTimerForm order: the start and the end each appear twice, and
             // "0" sits in slot 5.
-            List<string> arrData = new List<string>();
-            arrData.Add(MinTimerData.EPGID);
-            arrData.Add(Conversions.ToString(MinTimerData.Start));
-            arrData.Add(Conversions.ToString(MinTimerData.Start));
-            arrData.Add(Conversions.ToString(MinTimerData.Ende));
-            arrData.Add(Conversions.ToString(MinTimerData.Ende));
-            arrData.Add("0");
-            arrData.Add(MinTimerData.Titel);
-            arrData.Add("");
+            List<string> EPGDaten = new List<string>();
+            EPGDaten.Add(MinTimerData.EPGID);
+            EPGDaten.Add(Conversions.ToString(MinTimerData.Start));
+            EPGDaten.Add(Conversions.ToString(MinTimerData.Start));
+            EPGDaten.Add(Conversions.ToString(MinTimerData.Ende));
+            EPGDaten.Add(Conversions.ToString(MinTimerData.Ende));
+            EPGDaten.Add("0");
+            EPGDaten.Add(MinTimerData.Titel);
+            EPGDaten.Add("");
             frmTimer.TimerType = MinTimerData.TimerTyp;
             frmTimer.WeekDays = MinTimerData.WeekDays ?? frmTimer.WeekDays;
             if (Operators.CompareString(MinTimerData.ChannelID, string.Empty, false) == 0)
@@ -373,7 +373,7 @@ namespace u_Grabber
                     MinTimerData.ChannelID = string.Empty;
                 }
             }
-            Timer.FillTimerForm(frmTimer, arrData.ToArray(), MinTimerData.Channel, MinTimerData.ChannelID, MinTimerData.IPorHostAdress, false);
+            Timer.FillTimerForm(frmTimer, EPGDaten.ToArray(), MinTimerData.Channel, MinTimerData.ChannelID, MinTimerData.IPorHostAdress, false);
             m_dt_Timer.Rows.Add(Timer.AddTimerToDataBase(frmTimer, m_dt_Timer));
             SaveTimer();
             checked
