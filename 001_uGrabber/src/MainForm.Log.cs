@@ -451,7 +451,7 @@ namespace u_Grabber
         /// </summary>
         public long CheckLogFile(int MaxSize = 500000)
         {
-            long chkLogFile = default;
+            long logSize = default;
             try
             {
                 if ((WriteLogFile))
@@ -468,29 +468,29 @@ namespace u_Grabber
                             // fall mid-line.
                             Array.Copy(logBytes, (int)Math.Round(logBytes.Length / 2d), secondHalf, 0, secondHalf.Length);
                             System.IO.File.WriteAllBytes(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u-Grabber.log"), secondHalf);
-                            chkLogFile = secondHalf.Length;
+                            logSize = secondHalf.Length;
                             secondHalf = null;
                             logBytes = null;
                         }
                         // Without a trim the caller gets the size as measured.
-                        else chkLogFile = log.Length;
+                        else logSize = log.Length;
                         log = null;
                     }
                     else
                     {
-                        chkLogFile = 0L;
+                        logSize = 0L;
                     }
                 }
                 else
                 {
-                    chkLogFile = 0L;
+                    logSize = 0L;
                 }
             }
             catch (Exception ex)
             {
                 LOG("Log-File: " + ex.Message + Environment.NewLine + ex.StackTrace);
             }
-            return chkLogFile;
+            return logSize;
         }
         /// <summary>
         /// Appends one line per timer event to a debug file in the settings folder, only when timer
