@@ -170,11 +170,10 @@ namespace u_Grabber
             wbShowHTML(wb_EPG, HTMLEPG);
         }
 
-        private void wbShowHTML(WebBrowser WebBrowser, string HtmlText)
+        private void wbShowHTML(WebBrowser wb, string HtmlText)
         {
             // Mono has no browser engine: no document ever loads, so the HTML view stays empty.
             if (Type.GetType("Mono.Runtime") != null) return;
-            var wb = WebBrowser;
             // Navigation only happens when the browser is not already on about:blank. Later
             // updates then just replace the body without reloading.
             if (wb.Url == null || wb.Url.AbsoluteUri != "about:blank")
@@ -388,11 +387,11 @@ namespace u_Grabber
                     // Nothing is written for an empty log, not even an empty file.
                     if ((Operators.CompareString(temp_Logtext, "", false) != 0))
                     {
-                        StreamWriter lS_W = new StreamWriter(sfd_Save.FileName, false, System.Text.Encoding.Default);
+                        StreamWriter logWriter = new StreamWriter(sfd_Save.FileName, false, System.Text.Encoding.Default);
 
-                        lS_W.Write(temp_Logtext);
-                        lS_W.Flush();
-                        lS_W.Close();
+                        logWriter.Write(temp_Logtext);
+                        logWriter.Flush();
+                        logWriter.Close();
                     }
                 }
 
