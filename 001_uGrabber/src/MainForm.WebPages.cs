@@ -171,8 +171,7 @@ namespace u_Grabber
 									foreach (object CmdTM in ServerCommands)
 									{
 										sWebCommand CmdValueTM = CmdTM == null ? default(sWebCommand) : (sWebCommand)CmdTM;
-										string TMCmd = CmdValueTM.Command;
-										switch (TMCmd)
+										switch (CmdValueTM.Command)
 										{
 											case "start":
 												{
