@@ -91,12 +91,12 @@ namespace u_Grabber
 
         public void Timer1Tick(object sender, EventArgs e)
         {
-            DateTime TimeNowX = DateTime.Now;
-            int SecondNowX = TimeNowX.Second;
+            DateTime TimeNow = DateTime.Now;
+            int SecondNow = TimeNow.Second;
             // Fires only when the current second ends in 0 (0, 10, 20 ... 50), so the ten-second
             // handler starts aligned to wall-clock multiples of ten; this one-shot timer then
             // switches itself off.
-            if ((SecondNowX.ToString().EndsWith("0")))
+            if ((SecondNow.ToString().EndsWith("0")))
             {
                 ThreadLog("Timer: Timerhandling aktiviert");
                 Timer10.Enabled = true;
@@ -574,19 +574,19 @@ namespace u_Grabber
 
         public bool CheckBoxSelect()
         {
-            bool functionReturnValue;
+            bool boxSelected;
             // SelectedIndex of -1 means no box is chosen; the user is told and false is returned.
             if ((tscb_AktuellDBox.SelectedIndex == -1))
             {
                 MessageBox.Show("Bitte eine DBox auswählen!", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 ThreadLog("Error: Keine DBox gewählt");
-                functionReturnValue = false;
+                boxSelected = false;
             }
             else
             {
-                functionReturnValue = true;
+                boxSelected = true;
             }
-            return functionReturnValue;
+            return boxSelected;
         }
 
         public void ActivateSettings()
@@ -616,18 +616,18 @@ namespace u_Grabber
 
         public bool Ping(string sURL, int iTOut = 2000)
         {
-            bool functionReturnValue;
+            bool reachable;
             try
             {
                 // Any ping failure, such as an unresolvable host, is reported as false rather than
                 // thrown.
-                functionReturnValue = My.MyProject.Computer.Network.Ping(sURL, iTOut);
+                reachable = My.MyProject.Computer.Network.Ping(sURL, iTOut);
             }
             catch (Exception ex)
             {
-                functionReturnValue = false;
+                reachable = false;
             }
-            return functionReturnValue;
+            return reachable;
         }
 
         private string GetDBDate(DateTime Datum)
