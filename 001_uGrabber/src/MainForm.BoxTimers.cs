@@ -42,20 +42,20 @@ namespace u_Grabber
                             // This text is kept as the channel name when no line of the channel
                             // list matches the current id.
                             string sSender = "Unbekannt ChID: " + sAktZapTo;
-                            int IntCounter = 0;
+                            int LineIndex = 0;
                             checked
                             {
                                 // Each channel-list line is "<id> <name>". A match is decided on
                                 // the first space-separated token only.
                                 int loopTo = sChannels.Split('\n').Length - 1;
-                                for (IntCounter = 0; IntCounter <= loopTo; IntCounter++)
+                                for (LineIndex = 0; LineIndex <= loopTo; LineIndex++)
                                 {
-                                    if (Operators.CompareString(sChannels.Split('\n')[IntCounter].Split(' ')[0], sAktZapTo, false) == 0)
+                                    if (Operators.CompareString(sChannels.Split('\n')[LineIndex].Split(' ')[0], sAktZapTo, false) == 0)
                                     {
                                         // Keeps everything after the first space, so names with
                                         // spaces survive. For example, "abc Das Erste" becomes
                                         // "Das Erste".
-                                        sSender = Strings.Right(sChannels.Split('\n')[IntCounter], sChannels.Split('\n')[IntCounter].Length - sChannels.Split('\n')[IntCounter].IndexOf(" ") - 1);
+                                        sSender = Strings.Right(sChannels.Split('\n')[LineIndex], sChannels.Split('\n')[LineIndex].Length - sChannels.Split('\n')[LineIndex].IndexOf(" ") - 1);
                                         break;
                                     }
                                 }
@@ -74,19 +74,19 @@ namespace u_Grabber
                                 string sEPGs = HttpD.GetEPGList();
                                 string[] sEPGLines = sEPGs.Split('\n');
                                 int loopTo1 = sEPGLines.Length - 1;
-                                for (IntCounter = 0; IntCounter <= loopTo1; IntCounter++)
+                                for (LineIndex = 0; LineIndex <= loopTo1; LineIndex++)
                                 {
                                     // The first EPG line that starts with the channel id and has
                                     // at least two tokens supplies the event id (token 1) and the
                                     // title.
-                                    if (sEPGLines[IntCounter].StartsWith(sAktZapTo) & sEPGLines[IntCounter].Split(' ').Length > 1)
+                                    if (sEPGLines[LineIndex].StartsWith(sAktZapTo) & sEPGLines[LineIndex].Split(' ').Length > 1)
                                     {
-                                        EPGDaten[0] = sEPGLines[IntCounter].Split(' ')[1];
+                                        EPGDaten[0] = sEPGLines[LineIndex].Split(' ')[1];
                                         // The title is the line with every occurrence of the
                                         // channel id and event id removed, then leading spaces
                                         // trimmed. The same text inside the title would also be
                                         // removed.
-                                        EPGDaten[6] = sEPGLines[IntCounter].Replace(sAktZapTo, "").Replace(EPGDaten[0], "").TrimStart(' ');
+                                        EPGDaten[6] = sEPGLines[LineIndex].Replace(sAktZapTo, "").Replace(EPGDaten[0], "").TrimStart(' ');
 
                                         break;
                                     }
