@@ -388,15 +388,15 @@ namespace u_Grabber
 			{
 				return;
 			}
-			BarInformation oCPart = (BarInformation)ganttChart1.MouseOverRowValue;
+			BarInformation hoverBar = (BarInformation)ganttChart1.MouseOverRowValue;
 
 			//Button enabled?
-			if ((oCPart.Color == Color.Green)) 
+			if ((hoverBar.Color == Color.Green)) 
 			{
 				var loopTo = dgv_BoxTimer.Rows.Count - 1;
 				for (int i = 0; i <= loopTo; i++)
 				{
-					if ((Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["StartZeit"].Value, oCPart.FromTime, false), Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["EndeZeit"].Value, oCPart.ToTime, false)), Operators.CompareString(Settings.AktuelleDBox, oCPart.RowText, false) == 0))))
+					if ((Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["StartZeit"].Value, hoverBar.FromTime, false), Operators.CompareObjectEqual(dgv_BoxTimer.Rows[i].Cells["EndeZeit"].Value, hoverBar.ToTime, false)), Operators.CompareString(Settings.AktuelleDBox, hoverBar.RowText, false) == 0))))
 					{
 						dgv_BoxTimer.Rows[i].Selected = true;
 						btn_BoxTimerLoeschen.Enabled = true;
@@ -415,7 +415,7 @@ namespace u_Grabber
 			var loopTo1 = dgv_Timer.Rows.Count - 1;
 			for (int i = 0; i <= loopTo1; i++)
 			{
-				if ((Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectEqual(dgv_Timer.Rows[i].Cells["Start"].Value, oCPart.FromTime, false), Operators.CompareObjectEqual(dgv_Timer.Rows[i].Cells["Ende"].Value, oCPart.ToTime, false)), Operators.CompareObjectEqual(dgv_Timer.Rows[i].Cells["BoxIP"].Value, oCPart.RowText, false)))))
+				if ((Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectEqual(dgv_Timer.Rows[i].Cells["Start"].Value, hoverBar.FromTime, false), Operators.CompareObjectEqual(dgv_Timer.Rows[i].Cells["Ende"].Value, hoverBar.ToTime, false)), Operators.CompareObjectEqual(dgv_Timer.Rows[i].Cells["BoxIP"].Value, hoverBar.RowText, false)))))
 				{
 					dgv_Timer.Rows[i].Selected = true;
 					btn_TimerBearbeiten.Enabled = true;
@@ -524,10 +524,10 @@ namespace u_Grabber
 			{
 				return;
 			}
-			BarInformation oCPart = (BarInformation)ganttChart1.MouseOverRowValue;
-			if ((oCPart.Color == Color.Green))
+			BarInformation hoverBar = (BarInformation)ganttChart1.MouseOverRowValue;
+			if ((hoverBar.Color == Color.Green))
 			{
-				InfoBox.ShowDialog("BoxTimer bitte im Webinterface bearbeiten", "Boxtimer", "Änderungen an BoxTimern werden von u-Grabber nicht unterstützt." + CRLF + "Bitte das Webinterface nutzen: http://" + oCPart.RowText, InfoBoxIcons.InfoMessageIcon.Settings, 0, false);
+				InfoBox.ShowDialog("BoxTimer bitte im Webinterface bearbeiten", "Boxtimer", "Änderungen an BoxTimern werden von u-Grabber nicht unterstützt." + CRLF + "Bitte das Webinterface nutzen: http://" + hoverBar.RowText, InfoBoxIcons.InfoMessageIcon.Settings, 0, false);
 				return;
 			}
 			tp_OpenUI_2.Show();
