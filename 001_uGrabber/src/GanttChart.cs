@@ -85,8 +85,8 @@ namespace u_Grabber
         {
             double span = (_toDate - _fromDate).TotalMinutes;
             if (span <= 0) return left;
-            double f = Math.Max(0, Math.Min(1, (t - _fromDate).TotalMinutes / span));
-            return (float)(left + f * (Width - left - 1));
+            double fraction = Math.Max(0, Math.Min(1, (t - _fromDate).TotalMinutes / span));
+            return (float)(left + fraction * (Width - left - 1));
         }
 
         private RectangleF BarRect(BarInformation b, int left, int[] rows)
