@@ -445,7 +445,7 @@ namespace u_Grabber
                     dt.Rows[RowIndex]["ID"] = Match.Groups["ID"].Value;
                     // Start minutes are counted in UTC from the base date and converted to local
                     // time. For example 1500 minutes from 1 January gives 2 January 01:00 UTC.
-                    dt.Rows[RowIndex]["Start"] = DateTime.SpecifyKind(Year1Jan.AddMinutes((double)Conversions.ToInteger(Match.Groups["Startminuten"].Value)), DateTimeKind.Utc).ToLocalTime();
+                    dt.Rows[RowIndex]["Start"] = DateTime.SpecifyKind(Year1Jan.AddMinutes(Conversions.ToInteger(Match.Groups["Startminuten"].Value)), DateTimeKind.Utc).ToLocalTime();
                     dt.Rows[RowIndex]["Land"] = Match.Groups["Land"].Value;
 
                     if (Match.Groups["Inhalt"].Value.Replace("\\", "").Length > 0)
