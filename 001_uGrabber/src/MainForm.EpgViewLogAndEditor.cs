@@ -376,20 +376,20 @@ namespace u_Grabber
 
             if (sfd_Save.ShowDialog() == DialogResult.OK)
             {
-                string temp_Logtext = string.Empty;
+                string sLog = string.Empty;
 
                 try
                 {
                     int _loopTo = lb_Log.Items.Count - 1;
                     for (int i = 0; i <= _loopTo; i++)
-                        temp_Logtext = temp_Logtext.Insert(temp_Logtext.Length, lb_Log.Items[i] + Environment.NewLine);
+                        sLog = sLog.Insert(sLog.Length, lb_Log.Items[i] + Environment.NewLine);
 
                     // Nothing is written for an empty log, not even an empty file.
-                    if ((Operators.CompareString(temp_Logtext, "", false) != 0))
+                    if ((Operators.CompareString(sLog, "", false) != 0))
                     {
                         StreamWriter logWriter = new StreamWriter(sfd_Save.FileName, false, System.Text.Encoding.Default);
 
-                        logWriter.Write(temp_Logtext);
+                        logWriter.Write(sLog);
                         logWriter.Flush();
                         logWriter.Close();
                     }
